@@ -1,0 +1,9 @@
+namespace BelmeTor
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class aysnc
+    {
+    }
+}

@@ -1,0 +1,32 @@
+namespace zenOn
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// One archived sample: time, value and status.
+    /// </summary>
+    [ComImport, Guid("449330f1-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeIdentifier]
+    public interface IArchiveValue
+    {
+        [DispId(1)]
+        ArchiveValues Parent { [DispId(1)] get; [DispId(1)] set; }
+
+        [DispId(2)]
+        int Time { [DispId(2)] get; [DispId(2)] set; }
+
+        /// <summary>
+        /// A VARIANT whose managed type follows the variable's data type.
+        /// </summary>
+        [DispId(4)]
+        object Value { [DispId(4)] get; [DispId(4)] set; }
+
+        /// <summary>
+        /// Returned as an int.
+        /// </summary>
+        [DispId(5)]
+        int Status { [DispId(5)] get; [DispId(5)] set; }
+    }
+}

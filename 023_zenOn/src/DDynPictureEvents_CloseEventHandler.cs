@@ -1,0 +1,10 @@
+namespace zenOn
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Handler for the parameterless Close event of a single screen.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void DDynPictureEvents_CloseEventHandler();
+}

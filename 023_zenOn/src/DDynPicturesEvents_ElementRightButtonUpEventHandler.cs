@@ -1,0 +1,10 @@
+namespace zenOn
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Handler for a right button release on an element, with position and button value.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void DDynPicturesEvents_ElementRightButtonUpEventHandler([In, MarshalAs(UnmanagedType.Interface)] DynPicture obDynPicture, [In, MarshalAs(UnmanagedType.Interface)] Element obElement, [In] int lPosX, [In] int lPosY, [In] int lButton);
+}

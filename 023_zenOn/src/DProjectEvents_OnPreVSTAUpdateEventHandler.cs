@@ -1,0 +1,7 @@
+namespace zenOn
+{
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false)]
+    public delegate void DProjectEvents_OnPreVSTAUpdateEventHandler();
+}
