@@ -121,9 +121,9 @@ namespace IniSettings
             {
                 if (string.IsNullOrEmpty(_ApplicationPath))
                 {
-                    // CodeBase is a URI, so the directory name keeps a "file:\" prefix that must
-                    // be stripped before the path can be used on disk.
-                    _ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                    // CodeBase is a URI ("file:///C:/..." on Windows, "file:///..." under Mono);
+                    // its local path is the path on disk.
+                    _ApplicationPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 }
                 // Checked on every call, so the prefix is removed even if the cached value was set
                 // before stripping.
