@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.InteropServices;
 using CommonVars;
 using Microsoft.Win32;
 using Xunit;
@@ -7,8 +8,12 @@ using Xunit;
 // vars.ini are laid out before its first use, in this one test.
 public class VariableManagerTests
 {
-    // The code's fixed path; under Mono it names a file in the current directory.
+    // The code's fixed path. Under Mono it lies in the current directory: File.Exists looks for one
+    // file of that name, while with MONO_IOMAP=all reading opens C:/ProgramData/iasetup/vars.ini.
     private const string VarsIni = @"C:\ProgramData\iasetup\vars.ini";
+
+    [DllImport("libc", SetLastError = true)]
+    private static extern int rename(string oldpath, string newpath);
     private const string VarsKey = @"SOFTWARE\Jalvino\Vars";
 
     [Fact]
@@ -20,9 +25,12 @@ public class VariableManagerTests
             key.SetValue("RABBIT_SVC_NAME", "Reg_Rabbit");
             key.SetValue("RABBIT_PORT", "not-a-port");
         }
-        File.WriteAllText(VarsIni,
+        File.WriteAllText("vars.tmp",
             "[ports]\r\nDB_PORT=1\r\nREDIS_PORT = 40002\r\nRABBIT_PORT=40003\r\nMQTT_PORT=abc\r\n; ERL_EPMD_PORT=1\r\n" +
             "[services]\r\nDB_SVC_NAME=Ini_DB\r\n");
+        Directory.CreateDirectory("C:/ProgramData/iasetup");
+        File.Copy("vars.tmp", VarsIni, true);
+        Assert.Equal(0, rename("vars.tmp", VarsIni));
         try
         {
             Assert.Equal(40001, VariableManager.DB_PORT);               // registry wins over the INI
