@@ -80,6 +80,10 @@ namespace MongoServer
             {
                 return new BsonDocument { { "ok", 0.0 }, { "errmsg", name + ": " + e.Message }, { "code", 9 }, { "codeName", "FailedToParse" } };
             }
+            catch (Exception e)
+            {
+                return new BsonDocument { { "ok", 0.0 }, { "errmsg", name + ": " + e.Message }, { "code", 1 }, { "codeName", "InternalError" } };
+            }
         }
 
         static BsonDocument Ok() => new BsonDocument("ok", 1.0);

@@ -1,5 +1,6 @@
 // Stands in for a MongoDB server (mongod): starts the in-memory wire-protocol server on 127.0.0.1.
 // Usage: MongoServer.exe [--port N] [--user NAME:PASSWORD]...   (default port 27017; with users, SCRAM login is required)
+// MONGOSERVER_TRACE=1 in the environment prints every command and its answer to stderr.
 using System;
 using System.Collections.Generic;
 using System.Threading;

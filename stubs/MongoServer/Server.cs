@@ -97,9 +97,7 @@ namespace MongoServer
                     if (reply != null) stream.Write(reply, 0, reply.Length);
                 }
             }
-            catch (IOException) { }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception) { } // a closed socket or a message the server cannot read ends the connection
             finally
             {
                 client.Close();
