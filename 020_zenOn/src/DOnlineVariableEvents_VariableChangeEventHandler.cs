@@ -6,6 +6,5 @@ namespace zenOn
     /// <summary>
     /// Receives the changed variable as a COM interface pointer; read its value inside the handler.
     /// </summary>
-    [TypeIdentifier("6f9de1f1-a404-11cf-95d0-0020d58000ec", "zenOn.DOnlineVariableEvents_VariableChangeEventHandler")]
     public delegate void DOnlineVariableEvents_VariableChangeEventHandler([MarshalAs(UnmanagedType.Interface)] Variable obVar);
 }

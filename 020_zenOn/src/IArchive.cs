@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// Only members with these DispIds are reachable; adding one needs its matching DispId.
     /// </summary>
-    [ComImport, Guid("449330d9-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchive
+    public partial interface IArchive
     {
         [DispId(3)]
         string Name { [DispId(3)] get; [DispId(3)] set; }
@@ -18,7 +16,7 @@ namespace zenOn
         /// Returned as a VARIANT, so the managed type depends on what the runtime puts in it.
         /// </summary>
         [DispId(33)]
-        object BatchIndex { [return: MarshalAs(UnmanagedType.Struct)][DispId(33), PreserveSig] get; }
+        dynamic BatchIndex { [return: MarshalAs(UnmanagedType.Struct)][DispId(33), PreserveSig] get; }
 
         /// <summary>
         /// Filters created from this collection are used to query archive values.

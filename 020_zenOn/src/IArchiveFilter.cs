@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// Query flow: set StartTime and EndTime, add archive variables, then call Query.
     /// </summary>
-    [ComImport, Guid("449330e5-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchiveFilter
+    public partial interface IArchiveFilter
     {
         [DispId(1)]
         ArchiveFilters Parent { [DispId(1)] get; [DispId(1)] set; }

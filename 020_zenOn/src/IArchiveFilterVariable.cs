@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// One query result tied to a single archive variable.
     /// </summary>
-    [ComImport, Guid("449330eb-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchiveFilterVariable
+    public partial interface IArchiveFilterVariable
     {
         [DispId(1)]
         ArchiveFilterVariables Parent { [DispId(1)] get; [DispId(1)] set; }

@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// Collection of per-variable results from a filter query.
     /// </summary>
-    [ComImport, Guid("449330e8-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchiveFilterVariables
+    public partial interface IArchiveFilterVariables
     {
         [DispId(1)]
         ArchiveFilter Parent { [DispId(1)] get; [DispId(1)] set; }

@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// Filters belong to one archive, reachable through Parent.
     /// </summary>
-    [ComImport, Guid("449330e2-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchiveFilters
+    public partial interface IArchiveFilters
     {
         [DispId(1)]
         Archive Parent { [DispId(1)] get; [DispId(1)] set; }

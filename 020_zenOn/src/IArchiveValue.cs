@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// One archived sample: time, value and status.
     /// </summary>
-    [ComImport, Guid("449330f1-ef62-11d3-a1c0-080009fd837f"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface IArchiveValue
+    public partial interface IArchiveValue
     {
         [DispId(1)]
         ArchiveValues Parent { [DispId(1)] get; [DispId(1)] set; }

@@ -7,7 +7,6 @@ namespace zenOn
     /// Numeric codes are fixed by the runtime; keep each value as listed, since member order is not
     /// the code.
     /// </summary>
-    [TypeIdentifier("6f9de1f1-a404-11cf-95d0-0020d58000ec", "zenOn.IEC_TYPES")]
     public enum IEC_TYPES
     {
         /// <summary>

@@ -9,7 +9,6 @@ namespace zenOn
     /// model.
     /// </summary>
     [ComImport, Guid("0f3205b8-d8d5-11d1-9772-080009abb492"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     public interface IProject
     {
         [DispId(2)]

@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// One equipment model; its groups are reached by index.
     /// </summary>
-    [ComImport, Guid("F1CECE63-E613-4FE8-8AC0-9AC7D1C37A15"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface ISystemModel
+    public partial interface ISystemModel
     {
         [DispId(1)]
         int Count { [DispId(1)] get; [DispId(1)] set; }

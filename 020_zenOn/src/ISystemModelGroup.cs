@@ -7,9 +7,7 @@ namespace zenOn
     /// <summary>
     /// Groups nest: Item returns further groups of the same type.
     /// </summary>
-    [ComImport, Guid("E1785614-A43E-49AE-9EB6-BE0F538AAA14"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
-    public interface ISystemModelGroup
+    public partial interface ISystemModelGroup
     {
         [DispId(1)]
         int Count { [DispId(1)] get; [DispId(1)] set; }

@@ -9,7 +9,6 @@ namespace zenOn
     /// index.
     /// </summary>
     [ComImport, Guid("0f3205ca-d8d5-11d1-9772-080009abb492"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     public interface IVariable
     {
         [DispId(3)]
@@ -25,7 +24,7 @@ namespace zenOn
         /// Path-addressed dynamic properties, passed as VARIANTs.
         /// </summary>
         [DispId(0xfe), IndexerName("DynProperties")]
-        object this[[MarshalAs(UnmanagedType.BStr)] string bsPath] { [DispId(0xfe), PreserveSig][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0xfe), PreserveSig][param: MarshalAs(UnmanagedType.Struct)] set; }
+        dynamic this[[MarshalAs(UnmanagedType.BStr)] string bsPath] { [DispId(0xfe), PreserveSig][return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0xfe), PreserveSig][param: MarshalAs(UnmanagedType.Struct)] set; }
 
         /// <summary>
         /// Index is optional; when omitted, the default value is read.

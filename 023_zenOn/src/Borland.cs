@@ -188,22 +188,11 @@ namespace zenOn
    }
 
    [ComImport, Guid("F1CECE63-E613-4FE8-8AC0-9AC7D1C37A15"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual)]
-   public interface ISystemModel
+   public partial interface ISystemModel
    {
-      /// <summary>
-      /// vIndex is a VARIANT, so an index or a name can be sent.
-      /// </summary>
-      [DispId(2)]
-      [return: MarshalAs(UnmanagedType.Interface)]
-      SystemModelGroup Item([MarshalAs(UnmanagedType.Struct)] object vIndex);
       [DispId(264)]
       [return: MarshalAs(UnmanagedType.Struct)]
       object get_DynPropertiesEnum([MarshalAs(UnmanagedType.BStr)] string bsPath);
-      [DispId(254)]
-      [return: MarshalAs(UnmanagedType.Struct)]
-      object get_DynProperties([MarshalAs(UnmanagedType.BStr)] string bsPath);
-      [DispId(254)]
-      void set_DynProperties([MarshalAs(UnmanagedType.BStr)] string bsPath, [MarshalAs(UnmanagedType.Struct)] object p1);
       /// <summary>
       /// CreateDynProperty keeps DispId 253 next to the 254/264 property pair; the numbers come
       /// from the type library and must not be changed.
@@ -216,19 +205,11 @@ namespace zenOn
    /// It has the same members and DispIds as ISystemModel; only the GUID tells the two apart.
    /// </summary>
    [ComImport, TypeLibType(TypeLibTypeFlags.FDual), Guid("E1785614-A43E-49AE-9EB6-BE0F538AAA14"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
-   public interface ISystemModelGroup
+   public partial interface ISystemModelGroup
    {
-      [DispId(2)]
-      [return: MarshalAs(UnmanagedType.Interface)]
-      SystemModelGroup Item([MarshalAs(UnmanagedType.Struct)] object vIndex);
       [DispId(264)]
       [return: MarshalAs(UnmanagedType.Struct)]
       object get_DynPropertiesEnum([MarshalAs(UnmanagedType.BStr)] string bsPath);
-      [DispId(254)]
-      [return: MarshalAs(UnmanagedType.Struct)]
-      object get_DynProperties([MarshalAs(UnmanagedType.BStr)] string bsPath);
-      [DispId(254)]
-      void set_DynProperties([MarshalAs(UnmanagedType.BStr)] string bsPath, [MarshalAs(UnmanagedType.Struct)] object p1);
       [DispId(253)]
       bool CreateDynProperty([MarshalAs(UnmanagedType.BStr)] string bsPath);
    }

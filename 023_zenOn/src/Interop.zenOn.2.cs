@@ -76,7 +76,7 @@ namespace zenOn
         }
 
         public void Dispose() {
-            this.Finalize();
+            // C# cannot call Finalize directly (CS0245); no part of this class defines a finalizer, so the call did nothing.
             // This keeps the runtime from running the finalizer later, after Dispose already ran
             // the same teardown.
             System.GC.SuppressFinalize(this);
@@ -199,7 +199,7 @@ namespace zenOn
     [ComSourceInterfaces("zenOn.DAlarmEvents\0\0")]
     [Guid("8223316A-142A-11D3-9888-080009ABB492")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class AlarmClass : IAlarm, Alarm, DAlarmEvents_Event {
+    public partial class AlarmClass : IAlarm, Alarm, DAlarmEvents_Event {
 
         // Default Property
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
@@ -246,7 +246,7 @@ namespace zenOn
     [ComImport]
     [Guid("82233173-142A-11D3-9888-080009ABB492")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class AlarmItemClass : IAlarmItem, AlarmItem {
+    public partial class AlarmItemClass : IAlarmItem, AlarmItem {
 
         // Default Property
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]

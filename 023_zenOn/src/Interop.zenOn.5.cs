@@ -11,7 +11,7 @@ namespace zenOn
     /// member. TypeLibType 0x1000 marks the interface as dispatchable.
     /// </summary>
     [ComImport, Guid("0F3205BB-D8D5-11D1-9772-080009ABB492"), InterfaceType((short) 2), TypeLibType((short) 0x1000)]
-    public interface IApplication
+    public partial interface IApplication
     {
         /// <summary>
         /// Returns a VARIANT (UnmanagedType.Struct), so the caller must cast the object to whatever
@@ -29,9 +29,6 @@ namespace zenOn
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xfe)]
         void set_DynProperties([In, MarshalAs(UnmanagedType.BStr)] string bsPath, [In, MarshalAs(UnmanagedType.Struct)] object p1);
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
-        Projects Projects();
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void Close();
         [DispId(7), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -57,7 +54,7 @@ namespace zenOn
     /// Dispatch-only, like the other interfaces here: the DispIds are the contract.
     /// </summary>
     [ComImport, InterfaceType((short) 2), Guid("449330D9-EF62-11D3-A1C0-080009FD837F"), TypeLibType((short) 0x1000)]
-    public interface IArchive
+    public partial interface IArchive
     {
         [return: MarshalAs(UnmanagedType.Struct)]
         [DispId(0x108), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -67,12 +64,6 @@ namespace zenOn
         object get_DynProperties([In, MarshalAs(UnmanagedType.BStr)] string bsPath);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xfe)]
         void set_DynProperties([In, MarshalAs(UnmanagedType.BStr)] string bsPath, [In, MarshalAs(UnmanagedType.Struct)] object p1);
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(9)]
-        ArchiveFilters ArchiveFilters();
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [DispId(10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        ArchiveVariables ArchiveVariables();
     }
 
     /// <summary>
@@ -113,21 +104,16 @@ namespace zenOn
     /// position.
     /// </summary>
     [ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1000), Guid("449330E5-EF62-11D3-A1C0-080009FD837F")]
-    public interface IArchiveFilter
+    public partial interface IArchiveFilter
     {
         /// <summary>
         /// vNameOrPos is a VARIANT, so the variable can be chosen by name or by position.
         /// </summary>
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool RemoveArchiveVariable([In, MarshalAs(UnmanagedType.Struct)] object vNameOrPos);
-        [DispId(5), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        bool AddArchiveVariable([In, MarshalAs(UnmanagedType.Interface)] ArchiveVariable ArchiveVariable);
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         ArchiveVariable ItemArchiveVariable([In, MarshalAs(UnmanagedType.Struct)] object vNameOrPos);
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [DispId(7), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        ArchiveFilterVariables Query();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(8)]
         ArchiveFilterVariables ArchiveFilterVariables();
@@ -168,14 +154,8 @@ namespace zenOn
     /// VARIANT block (ArchiveValuesBlock).
     /// </summary>
     [ComImport, Guid("449330EB-EF62-11D3-A1C0-080009FD837F"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
-    public interface IArchiveFilterVariable
+    public partial interface IArchiveFilterVariable
     {
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
-        ArchiveVariable ArchiveVariable();
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
-        ArchiveValues ArchiveValues();
         [return: MarshalAs(UnmanagedType.Struct)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
         object ArchiveValuesBlock();
@@ -186,11 +166,8 @@ namespace zenOn
     /// takes an ID.
     /// </summary>
     [ComImport, InterfaceType((short) 2), Guid("449330E8-EF62-11D3-A1C0-080009FD837F"), TypeLibType((short) 0x1000)]
-    public interface IArchiveFilterVariables
+    public partial interface IArchiveFilterVariables
     {
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
-        ArchiveFilterVariable Item([In, MarshalAs(UnmanagedType.Struct)] object vNameOrPos);
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         ArchiveFilterVariable ItemById([In, MarshalAs(UnmanagedType.Struct)] object vVariableId);
@@ -208,23 +185,18 @@ namespace zenOn
     /// by position.
     /// </summary>
     [InterfaceType((short) 2), Guid("449330E2-EF62-11D3-A1C0-080009FD837F"), TypeLibType((short) 0x1000), ComImport]
-    public interface IArchiveFilters
+    public partial interface IArchiveFilters
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         ArchiveFilter Item([In, MarshalAs(UnmanagedType.Struct)] object vNameOrPos);
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        ArchiveFilter CreateArchiveFilter();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
-        bool DeleteArchiveFilter([In, MarshalAs(UnmanagedType.Struct)] object vNameOrPos);
     }
 
     /// <summary>
     /// Dispatch-only. Values are read and written through the DynProperties path strings.
     /// </summary>
     [TypeLibType((short) 0x1000), InterfaceType((short) 2), Guid("449330F1-EF62-11D3-A1C0-080009FD837F"), ComImport]
-    public interface IArchiveValue
+    public partial interface IArchiveValue
     {
         [return: MarshalAs(UnmanagedType.Struct)]
         [DispId(0x108), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -11,7 +11,7 @@ namespace zenOn
     [ComImport()]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeLibType(TypeLibTypeFlags.FDispatchable)]
-    public interface ISystemModelManager
+    public partial interface ISystemModelManager
     {
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace zenOn
     /// </summary>
     [ComImport, Guid("EBAE3C6F-E289-11D2-9863-080009ABB492"), TypeLibType((short) 2), ClassInterface((short) 0),
      ComSourceInterfaces("zenOn.DOnlineVariableEvents\0\0")]
-    public class OnlineVariableClass : IOnlineVariable, OnlineVariable, DOnlineVariableEvents_Event
+    public partial class OnlineVariableClass : IOnlineVariable, OnlineVariable, DOnlineVariableEvents_Event
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), SpecialName, DispId(264)][return: MarshalAs(UnmanagedType.Struct)]
         public extern virtual object get_DynPropertiesEnum([MarshalAs(UnmanagedType.BStr)] string bsPath);

@@ -182,7 +182,7 @@ namespace zenOn
 
 		public void Dispose()
 		{
-			this.Finalize();
+			// C# cannot call Finalize directly (CS0245); no part of this class defines a finalizer, so the call did nothing.
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -466,7 +466,7 @@ namespace zenOn
 
 		public void Dispose()
 		{
-			this.Finalize();
+			// C# cannot call Finalize directly (CS0245); no part of this class defines a finalizer, so the call did nothing.
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -812,7 +812,7 @@ namespace zenOn
 
 		public void Dispose()
 		{
-			this.Finalize();
+			// C# cannot call Finalize directly (CS0245); no part of this class defines a finalizer, so the call did nothing.
 			GC.SuppressFinalize(this);
 		}
 	}
