@@ -151,7 +151,7 @@ namespace BelmeTor
         {
             // This blocks the UI thread for one second before the dialog opens.
             System.Threading.Thread.Sleep(1000);
-            ConnectorList connectorlist = new ConnectorList(this);
+            BelmeTorConnectorList connectorlist = new BelmeTorConnectorList(this);
             connectorlist.ShowDialog();
         }
 

@@ -1,6 +1,6 @@
 namespace BelmeTor
 {
-    partial class ConnectorList
+    partial class BelmeTorConnectorList
     {
         /// <summary>
         /// Required designer variable.
@@ -60,7 +60,7 @@ namespace BelmeTor
             treeNode17});
             System.Windows.Forms.TreeNode treeNode19 = new System.Windows.Forms.TreeNode("IADB To SQL Server");
             System.Windows.Forms.TreeNode treeNode20 = new System.Windows.Forms.TreeNode("MYSQL");
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConnectorList));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BelmeTorConnectorList));
             this.treeViewConnectorList = new System.Windows.Forms.TreeView();
             this.textBoxConnectorInfo = new System.Windows.Forms.TextBox();
             this.groupBoxDescription = new System.Windows.Forms.GroupBox();

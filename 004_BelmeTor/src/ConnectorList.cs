@@ -4,14 +4,14 @@ using Newtonsoft.Json.Linq;
 
 namespace BelmeTor
 {
-    public partial class ConnectorList : Form
+    public partial class BelmeTorConnectorList : Form
     {
         BelmeTor ds = null;
         /// <summary>
         /// The connector picker. Choosing a leaf node and pressing NEXT opens that connector's
         /// setup dialog modally. BACK closes the picker without opening anything.
         /// </summary>
-        public ConnectorList(BelmeTor d)
+        public BelmeTorConnectorList(BelmeTor d)
         {
             InitializeComponent();
             try

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using zenOn;
+using Application = System.Windows.Forms.Application;
 using DataContractDefinition;
 using Definition;
 using System.Text;
@@ -1180,7 +1181,7 @@ namespace BelmeTor
                             OPCUA_Object.Request["operationtype"] = "NEW";
                             // Child nodes under the root are loaded before showing, with "false"
                             // passed as the second argument.
-                            OPCUA_Object.get_child_node(root_node_id, "false");
+                            OPCUA_Object.get_child_node(root_node_id, "false", null);
                             OPCUA_Object.ShowDialog();
                         }
 

@@ -1,4 +1,3 @@
-using BelmeTor.Details;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,7 +13,6 @@ using Newtonsoft.Json.Linq;
 using System.Management;
 using System.Net.NetworkInformation;
 using Microsoft.SqlServer.Management.Smo;
-using Microsoft.SqlServer.Management.Common;
 using System.Drawing;
 
 

@@ -1,4 +1,3 @@
-using Microsoft.SqlServer.Management.Smo.Agent;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using DocumentFormat.OpenXml;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

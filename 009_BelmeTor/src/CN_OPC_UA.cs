@@ -74,14 +74,14 @@ namespace BelmeTor
 
 		int indexs = 0;
 
-		DataSourceManager ds = null;
+		BelmeTor ds = null;
 
 		/// <summary>
 		/// Not used by the methods shown; requests go through CommonFunctions.GetHTTPAuthClient().
 		/// </summary>
 		static readonly HttpClient Client = new HttpClient();
 
-		public CN_OPC_UA(DataSourceManager d)
+		public CN_OPC_UA(BelmeTor d)
 		{
 			InitializeComponent();
 
@@ -611,7 +611,7 @@ namespace BelmeTor
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BelmeTor.CN_OPC_UA));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CN_OPC_UA));
 			this.textBoxProjectName = new System.Windows.Forms.TextBox();
 			this.radiodiscovery = new System.Windows.Forms.RadioButton();
 			this.texthostname = new System.Windows.Forms.TextBox();

@@ -13,11 +13,7 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
 using System.Reflection;
-using MQTTnet.Client;
-using Jalvetec;
-using MQTTnet.Server;
 using System.Threading.Tasks;
-using System.Windows.Documents;
 
 
 namespace BelmeTor

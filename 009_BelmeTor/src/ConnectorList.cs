@@ -13,8 +13,8 @@ namespace BelmeTor
         /// Not read or written by any code in this dialog.
         /// </summary>
         List<Dictionary<string, object>> SUPPORTED_CONNECTORS = new List<Dictionary<string, object>>();
-        DataSourceManager ds = null;
-        public ConnectorList(DataSourceManager d)
+        BelmeTor ds = null;
+        public ConnectorList(BelmeTor d)
         {
             InitializeComponent();
             ds = d;

@@ -20,7 +20,7 @@ namespace BelmeTor
         private TreeView _fieldsTreeCache = new TreeView();
         public string SELECTED_NODE = "";
         public string SELECTED_NODE_PARENT = "";
-        DataSourceManager ds = null;
+        BelmeTor ds = null;
         public Panel blankPanel = new Panel();
         public string TargetURL = CommonVariables.TARGETURL;
         public string WebserverURL = CommonVariables.WEBSERVER;

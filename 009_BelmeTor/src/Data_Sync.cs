@@ -979,7 +979,7 @@ namespace BelmeTor
             // 
             // buttonRemoveConnector
             // 
-            buttonRemoveConnector.BackgroundImage = BelmeTor.Properties.Resources.trash__5_;
+            buttonRemoveConnector.BackgroundImage = global::BelmeTor.Properties.Resources.trash__5_;
             buttonRemoveConnector.BackgroundImageLayout = ImageLayout.Stretch;
             buttonRemoveConnector.Location = new Point(89, 12);
             buttonRemoveConnector.Name = "buttonRemoveConnector";
@@ -999,7 +999,7 @@ namespace BelmeTor
             // 
             // buttonCheckStatus
             // 
-            buttonCheckStatus.BackgroundImage = BelmeTor.Properties.Resources.Update_Left_Rotation;
+            buttonCheckStatus.BackgroundImage = global::BelmeTor.Properties.Resources.Update_Left_Rotation;
             buttonCheckStatus.BackgroundImageLayout = ImageLayout.Stretch;
             buttonCheckStatus.Location = new Point(127, 14);
             buttonCheckStatus.Name = "buttonCheckStatus";
@@ -1019,7 +1019,7 @@ namespace BelmeTor
             // 
             // buttonAddConnector
             // 
-            buttonAddConnector.BackgroundImage = BelmeTor.Properties.Resources.Add_New;
+            buttonAddConnector.BackgroundImage = global::BelmeTor.Properties.Resources.Add_New;
             buttonAddConnector.BackgroundImageLayout = ImageLayout.Stretch;
             buttonAddConnector.Location = new Point(13, 12);
             buttonAddConnector.Name = "buttonAddConnector";
@@ -1030,7 +1030,7 @@ namespace BelmeTor
             // 
             // buttonEditConnector
             // 
-            buttonEditConnector.BackgroundImage = BelmeTor.Properties.Resources.Pencil;
+            buttonEditConnector.BackgroundImage = global::BelmeTor.Properties.Resources.Pencil;
             buttonEditConnector.BackgroundImageLayout = ImageLayout.Stretch;
             buttonEditConnector.Location = new Point(51, 12);
             buttonEditConnector.Name = "buttonEditConnector";

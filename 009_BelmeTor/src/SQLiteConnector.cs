@@ -18,7 +18,7 @@ namespace BelmeTor
         public string TargetURL = null;
         public string MetadataType;
         public Dictionary<string, object> SQLiteDBRequest = new Dictionary<string, object>();
-        private DataSourceManager ds = null;
+        private BelmeTor ds = null;
         public string SQLTableName = null;
         public List<Dictionary<string, string>> GroupingUpdate = new List<Dictionary<string, string>>();
         public List<string> GroupingDelete = new List<string>();
@@ -28,7 +28,7 @@ namespace BelmeTor
         /// <summary>
         /// The DataSourceManager supplies ExportRequest and is reloaded after a successful save.
         /// </summary>
-        public SQLiteConnector(DataSourceManager d)
+        public SQLiteConnector(BelmeTor d)
         {
             this.InitializeComponent();
             try

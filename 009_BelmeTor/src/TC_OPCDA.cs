@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ProjectDefinition;
-using SymphonyDB.ControllerProxyNS;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

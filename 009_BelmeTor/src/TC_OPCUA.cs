@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using DocumentFormat.OpenXml;
-using Definition.Device;
 
 
 namespace BelmeTor

@@ -753,7 +753,7 @@ namespace BelmeTor
             // 
             // buttonReset
             // 
-            this.buttonReset.BackgroundImage = BelmeTor.Properties.Resources.Reset;
+            this.buttonReset.BackgroundImage = global::BelmeTor.Properties.Resources.Reset;
             this.buttonReset.BackgroundImageLayout = ImageLayout.Stretch;
             this.buttonReset.Location = new Point(305, 53);
             this.buttonReset.Name = "buttonReset";
@@ -763,7 +763,7 @@ namespace BelmeTor
             // 
             // buttonRefreshConnectors
             // 
-            this.buttonRefreshConnectors.BackgroundImage = BelmeTor.Properties.Resources.magnifying_glass__2_;
+            this.buttonRefreshConnectors.BackgroundImage = global::BelmeTor.Properties.Resources.magnifying_glass__2_;
             this.buttonRefreshConnectors.BackgroundImageLayout = ImageLayout.Stretch;
             this.buttonRefreshConnectors.Location = new Point(271, 54);
             this.buttonRefreshConnectors.Name = "buttonRefreshConnectors";

@@ -18,13 +18,13 @@ namespace BelmeTor
 {
     public partial class ZenonVariables : Form
     {
-        private DataSourceManager ds = null;
+        private BelmeTor ds = null;
 
         /// <summary>
         /// Initializer for IoT-Core-Zenon Datasource Configuration
         /// </summary>
         /// <param name="d"></param>
-        public ZenonVariables(DataSourceManager d)
+        public ZenonVariables(BelmeTor d)
         {
             InitializeComponent();
             try
@@ -72,7 +72,7 @@ namespace BelmeTor
         public string targetUrl()
         {
             // Also stores the URL in TargetURL as a side effect.
-            return TargetURL = DataSourceManager.TARGETURL + "/zenon";
+            return TargetURL = BelmeTor.TARGETURL + "/zenon";
         }
 
         public string TargetURL, database;

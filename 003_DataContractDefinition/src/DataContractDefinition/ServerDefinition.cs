@@ -272,6 +272,11 @@ namespace DataContractDefinition
         public bool Condition { get; set; }
 
         public int DocumentEntryCount { get; set; }
+        // Set by the Data-Source Manager's OPC DA dialog (004 OPC_DA.cs) on its local item list.
+        public string property { get; set; }
+        public bool isMatchColumn { get; set; }
+        public bool isenddate { get; set; }
+        public bool isstartdate { get; set; }
 
         /// <summary>
         /// DataContractSerializer does not run this constructor, so a received item has isadded

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace BelmeTor
+{
+    /// <summary>
+    /// The Oracle_Connection connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// </summary>
+    public partial class Oracle_Connection : Form
+    {
+        BelmeTor ds = null;
+        public IDictionary<string, object> Request = new Dictionary<string, object>();
+        public void loadData(string index, string type, string operationtype, string name)
+        {
+        }
+
+        public Oracle_Connection(BelmeTor d)
+        {
+            InitializeComponent();
+            ds = d;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace BelmeTor
+{
+    /// <summary>
+    /// The CN_MQTT connector screen of the connectors home, hosted through its panel; only the members its callers use.
+    /// </summary>
+    public partial class CN_MQTT : Form
+    {
+        public IDictionary<string, object> Request = new Dictionary<string, object>();
+        public Panel panelMQTTConnector = new Panel();
+        public void ResizeUIComponents()
+        {
+        }
+
+        public CN_MQTT()
+        {
+            InitializeComponent();
+        }
+    }
+}
