@@ -1,14 +1,7 @@
 using Opc;
-using Opc.Ua;
-using Opc.Ua.Com;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataContractDefinition = ClientDefinition.DataContractDefinition;
-using MonitorNodeDefinition = LinuxAgentDefinition.MonitorNodeDefinition;
-using Logger = JalvinoLogger.Logger;
-using Settings;
-using Definition;
 
 namespace OPCClassicClient
 {

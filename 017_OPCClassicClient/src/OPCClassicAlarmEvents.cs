@@ -20,6 +20,7 @@ namespace OPCClassicClient
         private bool _MonitorLocaleDisconnect = false;
         private string _subscriptionName = string.Empty;
         private object _Lock = new object();
+        private Subscription m_subscription = null;
 
         /// <summary>
         /// Mask tested against each notification's NewState; an event counts as acknowledged only
@@ -404,10 +405,11 @@ namespace OPCClassicClient
                 subscriptionState.MaxSize = 0;
                 subscriptionState.Name = this._subscriptionName;
 
-                // Each call creates another subscription and keeps no reference to it, so calling
-                // AddItems twice produces two subscriptions delivering the same events.
-                Subscription m_subscription = (this.OPCServer as Opc.Ae.Server).CreateSubscription(subscriptionState) as Subscription;
-                m_subscription.EventChanged += new EventChangedEventHandler(this.M_subscription_EventChanged);
+                // Each call creates another subscription; the handler moves from the previous one to
+                // it, so calling AddItems twice still delivers each event once.
+                if (this.m_subscription != null) this.m_subscription.EventChanged -= new EventChangedEventHandler(this.M_subscription_EventChanged);
+                this.m_subscription = (this.OPCServer as Opc.Ae.Server).CreateSubscription(subscriptionState) as Subscription;
+                this.m_subscription.EventChanged += new EventChangedEventHandler(this.M_subscription_EventChanged);
             }
             catch (Exception E)
             {
@@ -473,7 +475,7 @@ namespace OPCClassicClient
                             // Round-trips through text, so the result depends on the current
                             // culture and loses sub-second precision; Time below keeps the exact
                             // value.
-                            eventNode.ActiveTime = DateTime.Parse(eventNotification.Time.ToString());
+                            eventNode.ActiveTime = DateTime.Parse(eventNotification.ActiveTime.ToString());
 
                             eventNode.ConditionName = eventNotification.ConditionName;
                             eventNode.EventCategory = eventNotification.EventCategory;

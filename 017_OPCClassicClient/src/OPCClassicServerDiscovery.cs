@@ -19,7 +19,7 @@ namespace OPCClassicClient
         private static readonly Guid CLSID = new Guid("13486D51-4821-11D2-A494-3CB306C10000");
 
         // It is used to get available opc classic server list.
-        public static List<Server> GetAvailableServers(string enumhost, Opc.Ua.Com.UserIdentity identity)
+        public static List<Server> GetAvailableServers(string enumhost, object identity)
         {
             List<Server> opcDaServerList;
             try

@@ -1,12 +1,10 @@
 namespace OPCClassicClient
 {
     using DataContractDefinition;
-    using LogResource.Logs;
     using MonitorNodeDefinition;
     using Opc;
     using Opc.Da;
     using Logger;
-    using Settings;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -1,0 +1,7 @@
+// Stands in for Opc.IFactory of the OPC .NET API: what creates the server objects for a URL.
+namespace Opc
+{
+    public interface IFactory
+    {
+    }
+}
