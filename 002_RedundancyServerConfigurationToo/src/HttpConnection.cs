@@ -14,7 +14,7 @@ using System.Threading;
 namespace RedundancyServerConfigurationTool
 {
     /// <summary>
-    /// Each call posts a JSON body to one endpoint from Constants and reads the reply as ASCII
+    /// Each call posts a JSON body to one endpoint from Constants and reads the reply as UTF-8
     /// text.
     /// </summary>
     public class HttpConnection
@@ -65,7 +65,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.GET_SERVERS, "POST", stream.ToArray());
-                    var reslt = Encoding.ASCII.GetString(response);
+                    var reslt = Encoding.UTF8.GetString(response);
                     return JsonConvert.DeserializeObject<List<string>>(reslt);
                 }
                 catch (Exception)
@@ -93,7 +93,7 @@ namespace RedundancyServerConfigurationTool
                     byte[] response = client.UploadData(constants.CONNECT_SERVER, "POST", stream.ToArray());
                     // The reply must be the text "true" or "false"; anything else throws, is
                     // caught, and yields false.
-                    return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                    return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                 }
                 catch (Exception)
                 {
@@ -122,7 +122,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.BROWSE, "POST", stream.ToArray());
-                    var reslt = Encoding.ASCII.GetString(response);
+                    var reslt = Encoding.UTF8.GetString(response);
                     return JsonConvert.DeserializeObject<DataContractDefinition.ListOPCItems>(reslt);
                 }
                 catch (Exception)
@@ -170,7 +170,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.Browse_Tags, "POST", stream.ToArray());
-                    var reslt = Encoding.ASCII.GetString(response);
+                    var reslt = Encoding.UTF8.GetString(response);
                     return JsonConvert.DeserializeObject<BrowsePropertiesResult>(reslt);
                 }
                 catch (Exception)
@@ -199,7 +199,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.DISCONNECTSERVER, "POST", stream.ToArray());
-                    return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                    return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                 }
                 catch (Exception)
                 {
@@ -229,7 +229,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.DELETESUBSCRIPTION, "POST", stream.ToArray());
-                    return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                    return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                 }
                 catch (Exception)
                 {
@@ -260,7 +260,7 @@ namespace RedundancyServerConfigurationTool
                     try
                     {
                         byte[] response = client.UploadData(constants.changeFailoverMode, "POST", stream.ToArray());
-                        return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                        return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                     }
                     catch (Exception)
                     {
@@ -294,7 +294,7 @@ namespace RedundancyServerConfigurationTool
                     try
                     {
                         byte[] response = client.UploadData(constants.removeRedundantPair, "POST", stream.ToArray());
-                        return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                        return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                     }
                     catch (Exception)
                     {
@@ -328,7 +328,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.addRedundantPair, "POST", stream.ToArray());
-                    return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                    return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                 }
                 catch (Exception)
                 {
@@ -362,7 +362,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.ADD_OPC_ITEMS, "POST", stream.ToArray());
-                    return Convert.ToBoolean(Encoding.ASCII.GetString(response));
+                    return Convert.ToBoolean(Encoding.UTF8.GetString(response));
                 }
                 catch (Exception)
                 {
@@ -457,7 +457,7 @@ namespace RedundancyServerConfigurationTool
                 try
                 {
                     byte[] response = client.UploadData(constants.SAVECONFIGURATION, "POST", new byte[0]);
-                    var result = Encoding.ASCII.GetString(response);
+                    var result = Encoding.UTF8.GetString(response);
                     return;
                 }
                 catch (Exception)

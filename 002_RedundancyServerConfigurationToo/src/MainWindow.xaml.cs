@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using RedundancyServerConfigurationTool.ViewModel;
 using RedundancyServerConfigurationTool.Views;
-using ServiceModel;
-using LocalConfigurationServices;
 using System.Windows.Input;
 using System.ServiceProcess;
 using System.Configuration;

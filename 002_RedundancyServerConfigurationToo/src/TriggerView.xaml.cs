@@ -9,11 +9,14 @@ namespace RedundancyServerConfigurationTool
     public partial class TriggerView : Window
     {
         /// <summary>
-        /// Fills the condition list in a fixed order, so a selected index maps to one operator.
+        /// Fills the type and condition lists in a fixed order, so a selected index maps to one
+        /// trigger type (0 Quality, 1 Value) and one operator.
         /// </summary>
         public TriggerView(string name,string ID)
         {
             InitializeComponent();
+            TriggerTypeBox.Items.Add("Quality");
+            TriggerTypeBox.Items.Add("Value");
             TriggerConditionBox.Items.Add("!= (Not Equal)");
             TriggerConditionBox.Items.Add("== (Equal to)");
             TriggerConditionBox.Items.Add("> (Greater than)");

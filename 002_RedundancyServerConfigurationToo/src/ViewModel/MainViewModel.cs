@@ -588,25 +588,19 @@ namespace RedundancyServerConfigurationTool.ViewModel
 
                     }
 
-                    // Tags are grouped by redundancy pair name, but the call below always sends
-                    // the tab's own pair with the items of each group. Every tag in the tab,
-                    // including ones outside the current group, is marked as added before the
-                    // server answers, so after a failed call those tags are not resent on the next
-                    // attempt.
+                    // Each group is sent to its own redundancy pair. Only the tags of that pair are
+                    // marked as added, and only once the server has accepted them, so after a
+                    // failed call they are resent on the next attempt.
                     foreach (var key in itemsToAdd.Keys)
                     {
 
                         var opcitems = itemsToAdd[key];
-                        foreach (var item in tabData.OpcItemsCollection)
-                        {
-
-                            item.Isadded = true;
-
-                        }
-                        var result = _httpServices.AddOPCItems(tabData.RedundantServer.Name, tabData.SubscriptionName, tabData.SubscriptionInterval, opcitems, tabData.FirstBoolTagItem, tabData.SecondBoolTagItem, tabData.Condition);
+                        var result = _httpServices.AddOPCItems(key, tabData.SubscriptionName, tabData.SubscriptionInterval, opcitems, tabData.FirstBoolTagItem, tabData.SecondBoolTagItem, tabData.Condition);
 
                         if (result)
                         {
+                            foreach (var item in tabData.OpcItemsCollection.Where(i => i.RedundancyServerName == key))
+                                item.Isadded = true;
                             MessageBox.Show(tabData.SubscriptionName + " has been created successfully",
                                 "Jalvino OPC RabbitMQ Configuration");
                         }
@@ -828,17 +822,13 @@ namespace RedundancyServerConfigurationTool.ViewModel
         public string Type { get; set; }
 
         public string Property { get; set; }
-        /// <summary>
-        /// The change notification uses the name "isadded", which does not match the property name,
-        /// so bindings to Isadded are not refreshed by it.
-        /// </summary>
         public bool Isadded
         {
             get { return _isadded; }
             set
             {
                 _isadded = value;
-                OnPropertyChanged("isadded");
+                OnPropertyChanged("Isadded");
             }
         }
         public bool Isstartdate { get; set; }
@@ -1002,17 +992,13 @@ namespace RedundancyServerConfigurationTool.ViewModel
             }
         }
 
-        /// <summary>
-        /// The notification name "OPCItemsCollection" differs in case from the property name, so
-        /// replacing the collection does not notify bindings to OpcItemsCollection.
-        /// </summary>
         public ObservableCollection<OPCTag> OpcItemsCollection
         {
             get { return _opcItemsCollection; }
             set
             {
                 _opcItemsCollection = value;
-                OnPropertyChanged("OPCItemsCollection");
+                OnPropertyChanged("OpcItemsCollection");
             }
         }
 
