@@ -284,6 +284,21 @@ namespace OPCRedundancy
             return null;
         }
 
+        // reading the data type of each item path from the whole browse tree of the pair's active server
+        public BrowsePropertiesResult BrowseProperties(string rpName, List<string> itemPaths)
+        {
+            ListOPCItems allItems = Browse(rpName, "", 0);
+            if (allItems == null || allItems.Items == null || itemPaths == null)
+            {
+                return null;
+            }
+            BrowsePropertiesResult result = new BrowsePropertiesResult();
+            result.redundancyPairName = rpName;
+            result.Items = itemPaths.Select(path => allItems.Items.FirstOrDefault(i => i.itemPath == path)).Where(i => i != null)
+                .Select(i => new OPCProperties { itemPath = i.itemPath, type = i.type }).ToList();
+            return result;
+        }
+
         //getting all opc servers of requested host
         public List<string> GetOPCServer(string host)
         {
@@ -389,7 +404,7 @@ namespace OPCRedundancy
         private void Save(ServerDefinitions _ServerDefinitions)
         {
             XmlDocument xdoc = SerializeToXmlElement(_ServerDefinitions);
-            string fileLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string fileLocation = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             if (fileLocation.Contains(@"file:\"))
             {
                 fileLocation = fileLocation.Replace(@"file:\", "");

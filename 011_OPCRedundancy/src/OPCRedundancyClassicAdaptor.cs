@@ -239,9 +239,9 @@ namespace OPCRedundancy
             bool isSecondaryConnected = false;
             if (!string.IsNullOrWhiteSpace(_addRedundantPair.PrimaryServer))
             {
-                string[] PrimaryRedundancyidarr = _addRedundantPair.PrimaryServer.Split('.');
-                // Only the text before the first '.' of the server id is passed as the second
-                // argument. With no dot, the whole id is passed.
+                string[] PrimaryRedundancyidarr = System.Text.RegularExpressions.Regex.Split(_addRedundantPair.PrimaryServer, @"(?<!^\d+(?:\.\d+){0,2})\.");
+                // Only the text before the first '.' of the server id (after a leading IPv4
+                // address) is passed as the second argument. With no dot, the whole id is passed.
                 isPrimaryConnected = JalvinoOPCPrimaryClassicClientAdaptor != null ? JalvinoOPCPrimaryClassicClientAdaptor.ConnectServer(_addRedundantPair.PrimaryServer, PrimaryRedundancyidarr[0], _addRedundantPair.RedundantServerName) : false;
                 if (isPrimaryConnected)
                 {
@@ -251,6 +251,10 @@ namespace OPCRedundancy
                     _Log.Info("Primary Server Connected:" + _addRedundantPair.PrimaryServer);
                     if (JalvinoOPCPrimaryClassicClientAdaptor.OPCClient != null)
                     {
+                        // Detached first, so a connect of a pair that is already connected leaves one handler each.
+                        JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.ConnectionStatusChanged -= OPCClient_PrimaryConnectionStatusChanged;
+                        JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.OPCAERaised -= OPCClient_OPCAERaised;
+                        JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.TriggeredStatusChanged -= OPCClient_TriggeredStatusChanged;
                         JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.ConnectionStatusChanged += OPCClient_PrimaryConnectionStatusChanged;
                         JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.OPCAERaised += OPCClient_OPCAERaised;
                         JalvinoOPCPrimaryClassicClientAdaptor.OPCClient.TriggeredStatusChanged += OPCClient_TriggeredStatusChanged;
@@ -264,7 +268,7 @@ namespace OPCRedundancy
 
             if (!string.IsNullOrWhiteSpace(_addRedundantPair.SecondaryServer))
             {
-                string[] SecRedundancyidarr = _addRedundantPair.SecondaryServer.Split('.');
+                string[] SecRedundancyidarr = System.Text.RegularExpressions.Regex.Split(_addRedundantPair.SecondaryServer, @"(?<!^\d+(?:\.\d+){0,2})\.");
                 isSecondaryConnected = JalvinoOPCSecondaryClassicClientAdaptor != null ? JalvinoOPCSecondaryClassicClientAdaptor.ConnectServer(_addRedundantPair.SecondaryServer, SecRedundancyidarr[0], _addRedundantPair.RedundantServerName) : false;
 
                 if (isSecondaryConnected)
@@ -278,6 +282,9 @@ namespace OPCRedundancy
                     }
                     if (JalvinoOPCSecondaryClassicClientAdaptor.OPCClient != null)
                     {
+                        JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.ConnectionStatusChanged -= OPCClient_SecondaryConnectionStatusChanged;
+                        JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.OPCAERaised -= OPCClientSecondary_OPCAERaised;
+                        JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.TriggeredStatusChanged -= OPCClient_SecondaryTriggeredStatusChanged;
                         JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.ConnectionStatusChanged += OPCClient_SecondaryConnectionStatusChanged;
                         JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.OPCAERaised += OPCClientSecondary_OPCAERaised;
                         JalvinoOPCSecondaryClassicClientAdaptor.OPCClient.TriggeredStatusChanged += OPCClient_SecondaryTriggeredStatusChanged;
@@ -650,7 +657,7 @@ namespace OPCRedundancy
         {
             if (!string.IsNullOrWhiteSpace(_addRedundantPair.PrimaryServer))
             {
-                string[] redundancyidarr = _addRedundantPair.PrimaryServer.Split('.');
+                string[] redundancyidarr = System.Text.RegularExpressions.Regex.Split(_addRedundantPair.PrimaryServer, @"(?<!^\d+(?:\.\d+){0,2})\.");
                 while (_isRunning)
                 {
                     if (JalvinoOPCPrimaryClassicClientAdaptor.ConnectServer(_addRedundantPair.PrimaryServer, redundancyidarr[0], _addRedundantPair.RedundantServerName))
@@ -702,7 +709,7 @@ namespace OPCRedundancy
         {
             if (!string.IsNullOrWhiteSpace(_addRedundantPair.SecondaryServer))
             {
-                string[] redundancyidarr = _addRedundantPair.SecondaryServer.Split('.');
+                string[] redundancyidarr = System.Text.RegularExpressions.Regex.Split(_addRedundantPair.SecondaryServer, @"(?<!^\d+(?:\.\d+){0,2})\.");
 
                 while (_isRunning)
                 {
