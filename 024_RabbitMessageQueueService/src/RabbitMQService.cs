@@ -623,8 +623,7 @@ namespace RabbitMessageQueueService
 
                 EventData eventData = new EventData(eventnode);
                 string json = JsonConvert.SerializeObject(eventData);
-                // The body comes from EventData.ToString and not from the JSON string above.
-                byte[] body = Encoding.UTF8.GetBytes(eventData.ToString());
+                byte[] body = Encoding.UTF8.GetBytes(json);
 
                 // While disconnected or blocked, events are not sent or queued.
                 if (_IsInitialize && channel.IsOpen && connection.IsOpen && !connectionBlocked)
