@@ -1,0 +1,26 @@
+// Stand-in for the platform's data-sync API (TARGETURL data_sync/...): the gateway connections,
+// their sync configuration and the data sources offered for syncing, as the data-sync screen loads them.
+using Newtonsoft.Json.Linq;
+
+namespace ConnectorService
+{
+    public class DataSyncRoutes : IRouteGroup
+    {
+        public void Register(ConnectorService service)
+        {
+            Store store = service.Store;
+
+            service.Map("GET", ConnectionRoutes.API + "data_sync/get_datasources/", request =>
+                new Response(new JObject
+                {
+                    ["success"] = true,
+                    ["data"] = new JObject
+                    {
+                        ["connections"] = store.Collection("data_sync_connections").DeepClone(),
+                        ["config"] = store.Collection("data_sync_config").DeepClone(),
+                        ["datasources"] = store.Collection("data_sync_datasources").DeepClone(),
+                    },
+                }), auth: true);
+        }
+    }
+}
