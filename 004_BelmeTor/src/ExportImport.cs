@@ -11,6 +11,9 @@ namespace BelmeTor
     {
         BelmeTor ds = null;
         public List<string> list = new List<string>();
+        public void load()
+        {
+        }
 
         public ExportImport(BelmeTor d)
         {
