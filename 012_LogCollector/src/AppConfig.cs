@@ -113,7 +113,7 @@ namespace LogCollector
       /// <summary>
       /// Null means the tool searches for redis-cli itself.
       /// </summary>
-      public static string RedisCliPath => null; // Path to redis-cli.exe or null for auto-detection
+      public static string RedisCliPath => System.Configuration.ConfigurationManager.AppSettings["RedisCliPath"]; // Path to redis-cli.exe or null for auto-detection
       public static bool UseAlternativeMethods => true; // Try alternative methods if redis-cli fails
     }
 

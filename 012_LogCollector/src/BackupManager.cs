@@ -286,7 +286,7 @@ namespace LogCollector
         /// Same sequence as the progress version, without cancellation or progress reports. The two
         /// must be kept in step by hand when a step is added or renamed.
         /// </summary>
-        public async Task ExecuteBackup()
+        public async Task ExecuteBackup(string outputPath = null)
         {
             var rabbitMQPaths = _pathFinder.FindRabbitMQPaths();
             var additionalPaths = _pathFinder.FindAdditionalSystemPaths();
@@ -294,8 +294,8 @@ namespace LogCollector
 
             logger.LogToFile($"Found {rabbitMQPaths.Count} RabbitMQ installations and {additionalPaths.Count} additional folders to backup");
 
-            // DEFINE OUTPUT PATHS - Save directly to Downloads like original code
-            var downloadsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
+            // DEFINE OUTPUT PATHS - Save to the chosen folder, else directly to Downloads like original code
+            var downloadsPath = outputPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
             var timestamp = DateTime.Now.ToString("yyyyMMdd_HHmmss");
             var zipFileName = $"SystemBackup_{timestamp}.zip";
 
@@ -446,12 +446,12 @@ namespace LogCollector
                 // Create analyzer with your configuration
                 var analyzer = new RabbitMqAnalyzer(
                     host: "localhost",
-                    httpPort: 36275,
-                    amqpPort: 36276,
+                    port: 36275,
+                    apiPort: 36276,
                     username: "guest",
                     password: "guest",
-                    inkMessaging: false,  // Use HTTP API (recommended)
-                    queueTimeoutMinutes: 10,
+                    useSsl: false,  // Use HTTP API (recommended)
+                    messageLimit: 10,
                     queueLimit: 100
                 );
 
@@ -472,10 +472,9 @@ namespace LogCollector
             foreach (var rabbitMQPath in rabbitMQPaths)
             {
                 // Extract user name from path
-                var userName = new System.IO.DirectoryInfo(Path.GetDirectoryName(Path.GetDirectoryName(rabbitMQPath))).Name;
+                var userName = new System.IO.DirectoryInfo(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(rabbitMQPath)))).Name;
                 
-                // Grouping by profile name keeps installs from different users apart. Two paths
-                // with the same grandparent name copy into the same RabbitMQ folder.
+                // Grouping by profile name keeps installs from different users apart.
                 var destDir = Path.Combine(tempDir, "UserProfiles", userName);
                 Directory.CreateDirectory(destDir);
                 _fileOperations.CopyDirectory(rabbitMQPath, Path.Combine(destDir, "RabbitMQ"));

@@ -87,6 +87,7 @@ namespace LogCollector
                     using (var cts = new CancellationTokenSource())
                     {
                         _cancellationTokenSource = cts;
+                        var outputPath = txtOutputPath.Text;
 
                         // Run the backup operation with progress reporting
                         await Task.Run(() =>
@@ -94,7 +95,7 @@ namespace LogCollector
                             try
                             {
                                 // Create the backup ZIP file
-                                var backupTask = Task.Run(() => _backupManager.ExecuteBackup());
+                                var backupTask = Task.Run(() => _backupManager.ExecuteBackup(outputPath));
 
                                 // Show progress stages
                                 for (int i = 0; i <= 95 && !backupTask.IsCompleted; i += 5)
@@ -141,7 +142,7 @@ namespace LogCollector
                     _statusLabel.Text = "Backup completed";
                     logTextBox.AppendText("\r\nBackup completed successfully!\r\n");
 
-                    MessageBox.Show("Backup process completed successfully. The backup file has been saved to your Downloads folder.",
+                    MessageBox.Show("Backup process completed successfully. The backup file has been saved to the output folder.",
                         "Backup Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }

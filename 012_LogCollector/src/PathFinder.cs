@@ -118,9 +118,9 @@ namespace LogCollector
             {
                 logger.LogToFile("Logs folder not found in Program Files or Program Files (x86)");
             }
-            // Added without an existence check and with a fixed drive and Program Files root,
-            // unlike the paths above. Callers must cope with it being absent.
-            additionalPaths.Add("C:\\Program Files\\" + AppConfig.BRAND_NAME + "\\RabbitMQ\\DB");
+            // Added with a fixed drive and Program Files root, unlike the paths above.
+            string rabbitDbPath = "C:\\Program Files\\" + AppConfig.BRAND_NAME + "\\RabbitMQ\\DB";
+            if (Directory.Exists(rabbitDbPath)) additionalPaths.Add(rabbitDbPath);
             return additionalPaths;
         }
         /// <summary>

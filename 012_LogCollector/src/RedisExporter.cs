@@ -12,7 +12,7 @@ namespace LogCollector
     public class RedisExporter
     {
         private LogActivity logger = new LogActivity();
-        private string RedisCliPath = $@"C:\Program Files\{AppConfig.BRAND_NAME}\Redis\redis-cli.exe";
+        private string RedisCliPath = AppConfig.RedisExport.RedisCliPath ?? $@"C:\Program Files\{AppConfig.BRAND_NAME}\Redis\redis-cli.exe";
         private string RedisServerPath = $@"C:\Program Files\{AppConfig.BRAND_NAME}\Redis\server_log.txt";
         private int redisPort = AppConfig.RedisExport.Port;
         private const int MaxKeysPerFile = 1000; // Number of keys to export per file to avoid memory issues

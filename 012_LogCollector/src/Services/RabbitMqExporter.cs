@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
-using LogCollector.Logger;
 using LogCollector.Models;
 using LogCollector.Utils;
 
