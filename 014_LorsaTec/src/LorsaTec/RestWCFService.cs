@@ -20,8 +20,7 @@ using RabbitMessageQueueService;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using System.Xml;
-using JalvinoRedundancy;
-using RabbitMQDriver;
+using EvdeMex;
 namespace LorsaTec
 {
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
@@ -64,7 +63,7 @@ namespace LorsaTec
         {
             Task tstremotesystem = new Task(LoadIpAdressFromLocalNetwork);
             tstremotesystem.Start();
-            string curDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string curDir = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             if (curDir.Contains(@"file:\"))
             {
                 curDir = curDir.Replace(@"file:\", "");
@@ -938,7 +937,7 @@ namespace LorsaTec
                                 
                                     foreach (var subscriptioname in activeclassicclient.OPCClient._DicSubscription.Keys.ToList())
                                     {
-                                        if (subscriptioname.Name == "DAOPCRabbitMQTrigger")
+                                        if (subscriptioname.Name == "DAOPCMongoDBTrigger")
                                         {
                                             continue;
                                         }

@@ -23,7 +23,8 @@ namespace RabbitMQ_JalvinoOPC_Classic_Client
                 ServiceBase[] ServicesToRun = new ServiceBase[] { new OPCClassicClientService(_serviceName) };
                 // From a console the service is started by hand; under the service control manager
                 // the normal run loop is used.
-                if (Environment.UserInteractive)
+                // Mono reports every process as non-interactive and has no service control manager.
+                if (Environment.UserInteractive || Type.GetType("Mono.Runtime") != null)
                     RunInteractive(ServicesToRun);
                 else
                     ServiceBase.Run(ServicesToRun);
