@@ -61,8 +61,14 @@ namespace LogCollector.Tests
             File.WriteAllText(Path.Combine(profile, "AppData", "Roaming", "RabbitMQ", "rabbit.log"), "log " + Run);
             var activityLog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SystemMonitor", "activity.log");
             if (File.Exists(activityLog)) File.Delete(activityLog); // as Program.Main does
+            // The scratch root C:\Temp is a relative name under Mono. With MONO_IOMAP=all Mono makes folders under
+            // that name as written but opens files under C:/Temp, so C:/Temp is made a link to C:\Temp.
+            var link = new System.Diagnostics.ProcessStartInfo("sh", "-c 'mkdir -p \"$D\" C: && ln -sfn \"$PWD/$D\" C:/Temp'") { UseShellExecute = false };
+            link.EnvironmentVariables["D"] = "C:\\Temp";
+            System.Diagnostics.Process.Start(link).WaitForExit();
             var output = NewDir();
-            string dialog = null, shown = null;
+            string dialog = null, shown = null, status = null;
+            int progress = 0;
             try
             {
                 var ui = new Thread(() =>
@@ -73,7 +79,8 @@ namespace LogCollector.Tests
                     {
                         var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
                         if (box != null) { dialog = box.Text; box.Close(); }
-                        else if (dialog != null) { timer.Stop(); shown = form.Controls.Find("logTextBox", true)[0].Text; form.Close(); }
+                        else if (dialog != null) { timer.Stop(); shown = form.Controls.Find("logTextBox", true)[0].Text;
+                            status = form.Controls.Find("_statusLabel", true)[0].Text; progress = ((ProgressBar)form.Controls.Find("_progressBar", true)[0]).Value; form.Close(); }
                     };
                     form.Shown += (s, e) =>
                     {
@@ -88,6 +95,8 @@ namespace LogCollector.Tests
                 Assert.True(ui.Join(TimeSpan.FromMinutes(4)), "backup did not finish");
 
                 Assert.Equal("Backup Complete", dialog);
+                Assert.Equal("Backup completed", status);
+                Assert.Equal(100, progress);
                 Assert.Contains("Step (13/13)", shown);
                 Assert.Contains("Backup completed successfully!", shown);
                 var zipPath = Directory.GetFiles(output, "SystemBackup_*.zip").Single();
@@ -99,7 +108,8 @@ namespace LogCollector.Tests
                     Assert.Contains("hv-" + Run, values);
                     Assert.Contains("\"" + queue + "\"", Entry(zip, "RabbitMQAnalysis/rabbitmq_queues.json"));
                     Assert.Contains("log " + Run, Entry(zip, "UserProfiles/lcuser" + Run + "/RabbitMQ/rabbit.log"));
-                    Assert.Contains(zip.Entries, e => e.FullName.StartsWith("EnvironmentVariables/") && e.Length > 0);
+                    // Mono has no Machine/User variable scopes (Windows registry); the file still names the machine.
+                    Assert.Contains("\"computer_name\": \"" + Environment.MachineName + "\"", Entry(zip, "EnvironmentVariables/EnvironmentVariables.json"));
                     var log = Entry(zip, "Collector.log");
                     // wevtutil, powershell and wmic are absent here: those steps log their errors and the backup goes on.
                     Assert.Contains("Error getting available event logs", log);
