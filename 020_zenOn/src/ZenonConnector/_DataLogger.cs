@@ -61,7 +61,7 @@ namespace ZenonConnector
                             IArchive archive = Prj.Archives().Item((object)y);
 
 
-                            Console.WriteLine( "Project-->" + Prj.Name +",Archive-->" +archive.Name + " ,Variable-->" + archive.ArchiveVariables().Item((object)y).Name);
+                            Console.WriteLine( "Project-->" + Prj.Name +",Archive-->" +archive.Name + " ,Variable-->" + archive.ArchiveVariables().Item((object)0).Name);
 
                             // The archive map is walked in full, but only entries whose value
                             // matches the archive at index y are processed.
@@ -140,7 +140,7 @@ namespace ZenonConnector
                                 // Filters are removed from the archive named by the map value,
                                 // which matched archive y above.
                                 iArchiveFilter = Prj.Archives().Item(archiveItem.Value).ArchiveFilters();
-                                for (int j = 0; j < iArchiveFilter.Count; j++)
+                                for (int j = iArchiveFilter.Count - 1; j >= 0; j--)
                                 {
                                     // Each run creates a new filter, so they are deleted
                                     // afterwards.

@@ -16,7 +16,7 @@ using Newtonsoft.Json;
 
 namespace ZenonConnector
 {
-    class _ZenonConnector
+    partial class _ZenonConnector
     {
         private IApplication ZenApp;
         private OnlineVariable obOnlineVar;
@@ -313,9 +313,6 @@ namespace ZenonConnector
                 parameters.Add(i);
                 parameters.Add(Prj);
                 parameters.Add(Prj.Archives().Count);
-                // The collection map is added only when it is not empty, which shifts the position
-                // of the metadata entry in the list passed to the worker.
-                if (ArchiveCollectionNames.Count > 0)
                 parameters.Add(ArchiveCollectionNames);
                
                     Console.WriteLine(Prj.Archives().Item(i).Name);
@@ -404,7 +401,7 @@ namespace ZenonConnector
                     {
                         IArchiveFilters FildersList = Prj.Archives().Item(i).ArchiveFilters();
 
-                        for (int j = 0; j < FildersList.Count; j++)
+                        for (int j = FildersList.Count - 1; j >= 0; j--)
                         {
                             FildersList.DeleteArchiveFilter(j);
                         }
@@ -429,7 +426,7 @@ namespace ZenonConnector
                                     {
                                         type = "bool";
                                     }
-                                    else if (archive.ArchiveVariables().Item(k).Variable().DataType.ToString().Contains("Date"))
+                                    else if (archive.ArchiveVariables().Item(k).Variable().DataType.ToString().Contains("DATE"))
                                     {
                                         type = "time";
                                     }
@@ -668,7 +665,7 @@ namespace ZenonConnector
                                 {
                                     type = "bool";
                                 }
-                                else if (obOnlineVar.Item(n).DataType.ToString().Contains("Date"))
+                                else if (obOnlineVar.Item(n).DataType.ToString().Contains("DATE"))
                                 {
                                     type = "time";
                                 }
