@@ -19,6 +19,8 @@ namespace zenOn.Tests
         public ZenonFixture()
         {
             Mongo.Start();
+            // The connector writes ErrorLog.txt into the current directory.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Properties.Setting.Default["MonngoString"] = "mongodb://127.0.0.1:" + Mongo.Port;
             Environment.SetEnvironmentVariable("ZENON_RUNTIME", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "zenon.tests.json"));
             File.WriteAllText(Environment.GetEnvironmentVariable("ZENON_RUNTIME"),
