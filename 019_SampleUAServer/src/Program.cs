@@ -24,7 +24,7 @@ namespace SampleUAServer
 
                 // Now debug the service from the same console
 
-                if (Environment.UserInteractive)
+                if (Environment.UserInteractive || Type.GetType("Mono.Runtime") != null)
                 {
                     RunInteractive(ServicesToRun);
                 }

@@ -487,7 +487,7 @@ namespace SampleUAServer
             ssc.OperationContext.RequestType == RequestType.Read;
             // The node id identifier is "collection.field", which is the key passed to ReadValue;
             // the status is always reported as Good.
-            mongDBService.ReadValue(node.NodeId.Identifier.ToString(), ref value, ref timestamp);
+            mongDBService.ReadValue(node.NodeId.Identifier.ToString(), out value, out timestamp);
             statusCode = StatusCodes.Good;
             return ServiceResult.Good;
 
