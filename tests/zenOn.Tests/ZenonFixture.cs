@@ -9,9 +9,10 @@ namespace zenOn.Tests
 {
     /// <summary>
     /// The MongoDB stand-in, a zenon stand-in runtime with a fast clock (zenon.json of the test folder), a Zenon
-    /// archive data source in metadatas, and ZenonConnector started through its Main.
+    /// archive and an alarm data source in metadatas, and ZenonConnector started through its Main. They run on
+    /// background threads until the test process ends (stopping the server first only fills ErrorLog.txt).
     /// </summary>
-    public sealed class ZenonFixture : IDisposable
+    public sealed class ZenonFixture
     {
         public readonly MongoServer.Server Mongo = new MongoServer.Server(0);
         public IMongoDatabase Db;
@@ -19,8 +20,6 @@ namespace zenOn.Tests
         public ZenonFixture()
         {
             Mongo.Start();
-            // The connector writes ErrorLog.txt into the current directory.
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Properties.Setting.Default["MonngoString"] = "mongodb://127.0.0.1:" + Mongo.Port;
             Environment.SetEnvironmentVariable("ZENON_RUNTIME", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "zenon.tests.json"));
             File.WriteAllText(Environment.GetEnvironmentVariable("ZENON_RUNTIME"),
@@ -47,8 +46,6 @@ namespace zenOn.Tests
             }
             return null;
         }
-
-        public void Dispose() => Mongo.Stop();
     }
 
     [CollectionDefinition("zenon")]
