@@ -28,7 +28,7 @@ public class RabbitMQServiceTests
                 var message = channel.BasicGet(queue, true);
                 if (message != null)
                 {
-                    channel.QueueDelete(queue);
+                    channel.QueueDelete(queue, false, false);
                     return JObject.Parse(Encoding.UTF8.GetString(message.Body.ToArray()));
                 }
                 Thread.Sleep(100);
