@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using setup;
+using setup.Forms;
 using System.Threading.Tasks;
 using System.IO;
 using Microsoft.Win32;
@@ -932,7 +933,7 @@ namespace setup
                             Common.DeleteService(serviceName);
                             Common.WriteToLog($"Service {serviceName} was running, stopped, and then deleted.");
                             break;
-                        case "starting":
+                        case "startpending":
                             // The process name comes from the ini section whose service_name
                             // matches. Without one, the service is left in place.
                             string processName = GetProcessNameFromIni(serviceName);
@@ -1039,9 +1040,9 @@ namespace setup
                 using (ServiceController sc = new ServiceController(serviceName))
                 {
                     ServiceControllerStatus status = sc.Status;
-                    // The enum name is returned as text, for example "Stopped" or "Running".
-                    // Callers lowercase it before comparing.
-                    return status.ToString();
+                    // The enum name is returned as text, for example "Stopped" or "Running",
+                    // or "disabled" for a disabled service. Callers lowercase it before comparing.
+                    return sc.StartType == ServiceStartMode.Disabled ? "disabled" : status.ToString();
                 }
             }
             catch (Exception e)
@@ -1255,8 +1256,7 @@ namespace setup
                 await Task.Run(() =>
                  {
                      bool serviceExists = ServiceController.GetServices().Any(serviceController => serviceController.ServiceName.Equals(serviceName));
-                     // An existing service is removed and not reinstalled in this call. The caller
-                     // has to invoke it again to install.
+                     // An existing service is removed first, then installed afresh below.
                      if (serviceExists)
                      {
                          // Only processes whose command line contains commandLineKey are killed,
@@ -1272,7 +1272,6 @@ namespace setup
                          }
                          Common.DeleteService(serviceName);
                      }
-                     else
                      {
                          // A name containing spaces is quoted so sc.exe reads it as one token. The
                          // quoted form is also what the IA_Webserver comparison below sees.
@@ -1357,7 +1356,7 @@ namespace setup
                                 Common.DeleteService(serviceName);
                                 Common.WriteToLog($"Service {serviceName} was running, stopped, and then deleted.");
                                 break;
-                            case "starting":
+                            case "startpending":
                                 string associatedProcessName = GetProcessNameFromIni(serviceName);
                                 if (!string.IsNullOrEmpty(associatedProcessName))
                                 {

@@ -1,0 +1,15 @@
+namespace setup
+{
+    /// <summary>
+    /// Folders the redistributable helpers use. Inside namespace setup this class's name hides 001's
+    /// namespace CommonVars, so VariableManager passes 001's values through under the same name.
+    /// </summary>
+    static class CommonVars
+    {
+        public static string cSystem32Folder = System.Environment.SystemDirectory;
+        // The redistributables ship in the "redist" folder beside setup.exe.
+        public static string cRedistPath = Common.CURRENTDIR + @"\redist";
+
+        public class VariableManager : global::CommonVars.VariableManager { }
+    }
+}
