@@ -205,7 +205,7 @@ namespace MongoDBDriver
     private IMongoDatabase db = null; // MongoDB database object
 
     private Dictionary<string, ServerDefinition> MetaDataInfo = new Dictionary<string, ServerDefinition>();  // Metadata of Assets
-    private Dictionary<string, Dictionary<string, object>> DataValues = new Dictionary<string, Dictionary<string, object>>();
+    private System.Collections.Concurrent.ConcurrentDictionary<string, Dictionary<string, object>> DataValues = new System.Collections.Concurrent.ConcurrentDictionary<string, Dictionary<string, object>>();
 
     public List<string> GetCollections() // Retrieve List of Collections
     {
