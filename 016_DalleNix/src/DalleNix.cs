@@ -891,7 +891,7 @@ namespace DalleNix
                 bool configured = false;
                 try
                 {
-                    string value = (string)Registry.LocalMachine.GetValue(@"SOFTWARE\Jalvino\rabbit_setup", null);
+                    string value = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Jalvino\rabbit_setup", "", null);
                     LogMessage("Registry value for rabbit_setup: " + value);
                     if (value == "true")
                     {
@@ -1189,7 +1189,7 @@ namespace DalleNix
                 string filePattern = Properties.Settings.Default.MongoLogFileName;
 
                 DirectoryInfo dirInfo = new DirectoryInfo(targetDirectory);
-                FileInfo[] files = dirInfo.GetFiles(filePattern + "*");
+                FileInfo[] files = dirInfo.GetFiles(filePattern + "*").Where(f => !f.Name.Equals(filePattern, StringComparison.OrdinalIgnoreCase)).ToArray();
 
                 foreach (FileInfo file in files)
                 {
