@@ -447,7 +447,8 @@ namespace RedundancyServerConfigurationTool
         }
 
         /// <summary>
-        /// Posts an empty body; the reply is read but not used, so a failed save is silent.
+        /// Posts an empty JSON object (the service's webHttp host under Mono stops answering after a
+        /// POST with no body); the reply is read but not used, so a failed save is silent.
         /// </summary>
         public void SaveConfiguration()
         {
@@ -456,7 +457,7 @@ namespace RedundancyServerConfigurationTool
                 client.Headers["Content-type"] = "application/json";
                 try
                 {
-                    byte[] response = client.UploadData(constants.SAVECONFIGURATION, "POST", new byte[0]);
+                    byte[] response = client.UploadData(constants.SAVECONFIGURATION, "POST", Encoding.UTF8.GetBytes("{}"));
                     var result = Encoding.UTF8.GetString(response);
                     return;
                 }
