@@ -117,6 +117,11 @@ namespace BelmeTor
         {
             try
             {
+                string serverip = "127.0.0.1";
+                string port = "60005";
+                // TARGETURL is static and set here in Load. Shown, which calls runServer, fires
+                // after Load, so the service address is set before the first request.
+                TARGETURL = "http://" + serverip + ":" + port + "/connector";
                 panelLogin.BringToFront();
 
                 string logo_path = common.LOGO_PATH;
@@ -131,12 +136,7 @@ namespace BelmeTor
                 string version = file.IniReadValue("app", "version");
                 this.Text = common.BRAND_NAME + " BelmeTor - v" + version;
 
-                string serverip = "127.0.0.1";
-                string port = "60005";
                 textBoxDataSource.ReadOnly = true;
-                // TARGETURL is static and set here in Load. Shown, which calls runServer, fires
-                // after Load, so the service address is set before the first request.
-                TARGETURL = "http://" + serverip + ":" + port + "/connector";
                 string cli_args = "";
                 // An empty argument string is passed on purpose, so the defaults are used.
                 common.read_properties(cli_args);
