@@ -38,6 +38,7 @@ namespace BelmeTor
         {
             InitializeComponent();
             bw.WorkerSupportsCancellation = true;
+            panel2.Tag = this;
         }
 
         public void InitializePanel()
@@ -243,10 +244,10 @@ namespace BelmeTor
             params_global_dict["dbname"] = CommonVariables.DATASOURCE_NAME;
             params_global_dict["type"] = CommonVariables.DATASOURCE_TYPE;
 
-            // This check is case-sensitive, unlike the others that use ToLower, so only the exact
-            // "OPC-DA-NEW" gets the "-opc-" infix. For example, type "batch" and name "line1" give
-            // "batch-opc-line1" here, and "batch-line1" otherwise.
-            if (CommonVariables.SELETCED_CONNECTOR_TYPE.Equals("OPC-DA-NEW"))
+            // An OPC-DA-NEW connector (as added, or lower-cased as loaded for an edit) gets the
+            // "-opc-" infix. For example, type "batch" and name "line1" give "batch-opc-line1" here,
+            // and "batch-line1" otherwise.
+            if (CommonVariables.SELETCED_CONNECTOR_TYPE.ToUpper().Equals("OPC-DA-NEW"))
                 params_global_dict["collection"] = CommonVariables.DATASOURCE_TYPE+"-opc-"+ CommonVariables.DATASOURCE_NAME;
             else
                 params_global_dict["collection"] = CommonVariables.DATASOURCE_TYPE + "-" + CommonVariables.DATASOURCE_NAME;
@@ -543,9 +544,8 @@ namespace BelmeTor
                         spinner = new Spinner();
                         spinner.Show();
                     }
-                    // metadata_url already ends in "/", so the formatted address contains a double
-                    // slash before the id.
-                    HttpResponseMessage response = await httpClient.PutAsync($"{metadata_url}/{metadata_request["id"]}/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
+                    // metadata_url already ends in "/", so the id follows it directly.
+                    HttpResponseMessage response = await httpClient.PutAsync($"{metadata_url}{metadata_request["id"]}/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();
                     dynamic output = JsonConvert.DeserializeObject(responseString);
                     if (response.IsSuccessStatusCode)
@@ -818,6 +818,7 @@ namespace BelmeTor
                     advConfigForm = new AdvancedConfiguration();
                     preview = new Preview();
                     panelMaster.Hide();
+                    CommonVariables.ACTION_COMPLETED = true;
                 }finally
                 {
                     buttonSave.Enabled = true;
@@ -945,6 +946,7 @@ namespace BelmeTor
                     buttonReset.Visible = true;
                     buttonSave.Text = "Save";
                     Preview preview = new Preview();
+                    preview.RenderPreview();
                     if (!panel2.Controls.Contains(preview.panelPreview))
                         panel2.Controls.Add(preview.panelPreview);
                     CommonFunctions.ShowPanel(preview.panelPreview, panel2);
@@ -959,9 +961,10 @@ namespace BelmeTor
             if (dialogResult == DialogResult.OK)
             {
                 // Cancelling discards all shared wizard state before hiding the wizard, so the
-                // next configuration starts from scratch.
+                // next configuration starts from scratch; the connectors home then stops waiting.
                 CommonFunctions.ReinitializeVariables();
                 panelMaster.Hide();
+                CommonVariables.ACTION_COMPLETED = true;
             }
             else if (dialogResult == DialogResult.Cancel)
             {

@@ -33,7 +33,14 @@ namespace BelmeTor
         private bool AddColumn()
         {
             bool retval = false;
-       
+            // The tag goes into the imported tags of the connection's OPC server; an edit names the tag it replaces.
+            Dictionary<string, object> tag = new Dictionary<string, object> { { "itemName", textBoxTagName.Text }, { "type", comboBoxType.Text } };
+            if (OperationType == "UPDATE")
+                tag["old_itemName"] = old_tagname;
+            Dictionary<string, object> request = new Dictionary<string, object> { { "projectname", CommonVariables.SELECTED_CONNECTION_OBJ["projectname"] },
+                { "opc_servername", CommonVariables.SELECTED_CONNECTION_OBJ["opc_servername"] }, { "tags", new List<object> { tag } } };
+            retval = CommonFunctions.GetHTTPAuthClient().PostAsync(CommonVariables.TARGETURL + "opc_da/tag_info/",
+                new System.Net.Http.StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(request), System.Text.Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode;
             return retval;
         }
 

@@ -800,9 +800,10 @@ namespace BelmeTor
 
         private void buttonEditConnector_Click(object sender, EventArgs e)
         {
-            // This creates a new configuration form to open the edit view, then hides this preview
-            // panel.
-            DataSourceConfigurationForm objDSCF = new DataSourceConfigurationForm();
+            // This takes the wizard that hosts this preview back to its tags step, then hides this
+            // preview panel.
+            DataSourceConfigurationForm objDSCF = (DataSourceConfigurationForm)panelPreview.Parent.Tag;
+            objDSCF.CURRENT_INDEX = objDSCF.MIN_INDEX;
             objDSCF.GoToEditDatasourceDetails();
             panelPreview.Visible = false;
         }

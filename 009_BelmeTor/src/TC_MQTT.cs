@@ -983,10 +983,9 @@ namespace BelmeTor
             // when ConnectAsync succeeds.
             mqttClient.UseConnectedHandler(async conn =>
             {
-                // The selected topic filters are used only when there are two or more. With none,
-                // or with exactly one, the client subscribes to "#", which is every topic on the
-                // broker.
-                if ( topics_list != null && topics_list.Count > 1)
+                // The selected topic filters are used when there is at least one. With none, the
+                // client subscribes to "#", which is every topic on the broker.
+                if ( topics_list != null && topics_list.Count > 0)
                 {
                     var subscribeOptions = new MqttClientSubscribeOptionsBuilder();
                     foreach (var topic in topics_list)

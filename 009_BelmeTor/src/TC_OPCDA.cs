@@ -176,7 +176,7 @@ namespace BelmeTor
                 var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Post,
-                    RequestUri = new Uri(TargetURL + "/opc_da/get_tag_info/"),
+                    RequestUri = new Uri(TargetURL + "opc_da/get_tag_info/"),
                     Content = new StringContent(data, Encoding.UTF8, "application/json")
                 };
                 var response = await httpClient.SendAsync(request);
@@ -758,7 +758,7 @@ namespace BelmeTor
                 var request = new HttpRequestMessage
                 {
                     Method = HttpMethod.Post,
-                    RequestUri = new Uri(TargetURL + "/opc_da/tag_info/"),
+                    RequestUri = new Uri(TargetURL + "opc_da/tag_info/"),
                     Content = new StringContent(data, Encoding.UTF8, "application/json")
                 };
                 var response = await httpClient.SendAsync(request);
@@ -869,6 +869,7 @@ namespace BelmeTor
         {
             OPC_DA_Tag op_browse = new OPC_DA_Tag();
             op_browse.ShowDialog();
+            load_tags();
         }
 
         /// <summary>
@@ -888,6 +889,7 @@ namespace BelmeTor
                         {
                             OPC_DA_Tag op_browse = new OPC_DA_Tag();
                             op_browse.modify_tag(node);
+                            load_tags();
                         }
                         else
                         {
@@ -933,7 +935,7 @@ namespace BelmeTor
                             var requests = new HttpRequestMessage
                             {
                                 Method = HttpMethod.Post,
-                                RequestUri = new Uri(TargetURL + "/opc_da/checking-tag/"),
+                                RequestUri = new Uri(TargetURL + "opc_da/checking-tag/"),
                                 Content = new StringContent(check_tag_content, Encoding.UTF8, "application/json")
                             };
                             HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
@@ -988,7 +990,7 @@ namespace BelmeTor
             var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Delete,
-                RequestUri = new Uri(TargetURL + "/opc_da/delete-tag/"),
+                RequestUri = new Uri(TargetURL + "opc_da/delete-tag/"),
                 Content = new StringContent(content, Encoding.UTF8, "application/json")
             };
             var response = await httpClient.SendAsync(request);

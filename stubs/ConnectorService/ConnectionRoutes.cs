@@ -23,7 +23,7 @@ namespace ConnectorService
                     JObject item = (JObject)connection.DeepClone();
                     item["metadata"] = new JArray(metadata.OfType<JObject>()
                         .Where(m => (string)m["connection_name"] == (string)connection["name"])
-                        .Select(m => new JObject { ["collection"] = m["collection"], ["id"] = m["id"] }));
+                        .Select(m => m.DeepClone()));
                     connections.Add(item);
                 }
                 return new Response(new JObject { ["connections"] = connections, ["datasources"] = metadata.DeepClone() });
