@@ -240,7 +240,7 @@ namespace BelmeTor
                             // This attaches to the zenon application that is already running and
                             // registered in the running object table. It throws if none is
                             // running, and that exception is not caught in this method.
-                            IApplication m_zenon_application = Marshal.GetActiveObject("zenOn.Application") as zenOn.Application;
+                            IApplication m_zenon_application = ZenonHost.GetActiveObject("zenOn.Application") as zenOn.Application;
                             // The project is looked up by its name, starting at index 0 of the
                             // Projects collection. The first project whose name equals the
                             // selected connector text is used.

@@ -120,7 +120,7 @@ namespace BelmeTor
                 // Attaches to a running zenon instance through COM. If none is running the message
                 // is shown, and prj stays null, so the archive loop below throws when not in
                 // update mode.
-                zenApp = Marshal.GetActiveObject("zenOn.Application") as zenOn.Application;
+                zenApp = ZenonHost.GetActiveObject("zenOn.Application") as zenOn.Application;
                 for (int i = 0; i < zenApp.Projects().Count; i++)
                 {
                     // Projects are matched by exact name against database, which must be set
@@ -744,7 +744,7 @@ namespace BelmeTor
                     }
                 }
             }
-            else if (ZenonVariablesName != "" && (zenonType == "Alarms"))
+            else if (ZenonArchiveName != "" && (zenonType == "Alarms"))
             {
                 string[] columns = { "TimeComes", "TimeGoes", "TimeAcknowledged", "Variable", "AlarmText", "AlarmValue", "Username" };
                 comboBoxMedatataType.SelectedItem = "Alarm";
@@ -787,7 +787,7 @@ namespace BelmeTor
                     }
                 }
             }
-            else if (ZenonVariablesName != "" && (ZenonArchiveName == "Online Variables"))
+            else if (ZenonArchiveName != "" && (ZenonArchiveName == "Online Variables"))
             {
                 if (equimentModelName != null)
                 {
@@ -841,7 +841,7 @@ namespace BelmeTor
                                 {
                                     ColumnTypeValStr = "bool";
                                 }
-                                else if (OnlineVariables.Item(j).DataType.ToString().Contains("Date"))
+                                else if (OnlineVariables.Item(j).DataType.ToString().Contains("DATE"))
                                 {
                                     ColumnTypeValStr = "time";
                                 }
@@ -902,7 +902,7 @@ namespace BelmeTor
                         {
                             ColumnTypeValStr = "bool";
                         }
-                        else if (prjarchive.ArchiveVariables().Item(i).Variable().DataType.ToString().Contains("Date"))
+                        else if (prjarchive.ArchiveVariables().Item(i).Variable().DataType.ToString().Contains("DATE"))
                         {
                             ColumnTypeValStr = "time";
                         }
