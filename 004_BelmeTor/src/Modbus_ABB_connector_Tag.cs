@@ -1,24 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace BelmeTor
 {
     /// <summary>
-    /// A child dialog of Modbus_ABB_Device_Configuration; only the members its callers use.
+    /// The tag dialog of an ABB Modbus device type: the same fields as Modbus_connector_Tag, the tag
+    /// going into the ABB device dialog's list.
     /// </summary>
-    public partial class Modbus_ABB_connector_Tag : Form
+    public class Modbus_ABB_connector_Tag : Modbus_connector_Tag
     {
-        Modbus_ABB_Device_Configuration ds = null;
-        public Button buttonAddTag = new Button();
-        public void fill_info(ListViewItem item)
+        public Modbus_ABB_connector_Tag(Modbus_ABB_Device_Configuration d) : base(d.add_edit_tags)
         {
-        }
-
-        public Modbus_ABB_connector_Tag(Modbus_ABB_Device_Configuration d)
-        {
-            InitializeComponent();
-            ds = d;
         }
     }
 }
