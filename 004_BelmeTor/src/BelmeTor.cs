@@ -61,8 +61,8 @@ namespace BelmeTor
         public List<Dictionary<string, object>> DataSourceList2 = new List<Dictionary<string, object>>();
         public Dictionary<string, object> DeleteRequest = new Dictionary<string, object>();
         public zenOn.IProject Prj;
-        public static string opc_da_old_port_number;
-        public static string opc_da_new_port_number;
+        public static string opc_da_old_port_number { get { return Common.opc_da_old_port_number; } }
+        public static string opc_da_new_port_number { get { return Common.opc_da_new_port_number; } }
         public static string topic_name;
 
         /// <summary>
@@ -1070,6 +1070,7 @@ namespace BelmeTor
                     string type = listViewSavedDataSources.SelectedItems[j].SubItems[6].Text.ToString();
 
                     {
+                        DeleteRequest.Clear();
                         try
                         {
                             // The table text may hold JSON, such as a list of names. If it parses,
@@ -1093,9 +1094,6 @@ namespace BelmeTor
                             DeleteRequest["dbname"] = dbname;
                         }
 
-                        // DeleteRequest is a shared field, and keys from earlier requests stay in
-                        // it. For example, "index" from a connector removal is still present here
-                        // and is serialized with the whole dictionary.
                         DeleteRequest["path"] = path;
                         DeleteRequest["dstype"] = dstype;
                         DeleteRequest["collection"] = listViewSavedDataSources.SelectedItems[j].SubItems[7].Text.ToString();

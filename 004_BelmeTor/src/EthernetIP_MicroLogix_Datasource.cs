@@ -1095,7 +1095,7 @@ namespace BelmeTor
                         Request["path"] = Request["ipaddress"];
 
                         Request["collection_name"] = Collection;
-                        Request["dstype"] = "ETHERNET-IP";
+                        Request["dstype"] = "MICROLOGIX";
                         // "connectorname" is expected from the caller; a missing key throws here.
                         Request["protocol"] = Request["connectorname"].ToString();
                         using (TimeoutWebClient c = new TimeoutWebClient())

@@ -1,24 +1,29 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The Ethernet_IP_MicroLogix connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The Ethernet-IP connector of a MicroLogix PLC (project name and IP address) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// save-connector route.
     /// </summary>
-    public partial class Ethernet_IP_MicroLogix : Form
+    public partial class Ethernet_IP_MicroLogix : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public void loadData(string index, string type, string operationtype, string name)
-        {
-        }
-
         public Ethernet_IP_MicroLogix(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = "http://127.0.0.1:60030/connector/micrologix";
+            SaveRoute = "save-connector";
+            Title = "MicroLogix";
+            Field("projectname", labelProjectName, textBoxProjectName);
+            Field("ipaddress", labelIPAddress, textBoxIPAddress);
         }
     }
 }

@@ -75,7 +75,7 @@ namespace BelmeTor
                 {
                     using (RegistryKey key = baseRegistryKey.OpenSubKey("SOFTWARE\\" + BelmeTor.BRAND_NAME_REG + "\\"))
                     {
-                        object o = key.GetValue("DatabasePath");
+                        object o = key?.GetValue("DatabasePath");
                         if (o != null)
                             dspath = o.ToString();
                     }
@@ -172,12 +172,11 @@ namespace BelmeTor
                     else if (comboBoxFrequecyType.SelectedItem.ToString() == "Years")
                         backupfrequency = numericUpDownFrequncy.Value * 24 * 30 * 12;
                     this.Request["backupfrequency"] = backupfrequency;
-                    // The operation type string is used as the key, and its value marks the
-                    // request as an update or a new entry.
+                    // The "operationtype" key marks the request as an update or a new entry.
                     if (this.operationtype == "UPDATE")
-                        this.Request[this.operationtype] = "UPDATE";
+                        this.Request["operationtype"] = "UPDATE";
                     else
-                        this.Request[this.operationtype] = "NEW";
+                        this.Request["operationtype"] = "NEW";
                     string content = JsonConvert.SerializeObject(this.Request, Formatting.Indented);
                     HttpResponseMessage response = await Client.PostAsync(BelmeTor.TARGETURL + "/add-backupkey/", new StringContent(content, Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();

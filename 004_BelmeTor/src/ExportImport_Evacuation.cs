@@ -66,7 +66,7 @@ namespace BelmeTor
             {
                 using (var Softkey = key.OpenSubKey("SOFTWARE\\" + BelmeTor.BRAND_NAME_REG + "\\"))
                 {
-                    object ipath = Softkey.GetValue("DatabasePath");
+                    object ipath = Softkey?.GetValue("DatabasePath");
                     if (ipath != null)
                         DatabasePath = ipath.ToString();
                 }

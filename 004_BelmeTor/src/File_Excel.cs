@@ -1,24 +1,29 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The File_Excel connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The Excel connector (project name and workbook file) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// save-connector route.
     /// </summary>
-    public partial class File_Excel : Form
+    public partial class File_Excel : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public void loadData(string index, string type, string operationtype, string name)
-        {
-        }
-
         public File_Excel(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = "http://127.0.0.1:60017/connector/excel";
+            SaveRoute = "save-connector";
+            Title = "Excel";
+            Field("projectname", labelProjectName, textBoxProjectName);
+            Field("server_path", labelServerPath, textBoxServerPath);
         }
     }
 }

@@ -28,19 +28,115 @@ namespace BelmeTor
         /// </summary>
         private void InitializeComponent()
         {
+            this.labelProjectName = new System.Windows.Forms.Label();
+            this.textBoxProjectName = new System.Windows.Forms.TextBox();
+            this.labelIPAddress = new System.Windows.Forms.Label();
+            this.textBoxIPAddress = new System.Windows.Forms.TextBox();
+            this.labelPort = new System.Windows.Forms.Label();
+            this.textBoxPort = new System.Windows.Forms.TextBox();
+            this.buttonSave = new System.Windows.Forms.Button();
+            this.buttonReset = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // labelProjectName
+            // 
+            this.labelProjectName.AutoSize = true;
+            this.labelProjectName.Location = new System.Drawing.Point(12, 20);
+            this.labelProjectName.Name = "labelProjectName";
+            this.labelProjectName.TabIndex = 0;
+            this.labelProjectName.Text = "Project Name";
+            // 
+            // textBoxProjectName
+            // 
+            this.textBoxProjectName.Location = new System.Drawing.Point(16, 40);
+            this.textBoxProjectName.Name = "textBoxProjectName";
+            this.textBoxProjectName.Size = new System.Drawing.Size(260, 25);
+            this.textBoxProjectName.TabIndex = 1;
+            // 
+            // labelIPAddress
+            // 
+            this.labelIPAddress.AutoSize = true;
+            this.labelIPAddress.Location = new System.Drawing.Point(12, 72);
+            this.labelIPAddress.Name = "labelIPAddress";
+            this.labelIPAddress.TabIndex = 2;
+            this.labelIPAddress.Text = "IP Address";
+            // 
+            // textBoxIPAddress
+            // 
+            this.textBoxIPAddress.Location = new System.Drawing.Point(16, 92);
+            this.textBoxIPAddress.Name = "textBoxIPAddress";
+            this.textBoxIPAddress.Size = new System.Drawing.Size(260, 25);
+            this.textBoxIPAddress.TabIndex = 3;
+            // 
+            // labelPort
+            // 
+            this.labelPort.AutoSize = true;
+            this.labelPort.Location = new System.Drawing.Point(12, 124);
+            this.labelPort.Name = "labelPort";
+            this.labelPort.TabIndex = 4;
+            this.labelPort.Text = "Port";
+            // 
+            // textBoxPort
+            // 
+            this.textBoxPort.Location = new System.Drawing.Point(16, 144);
+            this.textBoxPort.Name = "textBoxPort";
+            this.textBoxPort.Size = new System.Drawing.Size(260, 25);
+            this.textBoxPort.TabIndex = 5;
+            // 
+            // buttonSave
+            // 
+            this.buttonSave.Location = new System.Drawing.Point(16, 186);
+            this.buttonSave.Name = "buttonSave";
+            this.buttonSave.Size = new System.Drawing.Size(70, 35);
+            this.buttonSave.TabIndex = 6;
+            this.buttonSave.Text = "&SAVE";
+            this.buttonSave.UseVisualStyleBackColor = true;
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
+            // buttonReset
+            // 
+            this.buttonReset.Location = new System.Drawing.Point(206, 186);
+            this.buttonReset.Name = "buttonReset";
+            this.buttonReset.Size = new System.Drawing.Size(70, 35);
+            this.buttonReset.TabIndex = 7;
+            this.buttonReset.Text = "&RESET";
+            this.buttonReset.UseVisualStyleBackColor = true;
+            this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
             // 
             // Melsec
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(640, 480);
+            this.ClientSize = new System.Drawing.Size(294, 236);
+            this.Controls.Add(this.buttonSave);
+            this.Controls.Add(this.buttonReset);
+            this.Controls.Add(this.labelProjectName);
+            this.Controls.Add(this.textBoxProjectName);
+            this.Controls.Add(this.labelIPAddress);
+            this.Controls.Add(this.textBoxIPAddress);
+            this.Controls.Add(this.labelPort);
+            this.Controls.Add(this.textBoxPort);
+            this.Font = new System.Drawing.Font("Segoe UI", 9.75F);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "Melsec";
-            this.Text = "Melsec";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Melsec Connector";
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
         #endregion
+
+        private System.Windows.Forms.Label labelProjectName;
+        private System.Windows.Forms.TextBox textBoxProjectName;
+        private System.Windows.Forms.Label labelIPAddress;
+        private System.Windows.Forms.TextBox textBoxIPAddress;
+        private System.Windows.Forms.Label labelPort;
+        private System.Windows.Forms.TextBox textBoxPort;
+        private System.Windows.Forms.Button buttonSave;
+        private System.Windows.Forms.Button buttonReset;
     }
 }

@@ -1,24 +1,30 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The Melsec connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The Melsec connector (a Mitsubishi FX or custom PLC: project name, IP address and port) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// save-connector route.
     /// </summary>
-    public partial class Melsec : Form
+    public partial class Melsec : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public void loadData(string index, string type, string operationtype, string name)
-        {
-        }
-
         public Melsec(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = BelmeTor.TARGETURL + "/melsec";
+            SaveRoute = "save-connector";
+            Title = "Melsec";
+            Field("projectname", labelProjectName, textBoxProjectName);
+            Field("ipaddress", labelIPAddress, textBoxIPAddress);
+            Field("port", labelPort, textBoxPort);
         }
     }
 }

@@ -689,9 +689,7 @@ namespace BelmeTor
                     }
 
                     ModbusRequest["collection"] = Collection;
-                    // This replaces the "ABB-Modbus" value set in Connector_Load, so the request
-                    // always goes out with "Modbus".
-                    ModbusRequest["dstype"] = "Modbus";
+                    ModbusRequest["dstype"] = "ABB-Modbus";
 
                     using (var wb = new WebClient())
                     {

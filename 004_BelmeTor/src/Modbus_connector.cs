@@ -1,21 +1,31 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The Modbus_connector connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The Modbus connector (a gateway: name, IP address, port and timeout) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// modbus-connection route.
     /// </summary>
-    public partial class Modbus_connector : Form
+    public partial class Modbus_connector : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-
         public Modbus_connector(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = BelmeTor.TARGETURL + "/modbus";
+            SaveRoute = "modbus-connection";
+            Title = "Modbus";
+            Field("gateway_name", labelGatewayName, textBoxGatewayName);
+            Field("ip_address", labelIPAddress, textBoxIPAddress);
+            Field("port", labelPort, textBoxPort);
+            Field("timeout", labelTimeout, textBoxTimeout);
         }
     }
 }

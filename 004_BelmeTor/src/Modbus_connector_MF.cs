@@ -1,21 +1,31 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The Modbus_connector_MF connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The custom Modbus connector (a project: name, IP address, port and timeout) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// modbus-connection route.
     /// </summary>
-    public partial class Modbus_connector_MF : Form
+    public partial class Modbus_connector_MF : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-
         public Modbus_connector_MF(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = BelmeTor.TARGETURL + "/modbus_custom";
+            SaveRoute = "modbus-connection";
+            Title = "Modbus Custom";
+            Field("modbusprojectname", labelProjectName, textBoxProjectName);
+            Field("ip_address", labelIPAddress, textBoxIPAddress);
+            Field("port", labelPort, textBoxPort);
+            Field("timeout", labelTimeout, textBoxTimeout);
         }
     }
 }

@@ -1,24 +1,32 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The MySQL_LoginPage connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The MySQL connector (server, port, database and login), like SQLLoginPage of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// test-mysql-connection route.
     /// </summary>
-    public partial class MySQL_LoginPage : Form
+    public partial class MySQL_LoginPage : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public void loadData(string index, string type, string operationtype, string name)
-        {
-        }
-
         public MySQL_LoginPage(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = "http://127.0.0.1:60069/connector/mysql";
+            SaveRoute = "test-mysql-connection";
+            Title = "MySQL";
+            Field("server_path", labelServerPath, textBoxServerPath);
+            Field("port", labelPort, textBoxPort);
+            Field("database", labelDatabase, textBoxDatabase);
+            Field("username", labelUsername, textBoxUsername);
+            Field("password", labelPassword, textBoxPassword);
         }
     }
 }

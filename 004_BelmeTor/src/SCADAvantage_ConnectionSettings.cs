@@ -1,21 +1,31 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The SCADAvantage_ConnectionSettings connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The Advantage SCADA connector (server, database and login) of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// test-scadavantage-connection route.
     /// </summary>
-    public partial class SCADAvantage_ConnectionSettings : Form
+    public partial class SCADAvantage_ConnectionSettings : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-
         public SCADAvantage_ConnectionSettings(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = BelmeTor.TARGETURL + "/scadavantage";
+            SaveRoute = "test-scadavantage-connection";
+            Title = "SCADAvantage";
+            Field("server_path", labelServerPath, textBoxServerPath);
+            Field("database", labelDatabase, textBoxDatabase);
+            Field("username", labelUsername, textBoxUsername);
+            Field("password", labelPassword, textBoxPassword);
         }
     }
 }

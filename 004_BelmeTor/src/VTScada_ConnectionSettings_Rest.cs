@@ -1,24 +1,31 @@
-using System;
-using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The VTScada_ConnectionSettings_Rest connector dialog of the Data-Source Manager window, opened from its connector list and its edit; only the members its callers use.
+    /// The VTScada REST connector (server, realm and login), like VTScada_ConnectionSettings of the Data-Source
+    /// Manager window, opened from its connector list and its edit; saved to the connector service's
+    /// test-vtscada-connection route.
     /// </summary>
-    public partial class VTScada_ConnectionSettings_Rest : Form
+    public partial class VTScada_ConnectionSettings_Rest : ConnectorSettingsForm
     {
-        BelmeTor ds = null;
-        public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public void loadData(string index, string type, string operationtype, string name)
-        {
-        }
-
         public VTScada_ConnectionSettings_Rest(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+            TargetURL = "http://127.0.0.1:60026/connector/vtscada_rest";
+            SaveRoute = "test-vtscada-connection";
+            Title = "VTScada";
+            Field("server_path", labelServerPath, textBoxServerPath);
+            Field("database", labelDatabase, textBoxDatabase);
+            Field("username", labelUsername, textBoxUsername);
+            Field("password", labelPassword, textBoxPassword);
         }
     }
 }

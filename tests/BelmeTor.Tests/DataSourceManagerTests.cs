@@ -12,7 +12,7 @@ namespace BelmeTor.Tests
     /// <summary>
     /// The platform web app and the connector service (stubs/ConnectorService) hosted in this
     /// process: the web app on a free port (the WebApplicationURL setting points at it) and the
-    /// Data-Source Manager window's connector service on its own port 60005.
+    /// Data-Source Manager window's connector services on their own ports 60005 to 60070.
     /// </summary>
     public class StandIn : IDisposable
     {
@@ -24,7 +24,7 @@ namespace BelmeTor.Tests
             int port = Ui.FreePort();
             Url = "http://127.0.0.1:" + port;
             string data = Path.Combine(Path.GetTempPath(), "belmetor-tests-" + Guid.NewGuid() + ".json");
-            Service = new ConnectorService.ConnectorService(data, port, 60005);
+            Service = new ConnectorService.ConnectorService(data, new[] { port }.Concat(Enumerable.Range(60005, 66)).ToArray());
             Service.Store.Collection("connections").Add(new JObject { ["name"] = "Line1", ["connector_type"] = "sql" });
             Service.Store.Collection("metadata").Add(new JObject { ["id"] = "42", ["collection"] = "tags", ["connection_name"] = "Line1", ["columns"] = new JArray("a", "b") });
             Service.Start();
