@@ -744,7 +744,7 @@ namespace BelmeTor
                     }
                 }
             }
-            else if (ZenonArchiveName != "" && (zenonType == "Alarms"))
+            else if (ZenonArchiveName != "" && (zenonType == "Alarms" || zenonType == "Alarm"))
             {
                 string[] columns = { "TimeComes", "TimeGoes", "TimeAcknowledged", "Variable", "AlarmText", "AlarmValue", "Username" };
                 comboBoxMedatataType.SelectedItem = "Alarm";

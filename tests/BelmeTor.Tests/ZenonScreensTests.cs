@@ -103,6 +103,25 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void EditingAnAlarmDataSourceListsTheAlarmColumnsAndItsSavedColumns()
+        {
+            standIn.Service.Store.Collection("datasources").Add(new JObject { ["id"] = "1", ["dstype"] = "Zenon", ["type"] = "Alarm", ["clientip"] = "127.0.0.1", ["frequency"] = "10",
+                ["conf"] = new JObject { ["collection"] = "Alarm-Alarms", ["dbname"] = "WATERWORKS", ["table"] = "Alarms", ["columninfo"] = new JArray(new JObject { ["name"] = "TimeComes", ["type"] = "time", ["property"] = "sort", ["format"] = "none" }) } });
+            ZenonVariables screen = new ZenonVariables(window) { database = "WATERWORKS" };
+            screen.ZenonRequest["collection"] = "Alarm-Alarms";
+            // As the window's edit does (table and type of the selected row).
+            screen.ZenonVariableNames("Alarms", "Alarm", "UPDATE");
+            screen.Show();
+
+            Assert.Equal(new[] { "TimeComes", "TimeGoes", "TimeAcknowledged", "Variable", "AlarmText", "AlarmValue", "Username" }, Rows(Ui.Field<ListView>(screen, "listViewSourceColumnInfoList"), 0));
+            ListView saved = Ui.Field<ListView>(screen, "listViewUpdatedColumnInfoList");
+            Assert.True(Ui.Pump(() => saved.Items.Count > 0));
+            Assert.Equal(new[] { "TimeComes,time,sort" }, Rows(saved, 0, 1, 2));
+            Assert.Equal("10", screen.Frequency);
+            screen.Close();
+        }
+
+        [Fact]
         public void OnlineVariablesAreListedForTheEquipmentGroupPickedInTheTree()
         {
             // The dialog closer of an earlier test would close the equipment model dialog.
