@@ -74,6 +74,8 @@ namespace BelmeTor
 
 		int indexs = 0;
 
+		bool loaded = false;
+
 		BelmeTor ds = null;
 
 		/// <summary>
@@ -434,12 +436,13 @@ namespace BelmeTor
 		}
 
 		/// <summary>
-		/// Runs on every repaint of the panel, not once: in UPDATE mode each repaint refills the
-		/// fields and posts a fresh discover-servers request, so edits typed into them can be
-		/// overwritten. Keep repaint side effects in mind before adding logic here.
+		/// Runs on the panel's first paint only (loaded): in UPDATE mode it fills the fields and
+		/// posts a discover-servers request, so later repaints keep the user's edits.
 		/// </summary>
 		private async void panelOPCUAConnector_Paint(object sender, PaintEventArgs e)
 		{
+			if (loaded) return;
+			loaded = true;
 			// Any "OperationType" key switches the save to PUT, even when its value is not
 			// "UPDATE" and the form is then reset as for a new connection.
 			if (Request.ContainsKey("OperationType"))

@@ -42,6 +42,7 @@ namespace BelmeTor
         public string OperationType = "";
         public string ConnectorName = "TIA-RDB";
         public string ConnectorType = "TIA-RDB";
+        bool loaded = false;
         public string SQLServerPath
         {
             get
@@ -256,12 +257,13 @@ namespace BelmeTor
         }
 
         /// <summary>
-        /// Paint runs on every repaint, not once, so in create mode SetDefaults replaces the
-        /// project name with a new random value each time the panel redraws, and in update mode the
-        /// three boxes are refilled from Request, overwriting user edits.
+        /// Runs on the panel's first paint only (loaded): create mode gets a random project name,
+        /// update mode fills the three boxes from Request; later repaints keep the user's edits.
         /// </summary>
         private void panelTiaSQLLiteConnector_Paint(object sender, PaintEventArgs e)
         {
+            if (loaded) return;
+            loaded = true;
             if (Request.ContainsKey("OperationType"))
             {
                 if (Request["OperationType"].ToString() == "UPDATE")

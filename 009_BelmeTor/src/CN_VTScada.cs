@@ -1,23 +1,138 @@
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The CN_VTScada connector screen of the connectors home, hosted through its panel; only the members its callers use.
+    /// The VTScada (REST) connection screen of the connectors home, hosted through
+    /// panelVTscadaConnector: the server, realm and credentials of one connection, saved by POST
+    /// (new) or PUT (update) to TARGETURL connections/&lt;name&gt;/.
     /// </summary>
     public partial class CN_VTScada : Form
     {
+        /// <summary>
+        /// The host's input (connectorname, connector_type; for an update the stored connection
+        /// with OperationType) and the body sent to the service.
+        /// </summary>
         public IDictionary<string, object> Request = new Dictionary<string, object>();
-        public Panel panelVTscadaConnector = new Panel();
-        public void ResizeUIComponents()
-        {
-        }
+        public string TargetURL = CommonVariables.TARGETURL + "connections";
+        public string OperationType = "NEW";
+        bool loaded = false;
 
         public CN_VTScada()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Centres panel1 in the docked panel, moved up by 50 pixels, as the other connector screens do.
+        /// </summary>
+        public void ResizeUIComponents()
+        {
+            panelVTscadaConnector.Dock = DockStyle.Fill;
+            int x = (panelVTscadaConnector.Width / 2) - (panel1.Width / 2);
+            int y = ((panelVTscadaConnector.Height - 100) / 2) - (panel1.Height / 2);
+            panel1.Location = new Point(x, y);
+        }
+
+        /// <summary>
+        /// On the panel's first paint: an update shows the stored connection, a new one gets a
+        /// random name.
+        /// </summary>
+        private void panelVTscadaConnector_Paint(object sender, PaintEventArgs e)
+        {
+            if (loaded) return;
+            loaded = true;
+            if (Request.ContainsKey("OperationType") && Request["OperationType"].ToString() == "UPDATE")
+            {
+                OperationType = "UPDATE";
+                textBoxProjectName.Text = Request["name"].ToString();
+                textBoxProjectName.Enabled = false;
+                textBoxServerPath.Text = Request["server_path"].ToString();
+                textBoxPort.Text = Request["port"].ToString();
+                textBoxRealm.Text = Request["database"].ToString();
+                textBoxUsername.Text = Request["username"].ToString();
+                textBoxPassword.Text = Request["password"].ToString();
+            }
+            else
+                textBoxProjectName.Text = CommonFunctions.GetRandomString("VTSCADA_CN");
+        }
+
+        private async void buttonSave_Click(object sender, EventArgs e)
+        {
+            // Each empty or non-numeric field's label turns red, a valid one black.
+            int port;
+            bool portValid = int.TryParse(textBoxPort.Text, out port);
+            labelProjectName.ForeColor = textBoxProjectName.Text == "" ? Color.Red : Color.Black;
+            labelServerPath.ForeColor = textBoxServerPath.Text == "" ? Color.Red : Color.Black;
+            labelPort.ForeColor = portValid ? Color.Black : Color.Red;
+            labelRealm.ForeColor = textBoxRealm.Text == "" ? Color.Red : Color.Black;
+            labelUsername.ForeColor = textBoxUsername.Text == "" ? Color.Red : Color.Black;
+            labelPassword.ForeColor = textBoxPassword.Text == "" ? Color.Red : Color.Black;
+            if (textBoxProjectName.Text == "" || textBoxServerPath.Text == "" || !portValid || textBoxRealm.Text == "" ||
+                textBoxUsername.Text == "" || textBoxPassword.Text == "")
+                return;
+
+            Request["name"] = textBoxProjectName.Text;
+            Request["server_path"] = textBoxServerPath.Text;
+            Request["port"] = port;
+            Request["database"] = textBoxRealm.Text;
+            Request["username"] = textBoxUsername.Text;
+            Request["password"] = textBoxPassword.Text;
+            Request["bypass_session"] = true;
+            await save_update_connector();
+        }
+
+        /// <summary>
+        /// POST for a new connection, PUT for an update. Only a reply with "success" true ends the
+        /// screen; otherwise its "reason" is shown and the screen stays open for another try.
+        /// </summary>
+        public async Task save_update_connector()
+        {
+            string action = OperationType == "UPDATE" ? "update" : "save";
+            panel1.Enabled = false;
+            try
+            {
+                HttpClient httpAuthClient = CommonFunctions.GetHTTPAuthClient();
+                StringContent content = new StringContent(JsonConvert.SerializeObject(Request, Formatting.Indented), Encoding.UTF8, "application/json");
+                string url = TargetURL + "/" + Request["name"] + "/";
+                HttpResponseMessage response = OperationType == "UPDATE" ? await httpAuthClient.PutAsync(url, content) : await httpAuthClient.PostAsync(url, content);
+                Dictionary<string, object> respObj = JsonConvert.DeserializeObject<Dictionary<string, object>>(await response.Content.ReadAsStringAsync()) ?? new Dictionary<string, object>();
+                panel1.Enabled = true;
+                if (response.IsSuccessStatusCode && respObj.ContainsKey("success") && (bool)respObj["success"])
+                {
+                    MessageBox.Show("Connection details " + action + "d successfully.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    CommonVariables.IS_EDIT_MODE_ON = false;
+                    CommonVariables.ACTION_COMPLETED = true;
+                }
+                else
+                    MessageBox.Show("Not able to " + action + " connection details." + (respObj.ContainsKey("reason") ? "\n" + respObj["reason"] : ""), "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                panel1.Enabled = true;
+                MessageBox.Show("Not able to " + action + " connection details.\n" + ex.Message, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Cancel only sets the shared flags; the host acts on them.
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            CommonVariables.IS_EDIT_MODE_ON = false;
+            CommonVariables.ACTION_COMPLETED = true;
+        }
+
+        private void textBoxProjectName_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            CommonFunctions.RestrictChars(sender, e);
         }
     }
 }

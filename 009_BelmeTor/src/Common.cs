@@ -11,7 +11,7 @@ namespace BelmeTor
     {
         public static string BRAND_NAME;
         public static bool LOGGED_IN = false;
-        public static string opc_da_new_port_number;
+        public static string opc_da_new_port_number = Properties.Settings.Default.opc_da_new_port_number;
         public static string opc_da_old_port_number;
         // The lists of the column property, data type, date format and time format combo boxes,
         // filled by common.read_properties.

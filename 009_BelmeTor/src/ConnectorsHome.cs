@@ -126,12 +126,14 @@ namespace BelmeTor
                                 sql.ResizeUIComponents();
                                 break;
 
-                            // This case builds a request but adds no panel to panelMaster and does
-                            // not call ShowPanel.
+                            // This case passes the type as "ConnectorType"; ShowPanel adds the
+                            // panel to panelMaster.
                             case "TIA-SQL":
                                 SQL_connector tiasql = new SQL_connector(ds);
                                 tiasql.Request["connectorname"] = connectorname;
                                 tiasql.Request["ConnectorType"] = connectorType;
+                                CommonFunctions.ShowPanel(tiasql.panelSQLConnector, panelMaster);
+                                tiasql.ResizeUIComponents();
                                 break;
 
                             case "WINCC-SQL":
@@ -148,18 +150,21 @@ namespace BelmeTor
                                 SQL_connector abbsql = new SQL_connector(ds);
                                 abbsql.Request["connectorname"] = connectorname;
                                 abbsql.Request["ConnectorType"] = connectorType;
+                                CommonFunctions.ShowPanel(abbsql.panelSQLConnector, panelMaster);
+                                abbsql.ResizeUIComponents();
                                 break;
 
                             case "SQLITE-DB":
                                 SQLiteLoginPage sqlite = new SQLiteLoginPage(ds);
                                 sqlite.Request["connectorname"] = connectorname;
                                 sqlite.Request["ConnectorType"] = connectorType;
+                                CommonFunctions.ShowPanel(sqlite.panelSQLiteConnector, panelMaster);
+                                sqlite.ResizeUIComponents();
                                 break;
 
                             case "Modbus":
                                 // The Modbus screen opens only when the chosen connector name is
-                                // "modbus", ignoring case. Any other name breaks out without
-                                // showing a panel.
+                                // "modbus", ignoring case. Any other name is treated as no choice.
                                 if (connectorname.ToLower() == "modbus")
                                 {
                                     CN_Modbus modbusProjectName = new CN_Modbus();
@@ -171,6 +176,7 @@ namespace BelmeTor
                                     CommonFunctions.ShowPanel(modbusProjectName.panelModbusConnector, panelMaster);
                                     modbusProjectName.ResizeUIComponents();
                                 }
+                                else goto default;
                                 break;
                             case "Zenon":
                                 ZenonProject zenon = new ZenonProject(ds);
@@ -704,6 +710,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                CommonVariables.IS_EDIT_MODE_ON = false;
                 CommonFunctions.DisplayMessage(ex.ToString(), "Edit_Connection", "Edit_Connection", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
@@ -864,9 +871,10 @@ namespace BelmeTor
             // InvalidOperationException.
             bw.CancelAsync();
 
-            // This keeps the tree used as the source by the search box. It is assigned the
-            // treeView1 reference itself, not a copy.
-            _fieldsTreeCache = treeView1;
+            // This keeps the tree used as the source by the search box: a copy of treeView1's
+            // nodes, which the search clears.
+            _fieldsTreeCache = new TreeView();
+            foreach (TreeNode node in treeView1.Nodes) _fieldsTreeCache.Nodes.Add((TreeNode)node.Clone());
             // The tag count is fetched last, after the spinner has closed, so the label updates
             // once the tree is already visible.
             labelTagInfo.Text = await CommonFunctions.GetTagCount();

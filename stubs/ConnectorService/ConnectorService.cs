@@ -67,7 +67,8 @@ namespace ConnectorService
         {
             Store = new Store(dataFile);
             foreach (int port in ports.Length > 0 ? ports : DefaultPorts)
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                foreach (string host in new[] { "127.0.0.1", "localhost" }) // the OPC DA screen calls localhost
+                    listener.Prefixes.Add("http://" + host + ":" + port + "/");
             foreach (Type type in typeof(ConnectorService).Assembly.GetTypes().Where(t => typeof(IRouteGroup).IsAssignableFrom(t) && t.IsClass))
                 ((IRouteGroup)Activator.CreateInstance(type)).Register(this);
         }

@@ -58,6 +58,17 @@ namespace BelmeTor.Properties
             }
         }
 
+        /// <summary>The port of the OPC Classic client service (014), whose REST API is at localhost:port/EvdeMexService/.</summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("9999")]
+        public string opc_da_new_port_number
+        {
+            get
+            {
+                return ((string)(this["opc_da_new_port_number"]));
+            }
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("C:\\ProgramData\\Jalvino\\certificate\\cert.pem")]
         public string CertFilePath

@@ -1,0 +1,301 @@
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BelmeTor.Tests
+{
+    /// <summary>
+    /// The connector screens of the connectors home, driven as a user does: the add button opens
+    /// the connector list, the chosen screen takes the right-hand panel, Save reaches the stand-in
+    /// and the tree shows the result; edit and delete go through the same buttons.
+    /// </summary>
+    [Collection("ui")]
+    public class ConnectorScreensTests : IDisposable
+    {
+        readonly StandIn standIn;
+        readonly HashSet<Form> handled = new HashSet<Form>();
+        HomeScreen homeScreen;
+        System.Windows.Forms.Timer dialogs;
+        /// <summary>Acts on the dialogs it knows (true), e.g. the connector list; others are recorded and answered Yes.</summary>
+        Func<Form, bool> answer = form => false;
+
+        public ConnectorScreensTests(StandIn standIn)
+        {
+            this.standIn = standIn;
+            Ui.Closed.Clear();
+            // What the login screen leaves behind for the home screen.
+            common.USERNAME = common.PASSWORD = "admin";
+            CommonVariables.TARGETURL = standIn.Url + "/api/ana/connector/";
+            CommonVariables.IS_EDIT_MODE_ON = false;
+            CommonVariables.ACTION_COMPLETED = true;
+            CommonVariables.MODBUS_CONNECTOR_TYPE = "";
+        }
+
+        public void Dispose()
+        {
+            dialogs?.Dispose();
+            homeScreen?.Close();
+        }
+
+        JObject Stored(string name) => standIn.Service.Store.Find("connections", "name", name);
+
+        /// <summary>
+        /// The home screen with its connectors home loaded; every other dialog gets answer, or is
+        /// recorded (Ui.Closed) and answered Yes.
+        /// </summary>
+        ConnectorsHome Home()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // Another test's closer (Ui.CloseDialogsExcept) would close these forms too.
+            ((IDisposable)typeof(Ui).GetField("closer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))?.Dispose();
+            HomeScreen home = homeScreen = new HomeScreen();
+            home.Show();
+            dialogs = new System.Windows.Forms.Timer { Interval = 100 };
+            dialogs.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form == home || !form.Visible || form.GetType().Name == "Spinner" || answer(form) || !handled.Add(form))
+                        continue;
+                    Ui.Closed.Add(form.GetType().Name + ": " + Ui.Texts(form));
+                    form.DialogResult = DialogResult.Yes;
+                }
+            };
+            dialogs.Start();
+            Assert.True(Ui.Pump(() => home.connectorsHome != null && Tree(home.connectorsHome).Nodes["Connectors"].Nodes.Count > 0
+                && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "Spinner")));
+            return home.connectorsHome;
+        }
+
+        static TreeView Tree(ConnectorsHome home) => Ui.Field<TreeView>(home, "treeView1");
+
+        static TreeNode Node(ConnectorsHome home, string text) =>
+            Tree(home).Nodes["Connectors"]?.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == text);
+
+        static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
+
+        /// <summary>The connector screen shown in the home's right-hand panel, once it has loaded.</summary>
+        static Panel Screen(ConnectorsHome home, string nameBox)
+        {
+            Panel screen = null;
+            Assert.True(Ui.Pump(() => (screen = home.panelMaster.Controls.OfType<Panel>().FirstOrDefault(p => p.Visible && p.Controls.Find(nameBox, true).Length > 0)) != null
+                && Find<TextBox>(screen, nameBox).Text != ""), string.Join("\n", Ui.Closed));
+            return screen;
+        }
+
+        static void Fill(Panel screen, IDictionary<string, object> values)
+        {
+            foreach (var value in values)
+            {
+                Control control = screen.Controls.Find(value.Key, true).Single();
+                if (control is CheckBox) ((CheckBox)control).Checked = (bool)value.Value;
+                else if (control is RadioButton) ((RadioButton)control).Checked = (bool)value.Value;
+                else if (control is ComboBox) ((ComboBox)control).SelectedItem = value.Value;
+                else control.Text = (string)value.Value;
+            }
+        }
+
+        static void Click(Control root, string button) => Find<Button>(root, button).PerformClick();
+
+        static void Press(ConnectorsHome home, string button) => Ui.Field<Button>(home, button).PerformClick();
+
+        /// <summary>Presses Add on the tree's root; the connector list gets the node of that Name and Text.</summary>
+        void Add(ConnectorsHome home, string nodeName, string nodeText)
+        {
+            answer = form =>
+            {
+                if (!(form is ConnectorList))
+                    return false;
+                TreeView list = Find<TreeView>(form, "treeViewConnectorList");
+                list.SelectedNode = All(list.Nodes).First(n => n.Name == nodeName && n.Text == nodeText);
+                Click(form, "buttonNext");
+                return true;
+            };
+            Tree(home).SelectedNode = Tree(home).Nodes["Connectors"];
+            Press(home, "buttonAddConnector");
+        }
+
+        static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+
+        void Select(ConnectorsHome home, string text, string button)
+        {
+            Tree(home).SelectedNode = Node(home, text);
+            Press(home, button);
+        }
+
+        /// <summary>Saves the screen and waits until the home has left edit mode and reloaded the tree.</summary>
+        static void Save(ConnectorsHome home, Panel screen, string button, Func<bool> done)
+        {
+            Click(screen, button);
+            Assert.True(Ui.Pump(() => done() && !CommonVariables.IS_EDIT_MODE_ON && !home.groupBoxEditConnectior.Visible
+                && Ui.Field<GroupBox>(home, "groupBoxConnectors").Enabled), string.Join("\n", Ui.Closed));
+        }
+
+        static Dictionary<string, object> V(params object[] pairs) =>
+            Enumerable.Range(0, pairs.Length / 2).ToDictionary(i => (string)pairs[2 * i], i => pairs[2 * i + 1]);
+
+        public static IEnumerable<object[]> Connectors => new[]
+        {
+            new object[] { "SQL", "SQL", "textBoxProjectName", "sql",
+                V("textBoxProjectName", "PlantSQL", "textBoxServerPath", @"sqlhost\SQLEXPRESS", "textBoxDatabase", "plant"),
+                V("checkBoxSQLAuth", true, "textBoxUsername", "sa", "textBoxPassword", "secret"), "username", "sa" },
+            new object[] { "WINCC-SQL", "WinCC Tag Logging (7.4 SP1)", "textBoxProjectName", "WINCC-SQL",
+                V("textBoxProjectName", "WinCC1", "textBoxServerPath", @"wincc\WINCC", "textBoxDatabase", "CC_1"),
+                V("textBoxDatabase", "CC_2"), "database", "CC_2" },
+            new object[] { "Modbus", "Modbus", "textBoxGatewayName", "modbus",
+                V("textBoxGatewayName", "GW1", "textBoxIPAddress", "plc-gw1"), V("textBoxPort", "5020"), "port", "5020" },
+            new object[] { "VTSCADA_REST", "VTScada Historical Values", "textBoxProjectName", "vtscada_rest",
+                V("textBoxProjectName", "VTS1", "textBoxServerPath", "vtscada-host", "textBoxPort", "443", "textBoxRealm", "plant", "textBoxUsername", "u", "textBoxPassword", "p"),
+                V("textBoxRealm", "plant2"), "database", "plant2" },
+            new object[] { "MQTT", "MQTT", "textBoxProjectName", "MQTT",
+                V("textBoxProjectName", "Broker1", "textBoxHost", "broker-host"), V("textBoxUsername", "mq"), "username", "mq" },
+            new object[] { "TIA-RDB", "TIA WinCC Professional Audit Trail", "textBoxProjectName", "tia-rdb",
+                V("textBoxProjectName", "Audit1", "textBoxFilePath", @"C:\data\audit.rdb"), V("textBoxFilePath", @"C:\data\audit2.rdb"), "database", "audit2.rdb" },
+            new object[] { "ethernet_ip", "Ethernet-IP (CompactLogix Series)", "textBoxProjectName", "ethernet_ip",
+                V("textBoxProjectName", "Logix1", "textBoxServerPath", "plc-logix"), V("textBoxServerPath", "plc-logix/1"), "server_path", "plc-logix/1" },
+            new object[] { "mongodb-mqtt", "IADB To MQTT Connector", "textBoxProjectName", "mongodb-mqtt",
+                V("textBoxProjectName", "Iadb1", "textBoxServerPath", "mongo-host", "textBoxDBName", "iadb"), V("textBoxPort", "27018"), "port", "27018" },
+        };
+
+        [Theory]
+        [MemberData(nameof(Connectors))]
+        public void EachConnectorOfTheListIsAddedEditedAndDeletedAndTheTreeShowsIt(string nodeName, string nodeText, string nameBox, string type,
+            Dictionary<string, object> add, Dictionary<string, object> edit, string key, string edited)
+        {
+            ConnectorsHome home = Home();
+            string name = (string)add[nameBox], text = name + " (" + type + ")";
+
+            Add(home, nodeName, nodeText);
+            Panel screen = Screen(home, nameBox);
+            Fill(screen, add);
+            screen.Refresh(); // a repaint keeps what the user typed
+            Save(home, screen, "buttonSave", () => Node(home, text) != null);
+            Assert.Contains(Ui.Closed, m => m.Contains("saved successfully"));
+
+            Select(home, text, "buttonEditConnector");
+            screen = Screen(home, nameBox);
+            Assert.Equal(name, Find<TextBox>(screen, nameBox).Text);
+            Assert.False(Find<TextBox>(screen, nameBox).Enabled);
+            Fill(screen, edit);
+            Save(home, screen, "buttonSave", () => (string)Stored(name)?[key] == edited);
+            Assert.Contains(Ui.Closed, m => m.Contains("updated successfully"));
+
+            Select(home, text, "buttonRemoveConnector");
+            Assert.True(Ui.Pump(() => Node(home, text) == null && Node(home, "Line1 (sql)") != null));
+            Assert.Null(Stored(name));
+        }
+
+        [Fact]
+        public void AnOpcUaConnectorSavesTheServerItsDiscoveryFound()
+        {
+            standIn.Service.Store.Collection("opcua_servers").Add(new JObject { ["ip"] = "ua-host", ["port"] = 4840, ["name"] = "Line UA", ["url"] = "opc.tcp://ua-host:4840/line" });
+            ConnectorsHome home = Home();
+
+            Add(home, "OPC-UA", "OPC-UA ( Real time value)");
+            Panel screen = Screen(home, "textBoxProjectName");
+            Fill(screen, V("textBoxProjectName", "UA1", "radiodiscovery", true, "texthostname", "ua-host", "textport", "4840"));
+            screen.Refresh();
+            Click(screen, "buttonsearch");
+            ComboBox servers = Find<ComboBox>(screen, "comboserver");
+            Assert.True(Ui.Pump(() => servers.Items.Count == 1));
+            servers.SelectedIndex = 0;
+            Save(home, screen, "button2", () => Node(home, "UA1 (opc_ua)") != null);
+            Assert.Equal("opc.tcp://ua-host:4840/line", (string)Stored("UA1")["discovery"]["url"]);
+
+            // The edit screen discovers again and keeps what the user changes.
+            Select(home, "UA1 (opc_ua)", "buttonEditConnector");
+            screen = Screen(home, "textBoxProjectName");
+            Assert.True(Ui.Pump(() => (string)Find<ComboBox>(screen, "comboserver").SelectedItem == "Line UA"));
+            Fill(screen, V("radioButton2", true, "textBoxUsername", "operator", "textBoxPassword", "pw"));
+            Save(home, screen, "button2", () => (string)Stored("UA1")["auth"]?["user_name"] == "operator");
+
+            Select(home, "UA1 (opc_ua)", "buttonRemoveConnector");
+            Assert.True(Ui.Pump(() => Node(home, "UA1 (opc_ua)") == null));
+        }
+
+        [Fact]
+        public void AnOpcDaConnectorListsTheComputersAndServersOfTheOpcClassicClientService()
+        {
+            var store = standIn.Service.Store;
+            foreach (var server in new[] { "PLANT-PC|Sim.DA.1", "PLANT-PC|Sim.DA.2", "OFFICE-PC|Other.DA.1" })
+                store.Collection("opc_da_servers").Add(new JObject { ["host"] = server.Split('|')[0], ["server"] = server.Split('|')[1] });
+            store.Collection("connections").Add(new JObject { ["name"] = "DA1", ["projectname"] = "DA1", ["connector_type"] = "OPC-DA-NEW", ["server_path"] = "PLANT-PC", ["opc_servername"] = "Sim.DA.1" });
+            Common.opc_da_new_port_number = new Uri(standIn.Url).Port.ToString();
+            ConnectorsHome home = Home();
+
+            Select(home, "DA1 (OPC-DA-NEW)", "buttonEditConnector");
+            Panel screen = Screen(home, "textBoxProjectName");
+            Assert.Equal(new[] { "PLANT-PC", "OFFICE-PC" }, Find<ComboBox>(screen, "comboBoxHostname1").Items.Cast<string>());
+            Assert.Equal(new[] { "Sim.DA.1", "Sim.DA.2" }, Find<ComboBox>(screen, "comboBoxOPCServer1").Items.Cast<string>());
+            Assert.Equal("Sim.DA.1", Find<ComboBox>(screen, "comboBoxOPCServer1").SelectedItem);
+            Fill(screen, V("comboBoxOPCServer1", "Sim.DA.2"));
+            Save(home, screen, "buttonSave", () => (string)Stored("DA1")["opc_servername"] == "Sim.DA.2");
+
+            Select(home, "DA1 (OPC-DA-NEW)", "buttonRemoveConnector");
+            Assert.True(Ui.Pump(() => Node(home, "DA1 (OPC-DA-NEW)") == null));
+        }
+
+        [Fact]
+        public void AScreenMarksAnEmptyFieldRefusesATakenNameAndCancelEndsTheEdit()
+        {
+            ConnectorsHome home = Home();
+            Add(home, "ethernet_ip", "Ethernet-IP (ControlLogix series)");
+            Panel screen = Screen(home, "textBoxProjectName");
+            Fill(screen, V("textBoxProjectName", "Line1", "textBoxServerPath", ""));
+            Click(screen, "buttonSave");
+            Assert.Equal(System.Drawing.Color.Red, Find<Label>(screen, "labelServerPath").ForeColor);
+
+            Fill(screen, V("textBoxServerPath", "plc-control"));
+            Click(screen, "buttonSave");
+            Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Not able to save connection details.") && m.Contains("Line1 already exists"))));
+            Assert.True(CommonVariables.IS_EDIT_MODE_ON);
+            Assert.Equal("sql", (string)Stored("Line1")["connector_type"]);
+
+            Save(home, screen, "button1", () => true);
+            Assert.False(screen.Visible);
+        }
+
+        [Fact]
+        public void TheSearchFiltersAndRestoresTheTreeAndAFailedEditLeavesNoEditMode()
+        {
+            ConnectorsHome home = Home();
+            TextBox search = Ui.Field<TextBox>(home, "textBox2");
+            search.Text = "ine1";
+            Assert.Equal(new[] { "Line1 (sql)" }, Tree(home).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            search.Text = "";
+            Assert.NotNull(Node(home, "Line1 (sql)"));
+
+            // Line1 was stored without the connectorname the SQL screen reads: the edit fails and says so.
+            Select(home, "Line1 (sql)", "buttonEditConnector");
+            Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Edit Connection"))));
+            Assert.False(CommonVariables.IS_EDIT_MODE_ON);
+            Press(home, "buttonRefreshConnectors");
+            Assert.True(Ui.Pump(() => Ui.Field<Button>(home, "buttonRefreshConnectors").Enabled && Node(home, "Line1 (sql)") != null));
+        }
+
+        [Fact]
+        public void DeviceManagementAddsAModbusGatewayThroughTheModbusScreenAsADialog()
+        {
+            Home();
+            answer = form =>
+            {
+                if (!(form is CN_Modbus))
+                    return false;
+                if (Find<TextBox>(form, "textBoxGatewayName").Text != "" && handled.Add(form))
+                {
+                    Fill(Find<Panel>(form, "panelModbusConnector"), V("textBoxGatewayName", "DM_GW", "textBoxIPAddress", "gw-host"));
+                    Click(form, "buttonSave");
+                }
+                return true;
+            };
+            new DeviceManagement().AddGateway();
+            Assert.Equal("device_management", (string)Stored("DM_GW")["source"]);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is CN_Modbus);
+            standIn.Service.Store.Find("connections", "name", "DM_GW").Remove();
+        }
+    }
+}
