@@ -1,9 +1,12 @@
 // Stand-in for the platform web app's connection API (TARGETURL connections/<name>/ and
 // opc-ua/discover-servers/) as the connector screens of the connectors home call it: a connection
 // is saved (POST, refused when the name is taken), read, updated (PUT) and deleted by its name, and
-// OPC UA discovery lists the servers the store holds for the host and port asked about.
+// OPC UA discovery lists the servers the store holds for the host and port asked about, else the one
+// that listens there.
 using Newtonsoft.Json.Linq;
+using System;
 using System.Linq;
+using System.Net.Sockets;
 
 namespace ConnectorService
 {
@@ -62,6 +65,9 @@ namespace ConnectorService
                 JArray servers = new JArray(store.Collection("opcua_servers").OfType<JObject>()
                     .Where(s => (string)s["ip"] == (string)request.Body["ip"] && (int)s["port"] == (int)request.Body["port"])
                     .Select(s => new JObject { ["name"] = s["name"], ["url"] = s["url"] }));
+                // Else a server that listens there (e.g. the sample OPC UA server) is found under its endpoint url.
+                if (servers.Count == 0 && Listens((string)request.Body["ip"], (int)request.Body["port"]))
+                    servers.Add(new JObject { ["name"] = "opc.tcp://" + request.Body["ip"] + ":" + request.Body["port"], ["url"] = "opc.tcp://" + request.Body["ip"] + ":" + request.Body["port"] });
                 if (servers.Count == 0)
                     return new Response(new JObject { ["success"] = false, ["reason"] = "No OPC UA server found at " + request.Body["ip"] + ":" + request.Body["port"] }, 400);
                 return new Response(new JObject { ["success"] = true, ["data"] = servers });
@@ -74,6 +80,19 @@ namespace ConnectorService
             JObject connection = (JObject)request.Body.DeepClone();
             connection["name"] = name;
             return connection;
+        }
+
+        static bool Listens(string host, int port)
+        {
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                    return client.ConnectAsync(host, port).Wait(1000) && client.Connected;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         static Response NotFound(Request request)
