@@ -335,7 +335,9 @@ namespace BelmeTor
                 }
             }
 
-            // Whatever ExportRequest holds at this point is what gets posted.
+            // A form with a missing or wrong field posts nothing.
+            if (ExportRequest.Count == 0)
+                return;
             string table_data = Newtonsoft.Json.JsonConvert.SerializeObject(ExportRequest, Newtonsoft.Json.Formatting.Indented);
             HttpContent Pagecontent = new StringContent(table_data, Encoding.UTF8, "application/json");
             HttpResponseMessage response = await httpClient.PostAsync(TARGETURL + "/create-evacuation-metadata/ ", Pagecontent);

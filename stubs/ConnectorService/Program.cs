@@ -1,5 +1,5 @@
 // Stand-in for the platform web app and the connector services (see ConnectorService.cs): the
-// program that starts it. Usage: ConnectorService.exe [--data FILE] [--ports 9197,60005,...] [--mongo mongodb://127.0.0.1:PORT]
+// program that starts it. Usage: ConnectorService.exe [--data FILE] [--ports 9197,60005,...] [--mongo mongodb://127.0.0.1:PORT] [--login-key PKCS12_FILE]
 using System;
 using System.Linq;
 using System.Threading;
@@ -18,6 +18,8 @@ namespace ConnectorService
                     dataFile = args[i + 1];
                 else if (args[i] == "--ports")
                     ports = args[i + 1].Split(',').Select(int.Parse).ToArray();
+                else if (args[i] == "--login-key")
+                    LoginKey.Load(args[i + 1]);
                 else if (args[i] == "--mongo")
                     ZenonRoutes.MongoUrl = args[i + 1];
             }

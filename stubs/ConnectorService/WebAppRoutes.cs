@@ -16,7 +16,7 @@ namespace ConnectorService
             {
                 string username = (string)request.Body["username"];
                 JObject user = store.Find("users", "username", username);
-                if (user == null || (string)user["password"] != (string)request.Body["password"])
+                if (user == null || (string)user["password"] != LoginKey.Password((string)request.Body["password"]))
                     return new Response(new JObject { ["message"] = "Invalid username or password." }, 401);
                 store.Collection("sessions").Add(new JObject { ["username"] = username, ["type"] = request.Body["type"] });
                 store.Save();

@@ -18,12 +18,16 @@ namespace BelmeTor.Tests
     public class BelmeTorWindowTests : IDisposable
     {
         readonly Store store;
+        readonly string webApp;
         readonly Timer boxes = new Timer { Interval = 100 };
+        /// <summary>The questions of the message boxes to answer Yes; the others are closed.</summary>
+        readonly List<string> Yes = new List<string>();
         BelmeTor window;
 
         public BelmeTorWindowTests(StandIn standIn)
         {
             store = standIn.Service.Store;
+            webApp = standIn.Url;
             Ui.Closed.Clear();
             // The closer of an earlier test would close these windows too.
             ((Timer)typeof(Ui).GetField("closer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Dispose();
@@ -32,8 +36,13 @@ namespace BelmeTor.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    Ui.Closed.Add(Ui.Texts(box));
-                    box.Close();
+                    string text = Ui.Texts(box);
+                    Ui.Closed.Add(text);
+                    Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (yes != null && Yes.Any(text.Contains))
+                        yes.PerformClick();
+                    else
+                        box.Close();
                 }
             };
             boxes.Start();
@@ -54,6 +63,7 @@ namespace BelmeTor.Tests
         {
             window?.Close();
             boxes.Dispose();
+            Ui.Setting("WebApplicationURL", webApp);
         }
 
         void AddDataSource(string id, string dstype, string dbname, string table, string collection)
@@ -73,6 +83,8 @@ namespace BelmeTor.Tests
         void Open()
         {
             window = new BelmeTor();
+            // The window resets the program's settings: the web app's address is set again.
+            Ui.Setting("WebApplicationURL", webApp);
             window.Show();
             Assert.True(Ui.Pump(() => Connectors.Items.Count == store.Collection("connectors").Count && DataSources.Items.Count == store.Collection("datasources").Count && Ui.Field<Label>(window, "Label_license").Text != ""));
             Ui.Pump(() => false, 1500);
@@ -86,17 +98,33 @@ namespace BelmeTor.Tests
         static void Drive(Action press, params Func<Action>[] steps)
         {
             int next = 0;
+            Exception failure = null;
             Control invoker = new Control();
             invoker.CreateControl();
             Timer timer = new Timer { Interval = 100 };
+            DateTime deadline = DateTime.Now.AddSeconds(30);
             timer.Tick += (s, e) =>
             {
+                // A step that never comes: the dialogs are closed, so that the pressed button returns.
+                if (DateTime.Now > deadline)
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is BelmeTor) && !(f is HomeScreen)).ToList())
+                        form.Close();
                 Action act = next < steps.Length ? steps[next]() : null;
                 if (act != null)
                 {
                     next++;
                     // Run from the message loop, not in the tick: a modal loop in a tick stops the timer.
-                    invoker.BeginInvoke(act);
+                    invoker.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            act();
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                        }
+                    }));
                 }
             };
             timer.Start();
@@ -105,6 +133,8 @@ namespace BelmeTor.Tests
             Ui.Pump(() => false, 300);
             timer.Dispose();
             invoker.Dispose();
+            if (failure != null)
+                throw new Exception("A step failed", failure);
             Assert.True(done, "step " + next + " never came; messages: " + string.Join(" / ", Ui.Closed));
         }
 
@@ -228,6 +258,282 @@ namespace BelmeTor.Tests
             Drive(() => Press(window, "buttonRemoveConnector"), Said("Datasources deleted"));
             Assert.Null(Connector("line"));
             Assert.True(Ui.Pump(() => Connectors.Items.Count == 1));
+        }
+        /// <summary>A certificate of the platform (PEM) and its key (PKCS#12) for the login, made once.</summary>
+        static readonly Lazy<string[]> Certificate = new Lazy<string[]>(() =>
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "belmetor-cert-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            foreach (string arguments in new[]
+            {
+                "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -subj /CN=platform -days 1",
+                "pkcs12 -export -in cert.pem -inkey key.pem -out key.pfx -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1",
+            })
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openssl", arguments) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+            return new[] { Path.Combine(folder, "cert.pem"), Path.Combine(folder, "key.pfx") };
+        });
+
+        [Fact]
+        public void TheLoginPanelSendsThePasswordEncryptedWithThePlatformsCertificateAndLetsTheAdminIn()
+        {
+            Open();
+            BelmeTor.certFilePath = Certificate.Value[0];
+            LoginKey.Load(Certificate.Value[1]);
+            try
+            {
+                Panel login = Ui.Field<Panel>(window, "panelLogin");
+                Fill(window, "textBoxUsername", "admin", "textBoxPassword", "wrong");
+                Press(window, "buttonLogin");
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(c => c.Contains("Username/Password is incorrect."))), string.Join(" / ", Ui.Closed));
+                Assert.True(login.Visible);
+
+                Fill(window, "textBoxUsername", "admin", "textBoxPassword", "admin");
+                Press(window, "buttonLogin");
+                Assert.True(Ui.Pump(() => !login.Visible), string.Join(" / ", Ui.Closed));
+                Assert.Equal("BelmeTor", (string)store.Find("sessions", "username", "admin")["type"]);
+            }
+            finally
+            {
+                LoginKey.Key = null;
+            }
+        }
+
+        /// <summary>Fills every box of a connector dialog with its own value and saves it.</summary>
+        static void FillAndSave(Form dialog, string nameBox, string name)
+        {
+            foreach (TextBox box in dialog.Controls.OfType<TextBox>())
+                box.Text = box == Ui.Field<TextBox>(dialog, nameBox) ? name : box.Name.Substring(7).ToLower() + "-1";
+            Press(dialog, "buttonSave");
+        }
+
+        [Theory]
+        [InlineData("Melsec FX", typeof(Melsec), "textBoxProjectName", "Melsec FX")]
+        [InlineData("Melsec Custom", typeof(Melsec), "textBoxProjectName", "Melsec FX")]
+        [InlineData("Simatic S7-TCP", typeof(S7_TCP_Connector_Info), "textBoxProjectName", "S7-TCP")]
+        [InlineData("Ethernet-IP (MicroLogix series)", typeof(Ethernet_IP_MicroLogix), "textBoxProjectName", "ETHERNET-IP")]
+        [InlineData("MS-Events", typeof(File_Event_connector), "textBoxProjectName", "MS-Events")]
+        [InlineData("Advantage SCADA", typeof(SCADAvantage_ConnectionSettings), "textBoxDatabase", "SCADAvantage")]
+        [InlineData("IADB To SQL Server", typeof(MongoDBToSQL_Configuration), "textBoxDatabase", "MONGODB-SQL")]
+        public void EachConnectorOfTheListIsSavedToItsServiceAndListed(string node, Type dialog, string nameBox, string type)
+        {
+            Open();
+            Drive(() => Press(window, "buttonAddConnector"),
+                On<BelmeTorConnectorList>(list =>
+                {
+                    TreeView tree = Ui.Field<TreeView>(list, "treeViewConnectorList");
+                    tree.SelectedNode = Node(tree.Nodes, node);
+                    Press(list, "buttonNext");
+                }),
+                () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType() == dialog) is Form form ? () => FillAndSave(form, nameBox, "mine") : (Action)null,
+                Said("connection details saved!"),
+                () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType() == dialog) is Form form ? () => form.Close() : (Action)null,
+                On<BelmeTorConnectorList>(list => list.Close()));
+            Assert.True(Ui.Pump(() => Connectors.Items.Count == 2));
+            Assert.Equal("mine," + type + "," + node, Rows(Connectors, 1, 2, 3)[1]);
+        }
+
+        [Theory]
+        [InlineData("EXCEL", "Excel", typeof(File_Excel), "textBoxProjectName")]
+        [InlineData("ORACLE", "Oracle", typeof(Oracle_Connection), "textBoxDatabase")]
+        [InlineData("MQTT", "MQTT", typeof(MQTT_Configuration_Crones), "textBoxProjectName")]
+        [InlineData("MONGODB-MQTT", "IADB To MQTT Connector", typeof(MongoDB_MQTT_Configuration), "textBoxProjectName")]
+        [InlineData("Modbus", "Modbus", typeof(Modbus_connector), "textBoxGatewayName")]
+        [InlineData("Modbus", "Modbus Custom", typeof(Modbus_connector_MF), "textBoxProjectName")]
+        [InlineData("ETHERNET-IP", "Ethernet-IP (CompactLogix Series)", typeof(Ethernet_IP_connector), "textBoxProjectName")]
+        [InlineData("ETHERNET-IP", "Ethernet-IP (ControlLogix Series)", typeof(Ethernet_IP_ControlLogix), "textBoxProjectName")]
+        [InlineData("VTSCADA_REST", "VTScada Historical Values", typeof(VTScada_ConnectionSettings_Rest), "textBoxDatabase")]
+        public void EditOpensTheDialogOfTheConnectorsTypeWithItsDetailsAndSavesTheChange(string type, string connectorName, Type dialog, string nameBox)
+        {
+            string file = Path.GetTempFileName();
+            JObject details = new JObject { ["server_path"] = file, ["file_path"] = file };
+            foreach (string key in new[] { "projectname", "gateway_name", "modbusprojectname", "database", "ipaddress", "ip_address", "port", "timeout", "host", "username", "password" })
+                details[key] = "old";
+            store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "old", ["type"] = type, ["connectorname"] = connectorName, ["details"] = details });
+            Open();
+            string[] loaded = null;
+            Select(Connectors, "old");
+            Func<Form> open = () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType() == dialog);
+            Drive(() => Press(window, "buttonEditConnector"),
+                () => open() is Form form && Ui.Field<TextBox>(form, nameBox).Text != "" ? () =>
+                {
+                    loaded = form.Controls.OfType<TextBox>().Select(b => b.Text).Distinct().ToArray();
+                    Ui.Field<TextBox>(form, nameBox).Text = "new";
+                    Press(form, "buttonSave");
+                } : (Action)null,
+                Said("connection details saved!"),
+                () => open() is Form form ? () => form.Close() : (Action)null);
+            Assert.Subset(new HashSet<string> { "old", file }, new HashSet<string>(loaded));
+            JObject saved = store.Find("connectors", "index", "2");
+            Assert.Equal("new", (string)saved["name"]);
+            Assert.Equal(type, (string)saved["type"]);
+        }
+
+        [Theory]
+        [InlineData("MQTT", "Collection Deleted successfully")]
+        [InlineData("S7-TCP", "Collection Deleted successfully")]
+        [InlineData("SQL", "1 Datasources deleted sucessfully")]
+        public void DeleteRemovesTheDataSourceThroughTheServiceOfItsType(string dstype, string message)
+        {
+            store.Collection("datasources").Clear();
+            AddDataSource("8", dstype, "plant", "line1", dstype + "-plant-line1");
+            AddDataSource("9", dstype, "plant", "line2", dstype + "-plant-line2");
+            store.Collection("data").Add(new JObject { ["collection"] = dstype + "-plant-line1", ["value"] = 1 });
+            Open();
+            Select(DataSources, "line1");
+            Drive(() => Press(window, "buttonDeleteDataSource"), Said(message));
+            Assert.Equal(new[] { "9" }, store.Collection("datasources").Select(d => (string)d["id"]));
+            Assert.True(Ui.Pump(() => Rows(DataSources, 1).SequenceEqual(new[] { "line2" })));
+            Assert.Equal(dstype == "SQL" ? 0 : 1, store.Collection("data").Count);
+        }
+
+        [Fact]
+        public void TheBackupSettingIsSavedWithItsPasswordEncryptedAndReadBack()
+        {
+            Open();
+            bool saveWithoutAttempts = true;
+            Drive(() => Press(window, "btnBackup"),
+                On<ExportImport_Backup>(backup =>
+                {
+                    Ui.Field<RadioButton>(backup, "radioButtonSchedule").Checked = true;
+                    Ui.Field<NumericUpDown>(backup, "numericUpDownFrequncy").Value = 2;
+                    Ui.Field<ComboBox>(backup, "comboBoxFrequecyType").SelectedItem = "Days";
+                    Ui.Field<CheckBox>(backup, "checkBoxUseWindowsAuthentication").Checked = true;
+                    Fill(backup, "textBoxBackupDir", "/backup", "textBoxHostName", "nas", "textBoxUsername", "op", "textBoxPassword", "pw");
+                    saveWithoutAttempts = Ui.Field<Button>(backup, "buttonSave").Enabled;
+                    Fill(backup, "textBoxAttemps", "x");
+                    Fill(backup, "textBoxAttemps", "3");
+                    Press(backup, "buttonSave");
+                }),
+                Said("backup configuration has been saved successfully"),
+                On<ExportImport_Backup>(backup => backup.Close()));
+            Assert.False(saveWithoutAttempts);
+            Assert.Contains(Ui.Closed, c => c.Contains("Attempts field should have numeric value"));
+            JObject saved = (JObject)store.Collection("evacuation").Single();
+            Assert.Equal(48, (int)saved["backupfrequency"]);
+            Assert.NotEqual("pw", (string)saved["password"]);
+
+            string[] read = null;
+            Drive(() => Press(window, "btnBackup"),
+                On<ExportImport_Backup>(backup =>
+                {
+                    read = new[] { Ui.Field<ComboBox>(backup, "comboBoxFrequecyType").Text, Ui.Field<NumericUpDown>(backup, "numericUpDownFrequncy").Value.ToString(), Ui.Field<TextBox>(backup, "textBoxAttemps").Text, Ui.Field<TextBox>(backup, "textBoxBackupDir").Text, Ui.Field<TextBox>(backup, "textBoxPassword").Text };
+                    backup.Close();
+                }, backup => Ui.Field<TextBox>(backup, "textBoxBackupDir").Text != ""));
+            Assert.Equal(new[] { "Days", "2", "3", "/backup", "pw" }, read);
+        }
+
+        [Fact]
+        public void AnEvacuationSettingGoesToTheDataSourceRequestAndIsReadBack()
+        {
+            Open();
+            ExportImport_Evacuation evacuation = new ExportImport_Evacuation(window);
+            evacuation.timekey.Add("ts");
+            evacuation.Request["operationtype"] = "NEW";
+            evacuation.Request["dstype"] = "SQL";
+            evacuation.Show();
+            Ui.Field<ComboBox>(evacuation, "comboBoxTimeKeys").SelectedItem = "ts";
+            Ui.Field<RadioButton>(evacuation, "radioButtonOndemand").Checked = true;
+            Ui.Field<CheckBox>(evacuation, "checkBoxUseWindowsAuthentication").Checked = true;
+            Fill(evacuation, "textBoxBackupDir", "/evac", "textBoxHostName", "nas", "textBoxUsername", "op", "textBoxPassword", "pw");
+            Press(evacuation, "buttonSave");
+            evacuation.Close();
+            Dictionary<string, object> saved = (Dictionary<string, object>)window.ExportRequest["evacuation"];
+            Assert.Equal("ts_EP", saved["timekey"]);
+            Assert.NotEqual("pw", saved["password"]);
+
+            evacuation = new ExportImport_Evacuation(window);
+            evacuation.timekey.Add("ts");
+            evacuation.Request["operationtype"] = "UPDATE";
+            evacuation.Request["evacuation"] = JObject.FromObject(saved);
+            evacuation.Show();
+            Assert.Equal(new[] { "ts", "/evac", "pw" }, new[] { Ui.Field<ComboBox>(evacuation, "comboBoxTimeKeys").Text, Ui.Field<TextBox>(evacuation, "textBoxBackupDir").Text, Ui.Field<TextBox>(evacuation, "textBoxPassword").Text });
+            Assert.True(Ui.Field<RadioButton>(evacuation, "radioButtonOndemand").Checked);
+            evacuation.Close();
+        }
+
+        [Fact]
+        public void ExportListsTheBackupSettingsAndAddsOneForACollectionOfTheWindow()
+        {
+            Open();
+            string[] rows = null;
+            // The window's Export button is hidden (its designer): its handler is called.
+            Drive(() => typeof(BelmeTor).GetMethod("buttonExport_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty }),
+                On<ExportImport>(export => Press(export, "buttonAdd")),
+                On<ExportImport_DataBackup>(backup =>
+                {
+                    Ui.Field<ComboBox>(backup, "comboBoxCollectionName").SelectedItem = "SQL-plant-tags";
+                }),
+                On<ExportImport_DataBackup>(backup =>
+                {
+                    Ui.Field<ComboBox>(backup, "comboBoxTimeKeys").SelectedItem = "ts";
+                    Ui.Field<NumericUpDown>(backup, "numericUpDownFrequncy").Value = 6;
+                    Ui.Field<ComboBox>(backup, "comboBoxFrequecyType").SelectedItem = "Hours";
+                    Fill(backup, "textBoxAttemps", "2", "textBoxBackupDir", "/backup");
+                    Press(backup, "buttonSave");
+                }, backup => Ui.Field<ComboBox>(backup, "comboBoxTimeKeys").Items.Count > 0),
+                Said("Backup settings created Successfully"),
+                On<ExportImport_DataBackup>(backup => backup.Close()),
+                On<ExportImport>(export =>
+                {
+                    rows = Rows(Ui.Field<ListView>(export, "listViewBackupKeys"), 1, 2, 3, 4, 5, 6);
+                    export.Close();
+                }, export => Ui.Field<ListView>(export, "listViewBackupKeys").Items.Count > 0));
+            Assert.Equal(new[] { "SQL-plant-tags,ts_backup,6,2,/backup,copy" }, rows);
+            Assert.Equal("NEW", (string)store.Collection("backupkeys").Single()["operationtype"]);
+        }
+
+        [Fact]
+        public void CreateDataSourceOffersTheTypesOfTheConnectorsAndTheConnectorsOfAType()
+        {
+            Open();
+            string[] types = null, connectors = null;
+            Drive(() => Press(window, "buttonCreateDataSource"),
+                On<DataSourceType>(picker => Ui.Field<ComboBox>(picker, "comboBoxDSType").SelectedItem = "SQL"),
+                On<DataSourceType>(picker =>
+                {
+                    types = Ui.Field<ComboBox>(picker, "comboBoxDSType").Items.Cast<string>().ToArray();
+                    connectors = Ui.Field<ComboBox>(picker, "comboBoxConnectors").Items.Cast<string>().ToArray();
+                    picker.Close();
+                }, picker => Ui.Field<ComboBox>(picker, "comboBoxConnectors").Items.Count > 0));
+            Assert.Equal(new[] { "GROUPING", "OPC-UA Server", "SQL", "Windows User Events" }, types);
+            Assert.Equal(new[] { "db1 - plant" }, connectors);
+        }
+
+        [Fact]
+        public void RestoreAddsTheBackupsConnectorsAndPurgeNeedsALoginAndDeletesTheLoggedData()
+        {
+            string dump = Path.GetTempFileName();
+            File.WriteAllText(dump, new JObject { ["connectors"] = new JArray(new JObject { ["index"] = 5, ["name"] = "restored", ["type"] = "CSV", ["connectorname"] = "CSV", ["details"] = new JObject() }) }.ToString());
+            store.Collection("data").Add(new JObject { ["collection"] = "SQL-plant-tags", ["value"] = 1 });
+            Open();
+            Drive(() => Press(window, "buttonRestore"),
+                On<ExportImport_Restore>(restore =>
+                {
+                    Fill(restore, "textBoxBackupFile", dump);
+                    Press(restore, "buttonRestore");
+                }),
+                Said("Database restored successfully!"),
+                On<ExportImport_Restore>(restore => restore.Close()));
+            Assert.True(Ui.Pump(() => Rows(Connectors, 1).Contains("restored")));
+
+            BelmeTor.certFilePath = Certificate.Value[0];
+            LoginKey.Load(Certificate.Value[1]);
+            Yes.Add("Do you want to purge the database?");
+            try
+            {
+                Drive(() => Press(window, "btnPurgeDatabase"),
+                    On<Purge_Login>(purge =>
+                    {
+                        Fill(purge, "textBoxUsername", "admin", "textBoxPassword", "admin");
+                        Press(purge, "buttonLogin");
+                    }),
+                    Said("1 records purged."));
+            }
+            finally
+            {
+                LoginKey.Key = null;
+            }
+            Assert.Empty(store.Collection("data"));
         }
     }
 }
