@@ -12,7 +12,8 @@ namespace BelmeTor
         public static string BRAND_NAME;
         public static bool LOGGED_IN = false;
         public static string opc_da_new_port_number = Properties.Settings.Default.opc_da_new_port_number;
-        public static string opc_da_old_port_number;
+        // The one OPC Classic client service (014) serves the old OPC-DA connectors too.
+        public static string opc_da_old_port_number = Properties.Settings.Default.opc_da_new_port_number;
         // The lists of the column property, data type, date format and time format combo boxes,
         // filled by common.read_properties.
         public static BindingSource properties_datasource = new BindingSource();

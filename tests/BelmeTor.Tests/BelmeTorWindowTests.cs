@@ -535,5 +535,64 @@ namespace BelmeTor.Tests
             }
             Assert.Empty(store.Collection("data"));
         }
+        [Theory]
+        [InlineData("SQL", "SQL", typeof(SQLLoginPage), "{'server_path':'db1','database':'plant','username':'sa','password':'pw'}", "textBoxPassword", "pw2", "password", "SQL connection details saved!")]
+        [InlineData("TIA-RDB", "TIA WinCC Professional Audit Trail", typeof(TiaSQLiteLoginPage), "{'server_path':'FILE','projectname':'plant','database':'audit'}", "TextBoxdatabase", "audit2", "database", "RDB Database connection details saved!")]
+        [InlineData("VTSCADA", "VTScada", typeof(VTScada_ConnectionSettings), "{'server_path':'vt1','database':'plant','username':'op','password':'pw'}", "textBoxRealm", "realm2", "database", "VTScada connection details saved!")]
+        [InlineData("CSV", "CSV", typeof(csv_configuration), "{'server_path':'FILE','projectname':'plant','delimiter':','}", "textBox_delimiter", ";", "delimiter", "CSV Connector details saved!")]
+        [InlineData("ABB-Modbus", "ABB-Modbus", typeof(Modbus_ABB_connector), "{'gateway_name':'plant','ip_address':'10.0.0.9','port':'502','timeout':'5','f_type':'tcp'}", "textBoxPort", "5020", "port", "Modbus connection details saved!")]
+        public void EditOpensTheFirstCommitsDialogOfTheTypeWithItsDetailsAndSavesTheChange(string type, string connectorName, Type dialog, string details, string box, string value, string key, string message)
+        {
+            JObject saved = JObject.Parse(details.Replace("FILE", Path.GetTempFileName().Replace("\\", "\\\\")));
+            Yes.Add("Information is present in metadata.");
+            store.Collection("connectors").Clear();
+            store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "plant", ["type"] = type, ["connectorname"] = connectorName, ["details"] = saved });
+            Open();
+            Select(Connectors, "plant");
+            Func<Form> open = () => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType() == dialog);
+            Drive(() => Press(window, "buttonEditConnector"),
+                () => open() is Form form && Ui.Field<TextBox>(form, box).Text != "" ? () =>
+                {
+                    Ui.Field<TextBox>(form, box).Text = value;
+                    Press(form, "buttonSave");
+                } : (Action)null,
+                Said(message),
+                () => open() is Form form ? () => form.Close() : (Action)null);
+            Assert.Equal(value, (string)store.Find("connectors", "index", "2")["details"][key]);
+        }
+
+        [Fact]
+        public void AnOpcDaConnectorIsSavedWithAServerTheOpcClientOffers()
+        {
+            store.Collection("opc_da_servers").Clear();
+            store.Collection("opc_da_servers").Add(new JObject { ["host"] = "pc1", ["server"] = "Sim.Server.1" });
+            Common.opc_da_old_port_number = new Uri(webApp).Port.ToString();
+            Open();
+            Drive(() => Press(window, "buttonAddConnector"),
+                On<BelmeTorConnectorList>(list =>
+                {
+                    TreeView tree = Ui.Field<TreeView>(list, "treeViewConnectorList");
+                    tree.SelectedNode = Node(tree.Nodes, "OPC-DA ( Real time value)");
+                    Press(list, "buttonNext");
+                }),
+                On<OPC_Configuration>(opc =>
+                {
+                    Ui.Field<ComboBox>(opc, "comboBoxPCName").SelectedItem = "pc1";
+                    Press(opc, "Check");
+                }),
+                On<OPC_Configuration>(opc =>
+                {
+                    Ui.Field<ComboBox>(opc, "comboBoxOPCServerName").SelectedItem = "Sim.Server.1";
+                    Fill(opc, "textBoxProjectName", "line");
+                    Press(opc, "buttonSave");
+                }, opc => Ui.Field<ComboBox>(opc, "comboBoxOPCServerName").Items.Count > 0),
+                Said("OPC-DA details saved!"),
+                On<OPC_Configuration>(opc => opc.Close()),
+                On<BelmeTorConnectorList>(list => list.Close()));
+            JObject saved = Connector("line");
+            Assert.Equal("OPC-DA", (string)saved["type"]);
+            Assert.Equal("Sim.Server.1", (string)saved["details"]["opc_servername"]);
+            Assert.True(Ui.Pump(() => Rows(Connectors, 1).Contains("line")));
+        }
     }
 }
