@@ -1,10 +1,11 @@
 // Stand-in for the connector services as the Data-Source Manager window's connector dialogs call them
 // (http://127.0.0.1:<port>/connector/<kind>/..., on 60005 and the per-type ports): a connector is saved
 // (test-...-connection, opcda-/opcua-/modbus-connection, save-connector), read back (get-connector) and its
-// data sources counted (connector-count, opcda-/opcua-tag-count). Connectors are kept in "connectors"
+// data sources counted (connector-count, opcda-/opcua-tag-count), and OPC UA servers discovered. Connectors are kept in "connectors"
 // ({index, name, type, connectorname, details}), which the window lists. A connector of a file (TIA RDB, CSV,
 // Excel) only connects when its file exists.
 using Newtonsoft.Json.Linq;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -62,6 +63,17 @@ namespace ConnectorService
                 JObject connector = ByIndex(store, request);
                 return new Response(connector == null ? new JArray() : new JArray(connector["details"].DeepClone()));
             });
+
+            // OPC UA discovery (the OPC UA service, 60015): the servers the store holds ("opcua_servers":
+            // {ip, port, name, url}) at the host and port of the url asked about, by their ip, port and path.
+            service.Map("POST", "/connector/opcua/find_servers", request =>
+            {
+                Uri url = new Uri((string)request.Body["url"]);
+                JArray servers = new JArray(store.Collection("opcua_servers").OfType<JObject>()
+                    .Where(s => (string)s["ip"] == url.Host && (int)s["port"] == url.Port)
+                    .Select(s => new JObject { ["ip"] = s["ip"], ["port"] = s["port"], ["path"] = s["name"] }));
+                return new Response(new JObject { ["success"] = servers.Count > 0, ["servers"] = servers });
+            }, 60015);
 
             foreach (string method in new[] { "POST", "PUT" })
                 service.Map(method, Kind + "(?<action>test-[a-z]+-connection|opcda-connection|opcua-connection|modbus-connection|save-connector)/", request =>

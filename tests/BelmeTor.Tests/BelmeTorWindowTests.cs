@@ -594,5 +594,33 @@ namespace BelmeTor.Tests
             Assert.Equal("Sim.Server.1", (string)saved["details"]["opc_servername"]);
             Assert.True(Ui.Pump(() => Rows(Connectors, 1).Contains("line")));
         }
+        [Fact]
+        public void AnOpcUaConnectorIsSavedWithAServerItsDiscoveryFinds()
+        {
+            store.Collection("opcua_servers").Clear();
+            store.Collection("opcua_servers").Add(new JObject { ["ip"] = "plc1", ["port"] = 4840, ["name"] = "Plant UA", ["url"] = "opc.tcp://plc1:4840" });
+            Open();
+            Drive(() => Press(window, "buttonAddConnector"),
+                On<BelmeTorConnectorList>(list =>
+                {
+                    TreeView tree = Ui.Field<TreeView>(list, "treeViewConnectorList");
+                    tree.SelectedNode = Node(tree.Nodes, "OPC-UA ( Real time value)");
+                    Press(list, "buttonNext");
+                }),
+                On<OPC_UA_Configuration>(opc =>
+                {
+                    Ui.Field<RadioButton>(opc, "radiodiscovery").Checked = true;
+                    Fill(opc, "texthostname", "plc1", "textport", "4840", "textBoxProjectName", "ua1");
+                    Press(opc, "buttonsearch");
+                    Ui.Field<ComboBox>(opc, "comboserver").SelectedItem = "Plant UA";
+                    Press(opc, "buttonSave");
+                }),
+                Said("OPC-UA details saved!"),
+                On<OPC_UA_Configuration>(opc => opc.Close()),
+                On<BelmeTorConnectorList>(list => list.Close()));
+            JObject saved = Connector("ua1");
+            Assert.Equal("OPC-UA", (string)saved["type"]);
+            Assert.Equal("opc.tcp://plc1:4840/discovery/", (string)saved["details"]["url"]);
+        }
     }
 }
