@@ -58,7 +58,7 @@ namespace BelmeTor
 
                 // The response body is read but not inspected, so a non-success status shows no
                 // message; only thrown exceptions reach the message box below.
-                HttpResponseMessage response = await httpClient.PostAsync(BelmeTor.TARGETURL +"/mongorestore/restore_backup/", new StringContent(jsonString, Encoding.UTF8, "application/json"));
+                HttpResponseMessage response = await httpClient.PostAsync(CommonVariables.TARGETURL + "mongorestore/restore_backup/", new StringContent(jsonString, Encoding.UTF8, "application/json"));
                 string responseString =await response.Content.ReadAsStringAsync();
 
             }

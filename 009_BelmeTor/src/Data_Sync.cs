@@ -706,7 +706,7 @@ namespace BelmeTor
         /// <summary>
         /// The action depends on the selected node: the root opens a new connection dialog; a
         /// connection opens the collection config for that IP; with nothing selected the config
-        /// dialog opens with an empty IP and gateway name "TEST".
+        /// dialog opens for the last selected node, if any.
         /// </summary>
         private void buttonAddConnector_Click(object sender, EventArgs e)
         {
@@ -738,7 +738,7 @@ namespace BelmeTor
             {
                 Data_Sync_Config dsconfig = new Data_Sync_Config();
                 dsconfig.IP_ADDRESS = SELECTED_NODE;
-                dsconfig.GATEWAY_NAME = "TEST";
+                dsconfig.GATEWAY_NAME = SELECTED_NODE;
                 dsconfig.InitializeControls();
                 dsconfig.ShowDialog();
             }

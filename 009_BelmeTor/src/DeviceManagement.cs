@@ -151,7 +151,7 @@ namespace BelmeTor
                         if (connection["source"].ToString() != "device_management") continue;
                         if (connection["source"].ToString() == "device_management")
                         {
-                            CommonVariables.MODBUS_DEVICE_TYPE = "device_management";
+                            CommonVariables.MODBUS_CONNECTOR_TYPE = "device_management";
                         }
                     }
                     if (connection.ContainsKey("connection_name"))
@@ -247,7 +247,7 @@ namespace BelmeTor
             // Nothing catches that exception in this async void handler.
             CommonVariables.SELETCED_CONNECTOR_NAME = SELECTED_NODE.Split(new[] { " (" }, StringSplitOptions.None)[0];
 
-            var response = await httpClient.GetAsync(CommonVariables.TARGETURL + "/connections/" + CommonVariables.SELETCED_CONNECTOR_NAME);
+            var response = await httpClient.GetAsync(CommonVariables.TARGETURL + "connections/" + CommonVariables.SELETCED_CONNECTOR_NAME + "/");
 
             if (!response.IsSuccessStatusCode)
             {
@@ -712,7 +712,7 @@ namespace BelmeTor
 
             CommonVariables.SELETCED_CONNECTOR_NAME = SELECTED_NODE.Split(new[] { " (" }, StringSplitOptions.None)[0];
 
-            var response = await httpClient.GetAsync(CommonVariables.TARGETURL + "/connections/" + CommonVariables.SELETCED_CONNECTOR_NAME);
+            var response = await httpClient.GetAsync(CommonVariables.TARGETURL + "connections/" + CommonVariables.SELETCED_CONNECTOR_NAME + "/");
 
             if (!response.IsSuccessStatusCode)
             {
