@@ -316,14 +316,13 @@ namespace BelmeTor
                             RunVTScadaRestConfigurator(comboBoxConnectors.SelectedItem.ToString());
                             break;
                         case "MS-Events":
-                            // The text is split here, but for MS-Events the whole item text is
-                            // compared with the entry name, so this type only matches entries that
-                            // have no server_path prefix.
+                            // The entry name is the text after the last " - " (entries with a
+                            // server_path are listed as "server_path - name").
                             string[] event_connector_split = comboBoxConnectors.SelectedItem.ToString().Split(new[] { " - " }, StringSplitOptions.None);
 
                             foreach (var connector_info in column_list)
                             {
-                                if (comboBoxConnectors.SelectedItem.ToString() == connector_info["name"].ToString())
+                                if (event_connector_split[event_connector_split.Length - 1] == connector_info["name"].ToString())
                                 {
                                     File_Event_Datasource eventDatasourceObject = new File_Event_Datasource(ds);
                                     Dictionary<string, object> eventDetails = JsonConvert.DeserializeObject<Dictionary<string, object>>(connector_info["details"].ToString());

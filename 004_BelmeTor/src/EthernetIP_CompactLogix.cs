@@ -234,9 +234,7 @@ namespace BelmeTor
             }
             foreach (ListViewItem item in collitems)
             {
-                // FindItemWithText does a prefix match, so it can return a different row whose
-                // name starts with this one, for example "Tag1" matching "Tag10" first.
-                int index2 = listViewUpdatedTagInfoList.FindItemWithText(item.Text).Index;
+                int index2 = item.Index;
                 GroupingDelete.Add(listViewUpdatedTagInfoList.Items[index2].SubItems[0].Text);
                 listViewUpdatedTagInfoList.Items.RemoveAt(index2);
                 listViewUpdatedTagInfoList.Refresh();

@@ -276,7 +276,7 @@ namespace BelmeTor
 
             foreach (ListViewItem item in items)
             {
-              int i = listViewUpdatedTagInfoList.FindItemWithText(item.Text).Index;
+              int i = item.Index;
                
                     // Removed names are recorded in GroupingDelete. Adding the tag back removes
                     // the name again.
@@ -1648,7 +1648,7 @@ namespace BelmeTor
             }
             foreach (ListViewItem item in items)
             {
-                int i = listViewUpdatedTagInfoList.FindItemWithText(item.Text).Index;
+                int i = item.Index;
                 
                 GroupingDelete.Add(listViewUpdatedTagInfoList.Items[i].SubItems[0].Text);
 

@@ -268,10 +268,10 @@ namespace BelmeTor
                     if (comboBoxMedatataType.SelectedIndex == -1)
                     {
                         this.MetadataType = "";
-                        labelTableType.ForeColor = Color.Black;
+                        labelTableType.ForeColor = Color.Red;
                     }
                     else
-                        labelTableType.ForeColor = Color.Red;
+                        labelTableType.ForeColor = Color.Black;
 
                     if (textBoxFrequency.Text == "")
                         labelFrequency.ForeColor = Color.Red;

@@ -24,6 +24,8 @@ namespace BelmeTor
             Title = "MS-Events";
             Field("projectname", labelProjectName, textBoxProjectName);
             Field("server_path", labelServerPath, textBoxServerPath);
+            // The events data-source dialog sends its file as file_name.
+            Field("file_name", labelServerPath, textBoxServerPath);
         }
     }
 }

@@ -24,6 +24,8 @@ namespace BelmeTor
             Title = "Excel";
             Field("projectname", labelProjectName, textBoxProjectName);
             Field("server_path", labelServerPath, textBoxServerPath);
+            // The Excel data-source dialog reads the workbook from file_path.
+            Field("file_path", labelServerPath, textBoxServerPath);
         }
     }
 }

@@ -549,10 +549,8 @@ namespace BelmeTor
                     String[] tl = { listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString(), listViewSourceTagList.SelectedItems[i].SubItems[4].Text.ToString(), "none", "none" };
                     ListViewItem item1 = new ListViewItem(tl);
                     item1.Font = new System.Drawing.Font("Ebrima", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                    // FindItemWithText does a prefix match on the item text, so a tag whose name
-                    // begins with an existing column's name, such as "Temp1" after "Temp", is also
-                    // skipped.
-                    ListViewItem exists = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString());
+                    // A tag whose name is already a column is not added a second time.
+                    ListViewItem exists = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString(), false, 0, false);
                     if (exists == null)
                     {
                         listViewUpdatedTagList.Items.Add(item1);
@@ -570,7 +568,7 @@ namespace BelmeTor
                 String[] tl = { listViewSourceTagList.Items[i].SubItems[1].Text.ToString(), listViewSourceTagList.Items[i].SubItems[4].Text.ToString(), "none", "none" };
                 ListViewItem item1 = new ListViewItem(tl);
                 item1.Font = new System.Drawing.Font("Ebrima", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                ListViewItem exists = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[i].SubItems[1].Text.ToString());
+                ListViewItem exists = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[i].SubItems[1].Text.ToString(), false, 0, false);
                 if (exists == null)
                 {
                     listViewUpdatedTagList.Items.Add(item1);

@@ -749,7 +749,7 @@ namespace BelmeTor
                     item.Font = new System.Drawing.Font("Ebrima", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                     // A tag whose name is already found in the column list is not added a second
                     // time.
-                    ListViewItem item1 = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[j].SubItems[1].Text.ToString());
+                    ListViewItem item1 = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[j].SubItems[1].Text.ToString(), false, 0, false);
                     if (item1 == null)
                     {
                         listViewUpdatedTagList.Items.Add(item);
@@ -775,7 +775,7 @@ namespace BelmeTor
                 ListViewItem item = new ListViewItem(columnInfo);
 
                 item.Font = new System.Drawing.Font("Ebrima", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                ListViewItem item1 = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[j].SubItems[1].Text.ToString());
+                ListViewItem item1 = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[j].SubItems[1].Text.ToString(), false, 0, false);
                 if (item1 == null)
                 {
                     listViewUpdatedTagList.Items.Add(item);

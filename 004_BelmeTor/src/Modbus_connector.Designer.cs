@@ -38,6 +38,7 @@ namespace BelmeTor
             this.textBoxTimeout = new System.Windows.Forms.TextBox();
             this.buttonSave = new System.Windows.Forms.Button();
             this.buttonReset = new System.Windows.Forms.Button();
+            this.linkLabelGroups = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
             // 
             // labelGatewayName
@@ -120,6 +121,16 @@ namespace BelmeTor
             this.buttonReset.UseVisualStyleBackColor = true;
             this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
             // 
+            // linkLabelGroups
+            // 
+            this.linkLabelGroups.AutoSize = true;
+            this.linkLabelGroups.Location = new System.Drawing.Point(96, 247);
+            this.linkLabelGroups.Name = "linkLabelGroups";
+            this.linkLabelGroups.TabIndex = 10;
+            this.linkLabelGroups.TabStop = true;
+            this.linkLabelGroups.Text = "Groups";
+            this.linkLabelGroups.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelGroups_LinkClicked);
+            // 
             // Modbus_connector
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
@@ -127,6 +138,7 @@ namespace BelmeTor
             this.ClientSize = new System.Drawing.Size(294, 288);
             this.Controls.Add(this.buttonSave);
             this.Controls.Add(this.buttonReset);
+            this.Controls.Add(this.linkLabelGroups);
             this.Controls.Add(this.labelGatewayName);
             this.Controls.Add(this.textBoxGatewayName);
             this.Controls.Add(this.labelIPAddress);
@@ -159,5 +171,6 @@ namespace BelmeTor
         private System.Windows.Forms.TextBox textBoxTimeout;
         private System.Windows.Forms.Button buttonSave;
         private System.Windows.Forms.Button buttonReset;
+        private System.Windows.Forms.LinkLabel linkLabelGroups;
     }
 }

@@ -27,5 +27,13 @@ namespace BelmeTor
             Field("port", labelPort, textBoxPort);
             Field("timeout", labelTimeout, textBoxTimeout);
         }
+
+        /// <summary>
+        /// The Modbus driver's gateways (these connectors), slaves, tags and the groups made of them.
+        /// </summary>
+        private void linkLabelGroups_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            new Modbus().ShowDialog();
+        }
     }
 }

@@ -36,6 +36,12 @@ namespace BelmeTor
             this.textBoxPort = new System.Windows.Forms.TextBox();
             this.labelTimeout = new System.Windows.Forms.Label();
             this.textBoxTimeout = new System.Windows.Forms.TextBox();
+            this.labelGatewayName = new System.Windows.Forms.Label();
+            this.textBoxGatewayName = new System.Windows.Forms.TextBox();
+            this.labelSlaveName = new System.Windows.Forms.Label();
+            this.textBoxSlaveName = new System.Windows.Forms.TextBox();
+            this.labelSlaveID = new System.Windows.Forms.Label();
+            this.textBoxSlaveID = new System.Windows.Forms.TextBox();
             this.buttonSave = new System.Windows.Forms.Button();
             this.buttonReset = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -100,9 +106,48 @@ namespace BelmeTor
             this.textBoxTimeout.Size = new System.Drawing.Size(260, 25);
             this.textBoxTimeout.TabIndex = 7;
             // 
+            // labelGatewayName
+            // 
+            this.labelGatewayName.AutoSize = true;
+            this.labelGatewayName.Location = new System.Drawing.Point(12, 228);
+            this.labelGatewayName.Name = "labelGatewayName";
+            this.labelGatewayName.Text = "Gateway Name";
+            // 
+            // textBoxGatewayName
+            // 
+            this.textBoxGatewayName.Location = new System.Drawing.Point(16, 248);
+            this.textBoxGatewayName.Name = "textBoxGatewayName";
+            this.textBoxGatewayName.Size = new System.Drawing.Size(260, 25);
+            // 
+            // labelSlaveName
+            // 
+            this.labelSlaveName.AutoSize = true;
+            this.labelSlaveName.Location = new System.Drawing.Point(12, 280);
+            this.labelSlaveName.Name = "labelSlaveName";
+            this.labelSlaveName.Text = "Slave Name";
+            // 
+            // textBoxSlaveName
+            // 
+            this.textBoxSlaveName.Location = new System.Drawing.Point(16, 300);
+            this.textBoxSlaveName.Name = "textBoxSlaveName";
+            this.textBoxSlaveName.Size = new System.Drawing.Size(260, 25);
+            // 
+            // labelSlaveID
+            // 
+            this.labelSlaveID.AutoSize = true;
+            this.labelSlaveID.Location = new System.Drawing.Point(12, 332);
+            this.labelSlaveID.Name = "labelSlaveID";
+            this.labelSlaveID.Text = "Slave ID";
+            // 
+            // textBoxSlaveID
+            // 
+            this.textBoxSlaveID.Location = new System.Drawing.Point(16, 352);
+            this.textBoxSlaveID.Name = "textBoxSlaveID";
+            this.textBoxSlaveID.Size = new System.Drawing.Size(260, 25);
+            // 
             // buttonSave
             // 
-            this.buttonSave.Location = new System.Drawing.Point(16, 238);
+            this.buttonSave.Location = new System.Drawing.Point(16, 394);
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.Size = new System.Drawing.Size(70, 35);
             this.buttonSave.TabIndex = 8;
@@ -112,7 +157,7 @@ namespace BelmeTor
             // 
             // buttonReset
             // 
-            this.buttonReset.Location = new System.Drawing.Point(206, 238);
+            this.buttonReset.Location = new System.Drawing.Point(206, 394);
             this.buttonReset.Name = "buttonReset";
             this.buttonReset.Size = new System.Drawing.Size(70, 35);
             this.buttonReset.TabIndex = 9;
@@ -124,7 +169,7 @@ namespace BelmeTor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(294, 288);
+            this.ClientSize = new System.Drawing.Size(294, 444);
             this.Controls.Add(this.buttonSave);
             this.Controls.Add(this.buttonReset);
             this.Controls.Add(this.labelProjectName);
@@ -135,6 +180,12 @@ namespace BelmeTor
             this.Controls.Add(this.textBoxPort);
             this.Controls.Add(this.labelTimeout);
             this.Controls.Add(this.textBoxTimeout);
+            this.Controls.Add(this.labelGatewayName);
+            this.Controls.Add(this.textBoxGatewayName);
+            this.Controls.Add(this.labelSlaveName);
+            this.Controls.Add(this.textBoxSlaveName);
+            this.Controls.Add(this.labelSlaveID);
+            this.Controls.Add(this.textBoxSlaveID);
             this.Font = new System.Drawing.Font("Segoe UI", 9.75F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -157,6 +208,12 @@ namespace BelmeTor
         private System.Windows.Forms.TextBox textBoxPort;
         private System.Windows.Forms.Label labelTimeout;
         private System.Windows.Forms.TextBox textBoxTimeout;
+        private System.Windows.Forms.Label labelGatewayName;
+        private System.Windows.Forms.TextBox textBoxGatewayName;
+        private System.Windows.Forms.Label labelSlaveName;
+        private System.Windows.Forms.TextBox textBoxSlaveName;
+        private System.Windows.Forms.Label labelSlaveID;
+        private System.Windows.Forms.TextBox textBoxSlaveID;
         private System.Windows.Forms.Button buttonSave;
         private System.Windows.Forms.Button buttonReset;
     }

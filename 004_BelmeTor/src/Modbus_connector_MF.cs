@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace BelmeTor
 {
     /// <summary>
-    /// The custom Modbus connector (a project: name, IP address, port and timeout) of the Data-Source
+    /// The custom Modbus connector (a project: name, IP address, port, timeout, and the gateway and slave of its group) of the Data-Source
     /// Manager window, opened from its connector list and its edit; saved to the connector service's
     /// modbus-connection route.
     /// </summary>
@@ -26,6 +26,10 @@ namespace BelmeTor
             Field("ip_address", labelIPAddress, textBoxIPAddress);
             Field("port", labelPort, textBoxPort);
             Field("timeout", labelTimeout, textBoxTimeout);
+            // The custom data source's group takes its gateway and slave from the connector.
+            Field("gateway_name", labelGatewayName, textBoxGatewayName);
+            Field("slave_name", labelSlaveName, textBoxSlaveName);
+            Field("slave_id", labelSlaveID, textBoxSlaveID);
         }
     }
 }

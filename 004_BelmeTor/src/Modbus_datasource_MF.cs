@@ -585,10 +585,8 @@ namespace BelmeTor
                     string[] records = { listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString(), parse_datatype(listViewSourceTagList.SelectedItems[i].SubItems[4].Text.ToString()), "none", "none" };
                     ListViewItem record = new ListViewItem(records);
                     record.Font = new Font("Ebrima", 9, FontStyle.Regular);
-                    // FindItemWithText matches rows whose text begins with the given string. A tag
-                    // whose name is the start of a name already in the list is therefore treated
-                    // as already present and is not added.
-                    ListViewItem istrue = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString());
+                    // A tag whose name is already in the list is not added a second time.
+                    ListViewItem istrue = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString(), false, 0, false);
                     if (istrue == null)
                     {
                         listViewUpdatedTagList.Items.Add(record);
@@ -616,7 +614,7 @@ namespace BelmeTor
                 string[] records = { listViewSourceTagList.Items[i].SubItems[1].Text.ToString(), parse_datatype(listViewSourceTagList.Items[i].SubItems[4].Text.ToString()), "none", "none" };
                 ListViewItem record = new ListViewItem(records);
                 record.Font = new Font("Ebrima", 9, FontStyle.Regular);
-                ListViewItem istrue = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[i].SubItems[1].Text.ToString());
+                ListViewItem istrue = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[i].SubItems[1].Text.ToString(), false, 0, false);
                 if (istrue == null)
                 {
                     listViewUpdatedTagList.Items.Add(record);

@@ -179,7 +179,9 @@ namespace BelmeTor
                     // other reply except the "null" sentinel counts as success.
                     if (output != "null" && output != "present")
                     {
-                        mf.update_Tag_after_edit(request);
+                        // Only an edit has an old name to rename in the parent's list.
+                        if (request["ops"].ToString() == "edit")
+                            mf.update_Tag_after_edit(request);
                         // After a successful save the current name becomes the old name, so a
                         // second edit in the same dialog checks the right tag.
                         request["old_name"] = request["name"].ToString();

@@ -162,7 +162,7 @@ namespace BelmeTor
                 if (operationTypes != "UPDATE")
                     operationTypes = operationType;
                 TargetURL = targetUrl();
-                if (TableName != "")
+                if (TableNames != "")
                 {
                     SQLDBRequest["db_table"] = TableNames;
                     SQLDBRequest["OperationType"] = operationTypes;
@@ -657,7 +657,9 @@ namespace BelmeTor
                 // SQLDBRequest is replaced by its own "sql_details" entry. The JSON round trip
                 // turns that nested object into a plain dictionary, so later keys are added to
                 // that dictionary rather than to the outer request.
+                object connectorname = SQLDBRequest["connectorname"];
                 SQLDBRequest = JsonConvert.DeserializeObject<Dictionary<string, object>>(JsonConvert.SerializeObject(SQLDBRequest["sql_details"]));
+                SQLDBRequest["connectorname"] = connectorname;
             }
             // This is set in both modes, so every request sent from this dialog carries the
             // connector type, including the column and metadata lookups.

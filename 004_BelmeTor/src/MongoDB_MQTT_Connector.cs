@@ -191,7 +191,9 @@ namespace BelmeTor
                 // In NEW mode the request is swapped for the contents of its "mqtt_details" entry
                 // by round-tripping it through JSON, so keys read later at save time (projectname,
                 // server_path) must come from that nested object.
+                object connectorname = MONGOMQTTDBRequest["connectorname"];
                 MONGOMQTTDBRequest = JsonConvert.DeserializeObject<Dictionary<string, object>>(JsonConvert.SerializeObject(MONGOMQTTDBRequest["mqtt_details"]));
+                MONGOMQTTDBRequest["connectorname"] = connectorname;
             }
             // Set after the swap above so it survives replacing the dictionary.
             MONGOMQTTDBRequest["dstype"] = "MONGODB-MQTT";
@@ -292,6 +294,7 @@ namespace BelmeTor
         private void comboBoxmMongoCollections_SelectedIndexChanged(object sender, EventArgs e)
         {
             Collection = comboBoxmMongoCollections.Text;
+            MongoCollection = Collection;
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)

@@ -503,10 +503,10 @@ namespace BelmeTor
                 if (comboBoxMedatataType.SelectedIndex == -1)
                 {
                     this.MetadataType = "";
-                    labelTableType.ForeColor = System.Drawing.Color.Black;
+                    labelTableType.ForeColor = System.Drawing.Color.Red;
                 }
                 else
-                    labelTableType.ForeColor = System.Drawing.Color.Red;
+                    labelTableType.ForeColor = System.Drawing.Color.Black;
                 if (textBoxFrequency.Text == "")
                     labelFrequency.ForeColor = System.Drawing.Color.Red;
                 else

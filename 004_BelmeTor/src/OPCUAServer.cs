@@ -158,15 +158,15 @@ namespace BelmeTor
                 {
                     this.checkBoxSelectAllTags.Checked = true;  
                 }
-                // Only the second level under each root is matched against stored names, so a
-                // stored name is found only when it sits directly under the root.
+                // Every node under each root is matched against the stored names by its path
+                // below the root (the root's text is empty), so nested tags "A\B" are found too.
                 foreach (TreeNode rootnode in this.treeViewTags.Nodes)
                 {
-                    foreach (TreeNode subnode in rootnode.Nodes)
+                    foreach (TreeNode subnode in AllNodes(rootnode.Nodes))
                     {
                         foreach (Dictionary<string, object> column in columnInfodata)
                         {
-                            if (subnode.Text == column["name"].ToString())
+                            if (subnode.FullPath.TrimStart('\\') == column["name"].ToString())
                             {
                                 subnode.Checked = true;
                             }
@@ -177,6 +177,16 @@ namespace BelmeTor
                 string _timestampKey = conf["TimestampKey"].ToString();
 
                 this.comboBoxSortColumn.SelectedItem = _timestampKey;
+            }
+        }
+
+        private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in AllNodes(node.Nodes))
+                    yield return child;
             }
         }
 

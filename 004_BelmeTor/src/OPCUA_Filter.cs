@@ -242,6 +242,8 @@ namespace BelmeTor
             try
             {
                 List<Dictionary<string, object>> finalList = new List<Dictionary<string, object>>();
+                // The list shows the caller's rules (Tags_Load), so it replaces them.
+                d.GroupingFilterItems.Clear();
                 if (listView1.Items.Count > 0)
                 {
                     foreach (ListViewItem item in listView1.Items)
@@ -271,9 +273,6 @@ namespace BelmeTor
                         }
                         else
                             dictItem["values"] = item.SubItems[2].Text.Split(',').ToList();
-                        // Rules are appended to the caller's list, which is also what Tags_Load
-                        // reads when the dialog opens, so the entries already present there stay
-                        // alongside the ones added here.
                         d.GroupingFilterItems.Add(dictItem);
                     }
                 }

@@ -236,7 +236,8 @@ namespace BelmeTor
                         {
 
 
-                            add = Convert.ToBoolean(Encoding.ASCII.GetString(client.UploadData("http://localhost:" + port + "/EvdeMexService/SaveConfiguration", "POST", new byte[0])));
+                            // An empty JSON object: the service's webHttp host under Mono stops answering after a POST with no body.
+                            add = Convert.ToBoolean(Encoding.ASCII.GetString(client.UploadData("http://localhost:" + port + "/EvdeMexService/SaveConfiguration", "POST", Encoding.UTF8.GetBytes("{}"))));
                         }
                         catch
                         {
@@ -882,7 +883,7 @@ namespace BelmeTor
             }
             foreach (ListViewItem item in items_del)
             {
-                var repeatedIndex = listViewUpdatedTagInfoList.FindItemWithText(item.Text).Index;
+                var repeatedIndex = item.Index;
                 GroupingDelete.Add(listViewUpdatedTagInfoList.Items[repeatedIndex].SubItems[0].Text);
                 listViewUpdatedTagInfoList.Items.RemoveAt(repeatedIndex);
                 listViewUpdatedTagInfoList.Refresh();

@@ -191,7 +191,6 @@ namespace BelmeTor
                                         if (n.Text == n1.Text)
                                         {
                                             n.Remove();
-                                            n.Nodes.Add(n1);
                                             break;
                                         }
                                     }
@@ -533,9 +532,9 @@ namespace BelmeTor
         }
         private void OPC_UA_Load(object sender, EventArgs e)
         {
-            // This list comes from shared state and is not copied, so removing "sort" also removes
-            // it from common.properties_datasource for every other form that uses it.
-            opcua_properties = (List<string>)common.properties_datasource.DataSource;
+            // A copy of the shared list, so removing "sort" here leaves common.properties_datasource
+            // whole for the other forms.
+            opcua_properties = new List<string>((List<string>)common.properties_datasource.DataSource);
             if (opcua_properties.Contains("sort"))
             {
                 opcua_properties.Remove("sort");
@@ -578,11 +577,11 @@ namespace BelmeTor
                 comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
                 Newtonsoft.Json.Linq.JObject conf = Newtonsoft.Json.Linq.JObject.Parse(metadata["conf"].ToString());
                 textBoxCollectionName.Text = conf["table"].ToString();
-                // projectname and server_path are copied into Request here because the save
-                // handler reads Request["projectname"] and Request["server_path"] and throws if
+                // projectname and opc_servername are copied into Request here because the save
+                // handler reads Request["projectname"] and Request["opc_servername"] and throws if
                 // they are missing.
                 Request["projectname"] = conf["dbname"].ToString();
-                Request["server_path"] = conf["path"].ToString();
+                Request["opc_servername"] = conf["path"].ToString();
                 foreach (var tags in conf["columninfo"])
                 {
                     if (JObject.Parse(tags.ToString()).ContainsKey("opcua_conf"))

@@ -275,7 +275,7 @@ namespace BelmeTor
                 }
                 foreach (ListViewItem selecteditem in listviewItemList)
                 {
-                    int index = (this.listViewUpdatedTagInfoList.FindItemWithText(selecteditem.Text)).Index;
+                    int index = selecteditem.Index;
                     GroupingDelete.Add(this.listViewUpdatedTagInfoList.Items[index].SubItems[0].Text);
                     this.listViewUpdatedTagInfoList.Items.RemoveAt(index);
                     this.listViewUpdatedTagInfoList.Refresh();

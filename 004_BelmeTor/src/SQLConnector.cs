@@ -1,24 +1,309 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The SQLConnector data-source dialog of the Data-Source Manager window, opened from its data-source type list and its edit; only the members its callers use.
+    /// The SQL Server data-source dialog (connector service 127.0.0.1:60006/connector/sql), opened from the
+    /// data-source type list (NEW) and the main window's edit (UPDATE): the tables of the connector's
+    /// database, their columns, the chosen columns with type, property and format, saved as metadata with
+    /// exactly one sort column; a pivoted table gets its time, tag and value columns from sql_Pivot_config.
     /// </summary>
     public partial class SQLConnector : Form
     {
+        private static readonly HttpClient httpClient = new HttpClient();
         BelmeTor ds = null;
         public Dictionary<string, object> SQLDBRequest = new Dictionary<string, object>();
-        public void SQLTable(string SQLTableName, string operationType)
-        {
-        }
+        public List<Dictionary<string, string>> GroupingUpdate = new List<Dictionary<string, string>>();
+        public List<string> GroupingDelete = new List<string>();
+        public string TargetURL;
+        public string MetadataType;
+        public string operationTypes = "";
 
         public SQLConnector(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath.ToString() + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+        }
+
+        public string targetUrl()
+        {
+            return TargetURL = "http://127.0.0.1:60006/connector/sql";
+        }
+
+        /// <summary>
+        /// Lists the columns of the table (pivoted when the pivot box is ticked); in UPDATE mode the table is
+        /// the only, locked choice and the stored metadata fills the chosen columns first.
+        /// </summary>
+        public async void SQLTable(string SQLTableName, string operationType)
+        {
+            try
+            {
+                operationTypes = operationType;
+                targetUrl();
+                if (SQLTableName == "")
+                    return;
+                SQLDBRequest["db_table"] = SQLTableName;
+                // The stored metadata is loaded once, when the edited table is put in the locked list.
+                if (operationType == "UPDATE" && !comboBoxSQLTables.Items.Contains(SQLTableName))
+                {
+                    comboBoxSQLTables.Items.Add(SQLTableName);
+                    comboBoxSQLTables.SelectedItem = SQLTableName;
+                    comboBoxSQLTables.Enabled = false;
+                    await metadata(SQLDBRequest);
+                }
+                SQLDBRequest["OperationType"] = operationType;
+                string url = checkbox_pivotdata.Checked ? "get-pivoted-column-details" : "get-column-details";
+                var response = await httpClient.PostAsync(TargetURL + "/" + url + "/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(await response.Content.ReadAsStringAsync());
+                foreach (Dictionary<string, string> columnInfo in column_list)
+                    listViewSourceColumnInfoList.Items.Add(new ListViewItem(new string[] { columnInfo["name"], columnInfo["type"], columnInfo["property"], columnInfo["format"] }));
+                if (column_list.Count == 0)
+                    MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// The stored data source of the collection: its fields, chosen columns and pivot columns; true when it
+        /// is pivoted.
+        /// </summary>
+        public async Task<bool> metadata(Dictionary<string, object> SQLDBRequest)
+        {
+            var response = await httpClient.PostAsync(targetUrl() + "/get-metadata/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+            foreach (Dictionary<string, object> metadata in JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(await response.Content.ReadAsStringAsync()))
+            {
+                textBoxClientIP.Text = metadata["clientip"].ToString();
+                textBoxFrequency.Text = metadata["frequency"].ToString();
+                comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
+                JObject conf = JObject.Parse(metadata["conf"].ToString());
+                textBoxCollectionName.Text = conf["collection"].ToString();
+                SQLDBRequest["old_collection"] = conf["collection"].ToString();
+                foreach (string key in new[] { "time_column", "tag_column", "value_column" })
+                    if (conf.ContainsKey(key))
+                        SQLDBRequest[key] = conf[key].ToString();
+                if (metadata.ContainsKey("evacuation"))
+                    SQLDBRequest["evacuation"] = metadata["evacuation"];
+                foreach (var columnInfo in conf["columninfo"])
+                    listViewUpdatedColumnInfoList.Items.Add(new ListViewItem(new string[] { columnInfo["name"].ToString(), columnInfo["type"].ToString(), columnInfo["property"].ToString(), columnInfo["format"].ToString() }));
+            }
+            if (SQLDBRequest.ContainsKey("time_column"))
+                checkbox_pivotdata.Checked = true;
+            return SQLDBRequest.ContainsKey("time_column");
+        }
+
+        private async void Connector_Load(object sender, EventArgs e)
+        {
+            ds.ExportRequest.Clear();
+            targetUrl();
+            comboBoxColumnProperty.DataSource = common.properties_datasource.DataSource;
+            comboBoxColumnProperty.SelectedIndex = -1;
+            comboBoxColumnDataType.DataSource = common.datatype_datasource.DataSource;
+            comboBoxColumnDataType.SelectedIndex = -1;
+            comboBoxDateFormat.DataSource = common.dateformat_datasource.DataSource;
+            comboBoxDateFormat.SelectedIndex = -1;
+            comboBoxTimeFormat.DataSource = common.timeformat_datasource.DataSource;
+            comboBoxTimeFormat.SelectedIndex = -1;
+            if (operationTypes != "UPDATE")
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(await response.Content.ReadAsStringAsync());
+                foreach (string table in table_list)
+                    comboBoxSQLTables.Items.Add(table);
+                comboBoxSQLTables.DropDownStyle = ComboBoxStyle.DropDownList;
+                if (table_list.Count == 0)
+                    MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            SQLDBRequest["dstype"] = "SQL";
+        }
+
+        private void linkLabelGetColumns_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            listViewSourceColumnInfoList.Items.Clear();
+            if (comboBoxSQLTables.SelectedIndex >= 0)
+                SQLTable(comboBoxSQLTables.SelectedItem.ToString(), SQLDBRequest.ContainsKey("OperationType") ? SQLDBRequest["OperationType"].ToString() : "NEW");
+        }
+
+        private void comboBoxSQLTables_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (operationTypes != "UPDATE")
+            {
+                listViewUpdatedColumnInfoList.Items.Clear();
+                listViewSourceColumnInfoList.Items.Clear();
+                comboBoxMedatataType.SelectedIndex = -1;
+                textBoxCollectionName.Text = "";
+            }
+        }
+
+        private void comboBoxMedatataType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxMedatataType.SelectedIndex != -1)
+            {
+                MetadataType = comboBoxMedatataType.SelectedItem.ToString();
+                if (comboBoxSQLTables.SelectedItem != null)
+                    textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Ticking the box asks for the pivot's time, tag and value columns (unless the stored metadata has
+        /// them); they are written into SQLDBRequest. Unticking drops them.
+        /// </summary>
+        private void checkbox_pivotdata_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!checkbox_pivotdata.Checked)
+                foreach (string key in new[] { "time_column", "tag_column", "value_column" })
+                    SQLDBRequest.Remove(key);
+            else if (comboBoxSQLTables.SelectedItem != null && !SQLDBRequest.ContainsKey("time_column"))
+            {
+                sql_Pivot_config pivot_config = new sql_Pivot_config(this);
+                pivot_config.Request = SQLDBRequest;
+                pivot_config.Request["table"] = comboBoxSQLTables.SelectedItem.ToString();
+                pivot_config.ShowDialog();
+            }
+        }
+
+        private void buttonAdd_Click(object sender, EventArgs e)
+        {
+            AddColumns(listViewSourceColumnInfoList.SelectedItems);
+        }
+
+        private void buttonAddAll_Click(object sender, EventArgs e)
+        {
+            AddColumns(listViewSourceColumnInfoList.Items);
+        }
+
+        /// <summary>A column already chosen (by name) is not added again; adding one back cancels its removal.</summary>
+        void AddColumns(System.Collections.IEnumerable items)
+        {
+            foreach (ListViewItem item in items)
+            {
+                bool found = false;
+                foreach (ListViewItem chosen in listViewUpdatedColumnInfoList.Items)
+                    found |= chosen.Text == item.Text;
+                if (!found)
+                {
+                    listViewUpdatedColumnInfoList.Items.Add((ListViewItem)item.Clone());
+                    GroupingDelete.Remove(item.Text);
+                }
+            }
+        }
+
+        private void buttonRemove_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in new List<ListViewItem>(System.Linq.Enumerable.Cast<ListViewItem>(listViewUpdatedColumnInfoList.SelectedItems)))
+            {
+                GroupingDelete.Add(item.Text);
+                listViewUpdatedColumnInfoList.Items.Remove(item);
+            }
+        }
+
+        private void buttonRemoveAll_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+                GroupingDelete.Add(item.Text);
+            listViewUpdatedColumnInfoList.Items.Clear();
+        }
+
+        /// <summary>
+        /// The chosen type and property, and the format "date time" from the patterns before " > ", go to the
+        /// selected columns (a format needs both a date and a time, else it is "none").
+        /// </summary>
+        private void buttonUpdateColumnDetails_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.SelectedItems)
+            {
+                if (comboBoxColumnDataType.SelectedIndex >= 0)
+                    item.SubItems[1].Text = comboBoxColumnDataType.SelectedItem.ToString();
+                if (comboBoxColumnProperty.SelectedIndex >= 0)
+                    item.SubItems[2].Text = comboBoxColumnProperty.SelectedItem.ToString();
+                if (comboBoxDateFormat.SelectedIndex >= 0 && comboBoxTimeFormat.SelectedIndex >= 0)
+                    item.SubItems[3].Text = comboBoxDateFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0] + " " + comboBoxTimeFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0];
+                else
+                    item.SubItems[3].Text = "none";
+                GroupingUpdate.RemoveAll(update => update["name"] == item.Text);
+                GroupingUpdate.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
+            }
+        }
+
+        /// <summary>
+        /// Saves the metadata: table type, interval and client are required (their labels turn red), and
+        /// exactly one chosen column must be the sort column.
+        /// </summary>
+        public async void buttonNext__Click(object sender, EventArgs e)
+        {
+            labelTableType.ForeColor = comboBoxMedatataType.SelectedIndex == -1 ? Color.Red : Color.Black;
+            labelFrequency.ForeColor = textBoxFrequency.Text == "" ? Color.Red : Color.Black;
+            labelClientIP.ForeColor = textBoxClientIP.Text == "" ? Color.Red : Color.Black;
+            if (comboBoxMedatataType.SelectedIndex == -1 || textBoxFrequency.Text == "" || textBoxClientIP.Text == "")
+                return;
+            List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
+            int sort = 0;
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+            {
+                ColumnDetails.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
+                if (item.SubItems[2].Text == "sort")
+                    sort++;
+            }
+            if (sort == 0)
+                MessageBox.Show("There must be atleast one sort column present in list.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else if (sort > 1)
+                MessageBox.Show("There are " + sort + " sort columns in list, that must be only one", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (sort != 1)
+                return;
+            buttonSave.Enabled = false;
+            if (ds.ExportRequest.ContainsKey("dstype") && ds.ExportRequest["dstype"].ToString() == "SQL")
+                SQLDBRequest["evacuation"] = ds.ExportRequest["evacuation"];
+            string collection = textBoxCollectionName.Text;
+            SQLDBRequest["table"] = collection.Substring(collection.IndexOf('-') + 1);
+            SQLDBRequest["column_details"] = ColumnDetails;
+            SQLDBRequest["metadata_type"] = MetadataType;
+            SQLDBRequest["client_ip"] = textBoxClientIP.Text;
+            SQLDBRequest["frequency"] = textBoxFrequency.Text;
+            SQLDBRequest["collection"] = collection;
+            SQLDBRequest["dstype"] = "SQL";
+            if (operationTypes == "NEW")
+                SQLDBRequest["old_collection"] = collection;
+            SQLDBRequest["groupingupdate"] = GroupingUpdate;
+            SQLDBRequest["groupingdelete"] = GroupingDelete;
+            try
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                string output = JsonConvert.DeserializeObject<string>(await response.Content.ReadAsStringAsync());
+                if (output == "SUCCESS")
+                {
+                    ds.LoadDataSources();
+                    MessageBox.Show("Metadata added in MongoDB. You can import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else if (output == "EXIST")
+                    MessageBox.Show("Metadata already in MongoDB. You cannot import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                else if (output == "UPDATED")
+                {
+                    SQLDBRequest["old_collection"] = collection;
+                    ds.LoadDataSources();
+                    MessageBox.Show("Metadata updated in MongoDB!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            buttonSave.Enabled = true;
         }
     }
 }

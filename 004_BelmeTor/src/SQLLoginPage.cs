@@ -334,6 +334,11 @@ namespace BelmeTor
                     urltype = "pcs7";
                     port = "60022";
                 }
+                else if (type == "ABB-SQL")
+                {
+                    urltype = "abb";
+                    port = "60070";
+                }
                 else
                 {
                     urltype = "tia";

@@ -628,6 +628,8 @@ namespace BelmeTor
 
         private void buttonRemoveAll_Click(object sender, EventArgs e)
         {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+                GroupingDelete.Add(item.SubItems[0].Text);
             listViewUpdatedColumnInfoList.Items.Clear();
         }
 

@@ -1,24 +1,281 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BelmeTor
 {
     /// <summary>
-    /// The VTScada_DataSourceSettings_Rest data-source dialog of the Data-Source Manager window, opened from its data-source type list and its edit; only the members its callers use.
+    /// The VTScada data-source dialog for a VTScada REST connector (connector service
+    /// 127.0.0.1:60026/connector/vtscada_rest), opened from the data-source type list (NEW) and the main
+    /// window's edit (UPDATE), as VTScada_DataSourceSettings does for the VTScada connector: the tables of the
+    /// source, their columns, the chosen columns with type, property and format, saved as metadata with exactly
+    /// one sort column.
     /// </summary>
     public partial class VTScada_DataSourceSettings_Rest : Form
     {
+        private static readonly HttpClient httpClient = new HttpClient();
         BelmeTor ds = null;
         public Dictionary<string, object> DBRequest = new Dictionary<string, object>();
-        public void Table(string TableName, string operationType)
-        {
-        }
+        public List<Dictionary<string, string>> GroupingUpdate = new List<Dictionary<string, string>>();
+        public List<string> GroupingDelete = new List<string>();
+        public List<Dictionary<string, object>> ConnectorList = new List<Dictionary<string, object>>();
+        public string TargetURL;
+        public string MetadataType;
+        public string operationTypes = "";
 
         public VTScada_DataSourceSettings_Rest(BelmeTor d)
         {
             InitializeComponent();
+            try
+            {
+                Icon = new Icon(Application.StartupPath.ToString() + "\\icon.ico");
+            }
+            catch { }
             ds = d;
+        }
+
+        public string targetUrl()
+        {
+            return TargetURL = "http://127.0.0.1:60026/connector/vtscada_rest";
+        }
+
+        /// <summary>
+        /// Lists the columns of the table; in UPDATE mode the table is the only, locked choice and the stored
+        /// metadata fills the chosen columns first.
+        /// </summary>
+        public async void Table(string TableName, string operationType)
+        {
+            try
+            {
+                operationTypes = operationType;
+                targetUrl();
+                if (TableName == "")
+                    return;
+                DBRequest["db_table"] = TableName;
+                // The stored metadata is loaded once, when the edited table is put in the locked list.
+                if (operationType == "UPDATE" && !comboBoxTables.Items.Contains(TableName))
+                {
+                    comboBoxTables.Items.Add(TableName);
+                    comboBoxTables.SelectedItem = TableName;
+                    comboBoxTables.Enabled = false;
+                    await metadata(DBRequest);
+                }
+                DBRequest["OperationType"] = operationType;
+                var response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(JsonConvert.SerializeObject(DBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(await response.Content.ReadAsStringAsync());
+                foreach (Dictionary<string, string> columnInfo in column_list)
+                    listViewSourceColumnInfoList.Items.Add(new ListViewItem(new string[] { columnInfo["name"], columnInfo["type"], columnInfo["property"], columnInfo["format"] }));
+                if (column_list.Count == 0)
+                    MessageBox.Show("Not able to connect VTSCADA Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// The stored data source of the collection: its fields and chosen columns.
+        /// </summary>
+        public async Task metadata(Dictionary<string, object> DBRequest)
+        {
+            var response = await httpClient.PostAsync(targetUrl() + "/get-metadata/", new StringContent(JsonConvert.SerializeObject(DBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(await response.Content.ReadAsStringAsync());
+            foreach (Dictionary<string, object> metadata in ConnectorList)
+            {
+                textBoxClientIP.Text = metadata["clientip"].ToString();
+                textBoxFrequency.Text = metadata["frequency"].ToString();
+                comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
+                JObject conf = JObject.Parse(metadata["conf"].ToString());
+                textBoxCollectionName.Text = conf["collection"].ToString();
+                DBRequest["old_collection"] = conf["collection"].ToString();
+                if (metadata.ContainsKey("evacuation"))
+                    DBRequest["evacuation"] = metadata["evacuation"];
+                foreach (var columnInfo in conf["columninfo"])
+                    listViewUpdatedColumnInfoList.Items.Add(new ListViewItem(new string[] { columnInfo["name"].ToString(), columnInfo["type"].ToString(), columnInfo["property"].ToString(), columnInfo["format"].ToString() }));
+            }
+        }
+
+        private async void Connector_Load(object sender, EventArgs e)
+        {
+            ds.ExportRequest.Clear();
+            targetUrl();
+            comboBoxColumnProperty.DataSource = common.properties_datasource.DataSource;
+            comboBoxColumnProperty.SelectedIndex = -1;
+            comboBoxColumnDataType.DataSource = common.datatype_datasource.DataSource;
+            comboBoxColumnDataType.SelectedIndex = -1;
+            comboBoxDateFormat.DataSource = common.dateformat_datasource.DataSource;
+            comboBoxDateFormat.SelectedIndex = -1;
+            comboBoxTimeFormat.DataSource = common.timeformat_datasource.DataSource;
+            comboBoxTimeFormat.SelectedIndex = -1;
+            if (operationTypes != "UPDATE")
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/get-vtscada-tables/", new StringContent(JsonConvert.SerializeObject(DBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(await response.Content.ReadAsStringAsync());
+                foreach (string table in table_list)
+                    comboBoxTables.Items.Add(table);
+                comboBoxTables.DropDownStyle = ComboBoxStyle.DropDownList;
+                if (table_list.Count == 0)
+                    MessageBox.Show("Not able to connect VTSCADA Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            DBRequest["dstype"] = "VTSCADA_REST";
+        }
+
+        private void comboBoxTables_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (operationTypes != "UPDATE")
+            {
+                listViewUpdatedColumnInfoList.Items.Clear();
+                listViewSourceColumnInfoList.Items.Clear();
+                comboBoxMedatataType.SelectedIndex = -1;
+                textBoxCollectionName.Text = "";
+                if (comboBoxTables.SelectedIndex >= 0)
+                    Table(comboBoxTables.SelectedItem.ToString(), "NEW");
+            }
+        }
+
+        private void comboBoxMedatataType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxMedatataType.SelectedIndex != -1)
+            {
+                MetadataType = comboBoxMedatataType.SelectedItem.ToString();
+                if (comboBoxTables.SelectedItem != null)
+                    textBoxCollectionName.Text = MetadataType + "-" + comboBoxTables.SelectedItem.ToString();
+            }
+        }
+
+        private void buttonAdd_Click(object sender, EventArgs e)
+        {
+            AddColumns(listViewSourceColumnInfoList.SelectedItems);
+        }
+
+        private void buttonAddAll_Click(object sender, EventArgs e)
+        {
+            AddColumns(listViewSourceColumnInfoList.Items);
+        }
+
+        /// <summary>A column already chosen (by name) is not added again; adding one back cancels its removal.</summary>
+        void AddColumns(System.Collections.IEnumerable items)
+        {
+            foreach (ListViewItem item in items)
+            {
+                bool found = false;
+                foreach (ListViewItem chosen in listViewUpdatedColumnInfoList.Items)
+                    found |= chosen.Text == item.Text;
+                if (!found)
+                {
+                    listViewUpdatedColumnInfoList.Items.Add((ListViewItem)item.Clone());
+                    GroupingDelete.Remove(item.Text);
+                }
+            }
+        }
+
+        private void buttonRemove_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in new List<ListViewItem>(System.Linq.Enumerable.Cast<ListViewItem>(listViewUpdatedColumnInfoList.SelectedItems)))
+            {
+                GroupingDelete.Add(item.Text);
+                listViewUpdatedColumnInfoList.Items.Remove(item);
+            }
+        }
+
+        private void buttonRemoveAll_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+                GroupingDelete.Add(item.Text);
+            listViewUpdatedColumnInfoList.Items.Clear();
+        }
+
+        /// <summary>
+        /// The chosen type and property, and the format "date time" from the patterns before " > ", go to the
+        /// selected columns (a format needs both a date and a time, else it is "none").
+        /// </summary>
+        private void buttonUpdateColumnDetails_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.SelectedItems)
+            {
+                if (comboBoxColumnDataType.SelectedIndex >= 0)
+                    item.SubItems[1].Text = comboBoxColumnDataType.SelectedItem.ToString();
+                if (comboBoxColumnProperty.SelectedIndex >= 0)
+                    item.SubItems[2].Text = comboBoxColumnProperty.SelectedItem.ToString();
+                if (comboBoxDateFormat.SelectedIndex >= 0 && comboBoxTimeFormat.SelectedIndex >= 0)
+                    item.SubItems[3].Text = comboBoxDateFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0] + " " + comboBoxTimeFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0];
+                else
+                    item.SubItems[3].Text = "none";
+                GroupingUpdate.RemoveAll(update => update["name"] == item.Text);
+                GroupingUpdate.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
+            }
+        }
+
+        /// <summary>
+        /// Saves the metadata: table type, interval and client are required (their labels turn red), and
+        /// exactly one chosen column must be the sort column.
+        /// </summary>
+        public async void buttonNext__Click(object sender, EventArgs e)
+        {
+            labelTableType.ForeColor = comboBoxMedatataType.SelectedIndex == -1 ? Color.Red : Color.Black;
+            labelFrequency.ForeColor = textBoxFrequency.Text == "" ? Color.Red : Color.Black;
+            labelClientIP.ForeColor = textBoxClientIP.Text == "" ? Color.Red : Color.Black;
+            if (comboBoxMedatataType.SelectedIndex == -1 || textBoxFrequency.Text == "" || textBoxClientIP.Text == "")
+                return;
+            List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
+            int sort = 0;
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+            {
+                ColumnDetails.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
+                if (item.SubItems[2].Text == "sort")
+                    sort++;
+            }
+            if (sort == 0)
+                MessageBox.Show("There must be atleast one sort column present in list.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else if (sort > 1)
+                MessageBox.Show("There are " + sort + " sort columns in list, that must be only one", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (sort != 1)
+                return;
+            buttonSave.Enabled = false;
+            if (ds.ExportRequest.ContainsKey("dstype") && ds.ExportRequest["dstype"].ToString() == "VTSCADA_REST")
+                DBRequest["evacuation"] = ds.ExportRequest["evacuation"];
+            string collection = textBoxCollectionName.Text;
+            DBRequest["table"] = collection.Substring(collection.IndexOf('-') + 1);
+            DBRequest["column_details"] = ColumnDetails;
+            DBRequest["metadata_type"] = MetadataType;
+            DBRequest["client_ip"] = textBoxClientIP.Text;
+            DBRequest["frequency"] = textBoxFrequency.Text;
+            DBRequest["collection"] = collection;
+            DBRequest["dstype"] = "VTSCADA_REST";
+            if (operationTypes == "NEW")
+                DBRequest["old_collection"] = collection;
+            DBRequest["groupingupdate"] = GroupingUpdate;
+            DBRequest["groupingdelete"] = GroupingDelete;
+            try
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(JsonConvert.SerializeObject(DBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                string output = JsonConvert.DeserializeObject<string>(await response.Content.ReadAsStringAsync());
+                if (output == "SUCCESS")
+                {
+                    ds.LoadDataSources();
+                    MessageBox.Show("Metadata added in MongoDB. You can import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else if (output == "EXIST")
+                    MessageBox.Show("Metadata already in MongoDB. You cannot import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                else if (output == "UPDATED")
+                {
+                    DBRequest["old_collection"] = collection;
+                    ds.LoadDataSources();
+                    MessageBox.Show("Metadata updated in MongoDB!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            buttonSave.Enabled = true;
         }
     }
 }

@@ -32,11 +32,8 @@ namespace BelmeTor
             // 
             // WinccConnector_AlarmEvent
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(640, 480);
             this.Name = "WinccConnector_AlarmEvent";
-            this.Text = "WinccConnector_AlarmEvent";
+            this.Text = "WINCC Alarm / Event Configuration";
             this.ResumeLayout(false);
 
         }

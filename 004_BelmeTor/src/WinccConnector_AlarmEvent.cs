@@ -5,17 +5,15 @@ using System.Windows.Forms;
 namespace BelmeTor
 {
     /// <summary>
-    /// The WinCC alarm and event data-source dialog, opened from SQLLoginPage; only the members its callers use.
+    /// The WinCC alarm and event data-source dialog, opened from SQLLoginPage for the "WinCC Alarm / Event"
+    /// connector instead of saving a connector: the WinCC data-source dialog on the login page's server and
+    /// database (SQLDBRequest), where the alarm or event table is picked and saved as a WINCC-SQL data source.
     /// </summary>
-    public partial class WinccConnector_AlarmEvent : Form
+    public partial class WinccConnector_AlarmEvent : WinccConnector
     {
-        BelmeTor ds = null;
-        public Dictionary<string, object> SQLDBRequest = new Dictionary<string, object>();
-
-        public WinccConnector_AlarmEvent(BelmeTor d)
+        public WinccConnector_AlarmEvent(BelmeTor d) : base(d)
         {
             InitializeComponent();
-            ds = d;
         }
     }
 }

@@ -68,21 +68,28 @@ namespace BelmeTor
         }
 
         /// <summary>
-        /// Stops the Windows service if it runs, then starts it.
+        /// Stops the Windows service if it runs, then starts it. A service that is missing or cannot be
+        /// controlled is left as it is (its callers go on with their message), as OPC_DA's restart does.
         /// </summary>
         public static async Task RestartService(string serviceName)
         {
             await Task.Run(() =>
             {
-                using (ServiceController service = new ServiceController(serviceName))
+                try
                 {
-                    if (service.Status != ServiceControllerStatus.Stopped)
+                    using (ServiceController service = new ServiceController(serviceName))
                     {
-                        service.Stop();
-                        service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                        if (service.Status != ServiceControllerStatus.Stopped)
+                        {
+                            service.Stop();
+                            service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                        }
+                        service.Start();
+                        service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     }
-                    service.Start();
-                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
+                }
+                catch (Exception)
+                {
                 }
             });
         }

@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace BelmeTor
@@ -10,6 +13,11 @@ namespace BelmeTor
         public loader()
         {
             InitializeComponent();
+            // Under Mono a form on a worker thread shares the X connection with the UI thread, whose waits for X events
+            // (scrolling, painting) then hang: there the box is not shown from a worker, a pool thread that holds no window
+            // of its own (ShowDialog refuses a disabled form, and the workers' catch ends their run).
+            Enabled = !(Type.GetType("Mono.Runtime") != null && Thread.CurrentThread.IsThreadPoolThread
+                && !Application.OpenForms.Cast<Form>().Any(f => f.IsHandleCreated && !f.InvokeRequired));
         }
     }
 }

@@ -592,11 +592,10 @@ namespace BelmeTor
             SQLiteDBRequest["dstype"] = "SQL-RDB";
         }
 
-        /// <summary>
-        /// Unlike single remove, this does not add names to GroupingDelete.
-        /// </summary>
         private void buttonRemoveAll_Click(object sender, EventArgs e)
         {
+            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
+                GroupingDelete.Add(item.SubItems[0].Text);
             listViewUpdatedColumnInfoList.Items.Clear();
         }
 

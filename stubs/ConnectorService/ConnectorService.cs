@@ -24,6 +24,8 @@ namespace ConnectorService
     {
         public string Method;
         public string Path;
+        /// <summary>The query string's values (?id=...).</summary>
+        public System.Collections.Specialized.NameValueCollection Query;
         public int Port;
         public Match Match;
         public JToken Body;
@@ -118,6 +120,7 @@ namespace ConnectorService
                 {
                     Method = context.Request.HttpMethod,
                     Path = context.Request.Url.AbsolutePath,
+                    Query = context.Request.QueryString,
                     Port = context.Request.Url.Port,
                     Body = body.Trim() == "" ? new JObject() : JToken.Parse(body),
                 };

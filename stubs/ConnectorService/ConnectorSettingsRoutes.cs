@@ -27,7 +27,7 @@ namespace ConnectorService
         };
 
         /// <summary>The detail that names a connector in the window's list, by the first one sent.</summary>
-        static readonly string[] NameKeys = { "projectname", "gateway_name", "modbusprojectname", "database" };
+        static readonly string[] NameKeys = { "projectname", "modbusprojectname", "gateway_name", "database" };
 
         static readonly string[] FileKinds = { "tia-sqlite", "csv", "excel" };
 

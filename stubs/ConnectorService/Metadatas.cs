@@ -31,6 +31,9 @@ namespace ConnectorService
         /// </summary>
         public static string Save(Store store, JObject record, bool isNew, string oldCollection)
         {
+            // What the dialog did not send is left out (the window reads every key it finds as text).
+            foreach (JProperty empty in record.Properties().Where(p => p.Value.Type == JTokenType.Null).ToList())
+                empty.Remove();
             string collection = (string)record["conf"]["collection"];
             JObject existing = Find(store, collection);
             if (isNew)
@@ -48,6 +51,9 @@ namespace ConnectorService
             if (existing != null && existing != saved)
                 return "EXIST";
             record["id"] = saved["id"];
+            // What an update does not send of the conf stays as it was.
+            foreach (JProperty kept in ((JObject)record["conf"]).Properties().Where(p => p.Value.Type == JTokenType.Null && saved["conf"]?[p.Name] != null).ToList())
+                kept.Value = saved["conf"][kept.Name].DeepClone();
             saved.Replace(record);
             store.Save();
             return "UPDATED";

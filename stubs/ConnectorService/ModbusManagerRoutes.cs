@@ -1,7 +1,7 @@
 // Stand-in for the Modbus gateway and group routes of the Data-Source Manager window's connector service
-// (127.0.0.1:60005 /connector/modbus/): the gateways, slaves and tags of the Modbus driver, the groups that
-// put tags of slaves of gateways together (name, type, gateways[comm_name, comm_index, slaves[name, trigger,
-// data[tags]]]), and the data source (metadata) of a group.
+// (127.0.0.1:60005 /connector/modbus/): the gateways (the window's Modbus connectors), slaves and tags of the
+// Modbus driver, the groups that put tags of slaves of gateways together (name, type, gateways[comm_name,
+// comm_index, slaves[name, trigger, data[tags]]]), and the data source (metadata) of a group.
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -29,7 +29,6 @@ namespace ConnectorService
             // Gateways, slaves and tags: listed, and added, edited or deleted (not while a group uses them: "present").
             foreach (var kind in new[]
             {
-                new { Name = "gateway", Collection = "modbus_gateways", Keys = new[] { "name", "ip_address", "port" }, InGroup = (Func<JObject, string, bool>)((g, n) => Gateway(g, n) != null) },
                 new { Name = "slave", Collection = "modbus_slaves", Keys = new[] { "name", "slave_id", "trigger" }, InGroup = (Func<JObject, string, bool>)((g, n) => g["gateways"].Any(w => Slave((JObject)w, n) != null)) },
                 new { Name = "tag", Collection = "modbus_tags", Keys = new[] { "name", "register_address", "size", "function_call", "data_type", "multiplication_factor", "scaling" },
                     InGroup = (Func<JObject, string, bool>)((g, n) => g["gateways"].SelectMany(w => w["slaves"] ?? new JArray()).Any(s => (s["data"] ?? new JArray()).Any(t => (string)t["name"] == n))) },
@@ -64,6 +63,42 @@ namespace ConnectorService
                     return Saved(new JValue((string)body["ops"] == "add" ? "added" : "edited"));
                 }, ConnectorRoutes.PORT);
             }
+
+            // The gateways are the Modbus connectors of the window's list (type Modbus, connector name Modbus): listed
+            // with their gateway_name, ip_address and port, and added, edited or deleted as such connectors.
+            JArray connectors = store.Collection("connectors");
+            IEnumerable<JObject> Gateways() => connectors.OfType<JObject>().Where(c => (string)c["type"] == "Modbus" && (string)c["connectorname"] == "Modbus");
+            service.Map("GET", MODBUS + "get-gateway-list/", request => new Response(new JArray(Gateways().Select(c => new JObject
+            {
+                ["index"] = c["index"], ["name"] = c["name"], ["ip_address"] = c["details"]["ip_address"], ["port"] = c["details"]["port"],
+            }))), ConnectorRoutes.PORT);
+            service.Map("POST", MODBUS + "add-edit-del-gateway/", request =>
+            {
+                JToken body = request.Body;
+                JObject connector = Gateways().FirstOrDefault(c => (string)c["index"] == (string)body["index"]);
+                if ((string)body["ops"] == "delete")
+                {
+                    if (connector == null)
+                        return new Response(new JValue("null"));
+                    if (groups.OfType<JObject>().Any(g => Gateway(g, connector["name"]) != null))
+                        return new Response(new JValue("present"));
+                    connector.Remove();
+                    return Saved(new JValue("deleted"));
+                }
+                if (Gateways().Any(c => c != connector && (string)c["name"] == (string)body["name"]))
+                    return new Response(new JValue("present"));
+                if ((string)body["ops"] == "add")
+                    connectors.Add(connector = new JObject
+                    {
+                        ["index"] = connectors.Select(c => (int?)c["index"] ?? 0).DefaultIfEmpty(0).Max() + 1, ["type"] = "Modbus", ["connectorname"] = "Modbus", ["details"] = new JObject(),
+                    });
+                else if (connector == null)
+                    return new Response(new JValue("null"));
+                connector["name"] = connector["details"]["gateway_name"] = body["name"];
+                connector["details"]["ip_address"] = body["ip_address"];
+                connector["details"]["port"] = body["port"].ToString();
+                return Saved(new JValue((string)body["ops"] == "add" ? "added" : "edited"));
+            }, ConnectorRoutes.PORT);
 
             service.Map("GET", MODBUS + "get-group-list/", request => new Response(groups.DeepClone()), ConnectorRoutes.PORT);
             service.Map("POST", MODBUS + "get-group/", request => new Response(Group(request.Body["group"])?.DeepClone() ?? new JObject { ["name"] = "" }), ConnectorRoutes.PORT);

@@ -107,7 +107,7 @@ namespace BelmeTor.Tests
             {
                 // A step that never comes: the dialogs are closed, so that the pressed button returns.
                 if (DateTime.Now > deadline)
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is BelmeTor) && !(f is HomeScreen)).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                         form.Close();
                 Action act = next < steps.Length ? steps[next]() : null;
                 if (act != null)
@@ -346,7 +346,7 @@ namespace BelmeTor.Tests
         {
             string file = Path.GetTempFileName();
             JObject details = new JObject { ["server_path"] = file, ["file_path"] = file };
-            foreach (string key in new[] { "projectname", "gateway_name", "modbusprojectname", "database", "ipaddress", "ip_address", "port", "timeout", "host", "username", "password" })
+            foreach (string key in new[] { "projectname", "gateway_name", "slave_name", "slave_id", "modbusprojectname", "database", "ipaddress", "ip_address", "port", "timeout", "host", "username", "password" })
                 details[key] = "old";
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "old", ["type"] = type, ["connectorname"] = connectorName, ["details"] = details });
             Open();

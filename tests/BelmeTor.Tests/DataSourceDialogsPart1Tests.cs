@@ -26,6 +26,8 @@ namespace BelmeTor.Tests
         public DataSourceDialogsPart1Tests(StandIn standIn)
         {
             store = standIn.Service.Store;
+            // A dialog closer that an earlier test left running would close these dialogs too.
+            (typeof(Ui).GetField("closer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null) as IDisposable)?.Dispose();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             BelmeTor.TARGETURL = "http://127.0.0.1:60005/connector";
             common.read_properties("");
@@ -47,7 +49,8 @@ namespace BelmeTor.Tests
             readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
             readonly Dictionary<Type, Action<Form>> actions = new Dictionary<Type, Action<Form>>();
             readonly HashSet<Form> handled = new HashSet<Form>();
-            readonly DateTime deadline = DateTime.Now.AddMinutes(3);
+            readonly Dictionary<Form, DateTime> loaders = new Dictionary<Form, DateTime>();
+            readonly DateTime deadline = DateTime.Now.AddMinutes(2);
             Exception failure;
 
             public Screens()
@@ -74,7 +77,17 @@ namespace BelmeTor.Tests
                         form.Close();
                         continue;
                     }
-                    if (!form.Visible || form is BelmeTor || form is loader || !handled.Add(form))
+                    if (form is loader && form.Visible)
+                    {
+                        // A "please wait" box shown by a background worker after its form already closed the one
+                        // before would stay open: it is closed on its own thread.
+                        if (!loaders.ContainsKey(form))
+                            loaders[form] = DateTime.Now;
+                        else if (DateTime.Now - loaders[form] > TimeSpan.FromSeconds(3))
+                            form.BeginInvoke(new Action(form.Close));
+                        continue;
+                    }
+                    if (!form.Visible || form is BelmeTor || !handled.Add(form))
                         continue;
                     if (actions.TryGetValue(form.GetType(), out Action<Form> action))
                     {
@@ -118,8 +131,12 @@ namespace BelmeTor.Tests
             /// <summary>Waits until a message box holding the text has been answered.</summary>
             public void Said(string text)
             {
-                Assert.True(Ui.Pump(() => Closed.Any(c => c.Contains(text))), "No message \"" + text + "\" in:\n" + string.Join("\n", Closed));
+                Func<int> found = () => Closed.FindIndex(seen, c => c.Contains(text));
+                Assert.True(Ui.Pump(() => found() >= 0), "No new message \"" + text + "\" in:\n" + string.Join("\n", Closed));
+                seen = found() + 1;
             }
+
+            int seen;
 
             public void Check()
             {
@@ -138,9 +155,12 @@ namespace BelmeTor.Tests
             return (T)root.Controls.Find(name, true).First(c => c is T);
         }
 
-        static void Click(Control root, string button)
+        /// <summary>Presses the button once its form takes input (no "please wait" box over it).</summary>
+        static void Click(Control root, string name)
         {
-            Find<Button>(root, button).PerformClick();
+            Button button = Find<Button>(root, name);
+            Assert.True(Ui.Pump(() => button.CanSelect), name + " cannot be pressed");
+            button.PerformClick();
         }
 
         static void Set(Control root, params object[] pairs)
@@ -181,18 +201,108 @@ namespace BelmeTor.Tests
 
         JObject Saved(string collection) => ConnectorService.Metadatas.Find(store, collection);
 
+        /// <summary>The saved data source, which must be there.</summary>
+        JObject Stored(string collection)
+        {
+            JObject saved = Saved(collection);
+            Assert.True(saved != null, "No data source " + collection + "; messages:\n" + string.Join("\n", screens.Closed));
+            return saved;
+        }
+
+        /// <summary>
+        /// Opens a new data source's dialog as the window's Create button does: the data-source type list, the type
+        /// and the connector chosen, Next.
+        /// </summary>
+        void New(string type, string connector)
+        {
+            window.LoadConnectors();
+            window.LoadDataSources();
+            window.LoadDataSources2();
+            ListView connectors = Ui.Field<ListView>(window, "listViewSavedConnectors");
+            string name = connector?.Split(new[] { " - " }, StringSplitOptions.None).Last();
+            Assert.True(Ui.Pump(() => (connector == null || connectors.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == name))
+                && window.DataSourceList2.Count == store.Collection("datasources").Count));
+            screens.On<DataSourceType>(picker =>
+            {
+                Set(picker, "comboBoxDSType", type);
+                ComboBox list = Find<ComboBox>(picker, "comboBoxConnectors");
+                Assert.True(Ui.Pump(() => connector == null || list.Items.Contains(connector)));
+                list.SelectedItem = connector;
+                Click(picker, "buttonNext");
+                picker.Close();
+            });
+            typeof(BelmeTor).GetMethod("buttonCreateDataSource_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Opens the connector of the window's list for editing, as its Edit button does.</summary>
+        void EditConnector(string name)
+        {
+            window.LoadConnectors();
+            ListView list = Ui.Field<ListView>(window, "listViewSavedConnectors");
+            Assert.True(Ui.Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == name)));
+            Assert.NotEqual(IntPtr.Zero, window.Handle);
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            Select(list, 1, name);
+            typeof(BelmeTor).GetMethod("buttonEditConnector_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty });
+        }
+
         /// <summary>Opens the data source of the window's list for editing, as its Edit button does.</summary>
         void Edit(string collection)
         {
             window.LoadConnectors();
             window.LoadDataSources();
             ListView list = Ui.Field<ListView>(window, "listViewSavedDataSources");
-            Assert.True(Ui.Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == collection) && window.ConnectorList.Count > 0));
-            window.CreateControl();
+            Assert.True(Ui.Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == collection) && window.ConnectorList.Count == store.Collection("connectors").Count));
+            Assert.NotEqual(IntPtr.Zero, window.Handle);
             Assert.NotEqual(IntPtr.Zero, list.Handle);
             Select(list, 7, collection);
             Assert.Equal(collection, list.SelectedItems.Cast<ListViewItem>().Single().SubItems[7].Text);
             typeof(BelmeTor).GetMethod("buttonEditDataSource_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Deletes the data source of the window's list, as its Delete button does.</summary>
+        void Delete(string collection, string message)
+        {
+            window.LoadDataSources();
+            ListView list = Ui.Field<ListView>(window, "listViewSavedDataSources");
+            Assert.True(Ui.Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == collection)));
+            Assert.NotEqual(IntPtr.Zero, window.Handle);
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            Select(list, 7, collection);
+            typeof(BelmeTor).GetMethod("buttonDeleteDataSource_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty });
+            screens.Said(message);
+            Assert.Null(Saved(collection));
+        }
+
+        /// <summary>Clicks a label or link of the form (its private Click or LinkClicked handler).</summary>
+        static void ClickLabel(Form form, string handler)
+        {
+            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            bool link = method.GetParameters()[1].ParameterType == typeof(LinkLabelLinkClickedEventArgs);
+            method.Invoke(form, new object[] { null, link ? new LinkLabelLinkClickedEventArgs(null) : EventArgs.Empty });
+        }
+
+        /// <summary>A workbook (.xlsx) with the sheets given, their cells as inline strings.</summary>
+        static string Workbook(params (string Name, string[][] Rows)[] sheets)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "belmetor-book-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".xlsx");
+            const string ns = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+            using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(File.Create(path), System.IO.Compression.ZipArchiveMode.Create))
+            {
+                void Part(string name, string xml)
+                {
+                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry(name).Open()))
+                        writer.Write(xml);
+                }
+                Part("xl/workbook.xml", "<workbook xmlns='" + ns + "' xmlns:r='http://schemas.openxmlformats.org/officeDocument/2006/relationships'><sheets>"
+                    + string.Concat(sheets.Select((sheet, i) => "<sheet name='" + sheet.Name + "' sheetId='" + (i + 1) + "' r:id='rId" + (i + 1) + "'/>")) + "</sheets></workbook>");
+                Part("xl/_rels/workbook.xml.rels", "<Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'>"
+                    + string.Concat(sheets.Select((sheet, i) => "<Relationship Id='rId" + (i + 1) + "' Target='worksheets/sheet" + (i + 1) + ".xml'/>")) + "</Relationships>");
+                for (int i = 0; i < sheets.Length; i++)
+                    Part("xl/worksheets/sheet" + (i + 1) + ".xml", "<worksheet xmlns='" + ns + "'><sheetData>" + string.Concat(sheets[i].Rows.Select(row =>
+                        "<row>" + string.Concat(row.Select(cell => "<c t='inlineStr'><is><t>" + cell + "</t></is></c>")) + "</row>")) + "</sheetData></worksheet>");
+            }
+            return path;
         }
 
         static string Csv(string text)
@@ -202,10 +312,10 @@ namespace BelmeTor.Tests
             return path;
         }
 
-        [Fact(Skip = "Passes alone; in the whole suite a dialog closer left running by an earlier test closes its dialogs")]
+        [Fact]
         public void MelsecFxTagsAreAddedImportedEditedAndDeletedAndItsDataSourceIsSavedAndEdited()
         {
-            Connector("FX1", "Melsec", "Melsec FX", new JObject { ["projectname"] = "FX1", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            Connector("FX1", "Melsec FX", "Melsec FX", new JObject { ["projectname"] = "FX1", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
             Func<string, JObject> tag = name => store.Collection("melsec_tags").OfType<JObject>().FirstOrDefault(t => (string)t["projectname"] == "FX1" && (string)t["tagname"] == name);
 
             screens.On<MelsecTagsGeneric>(melsec =>
@@ -232,18 +342,18 @@ namespace BelmeTor.Tests
                 int index = (int)tag("Speed")["index"];
                 screens.On<Tags>(tags =>
                 {
-                    Set(tags, "textBoxTagName", "Speed2", "textBoxTagAddress", "D102");
+                    Set(tags, "textBoxTagName", "Temp2", "textBoxTagAddress", "D102");
                     Click(tags, "buttonSave");
                     screens.Said("Melsec tag details saved!");
                     tags.Close();
                 });
                 Select(source, 1, "Speed");
                 Click(melsec, "buttonEditTag");
-                Assert.True(Ui.Pump(() => tag("Speed2") != null));
+                Assert.True(Ui.Pump(() => tag("Temp2") != null));
                 Assert.Null(tag("Speed"));
-                Assert.Equal(index, (int)tag("Speed2")["index"]);
+                Assert.Equal(index, (int)tag("Temp2")["index"]);
 
-                Assert.True(Ui.Pump(() => source.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Speed2")));
+                Assert.True(Ui.Pump(() => source.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Temp2")));
                 Select(source, 1, "Running");
                 Click(melsec, "buttonDeleteTag");
                 screens.Said("Tag Deleted Successfully!!!");
@@ -254,21 +364,21 @@ namespace BelmeTor.Tests
                 Assert.Equal(Color.Red, Find<Label>(melsec, "labelTableType").ForeColor);
 
                 Assert.True(Ui.Pump(() => source.Items.Count == 2));
-                Select(source, 1, "Temp", "Speed2");
+                // Temp is added after Temp2, whose name begins with it.
+                Select(source, 1, "Temp2");
+                Click(melsec, "buttonAdd");
+                Select(source, 1, "Temp");
                 Click(melsec, "buttonAdd");
                 Set(melsec, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line1", "textBoxClientIP", "127.0.0.1", "radioButtonRefreshRate", true, "textBoxFrequency", "5");
                 Click(melsec, "buttonSave");
                 screens.Said("Metadata added in MongoDB");
                 melsec.Close();
             });
-            MelsecTagsGeneric dialog = new MelsecTagsGeneric(window);
-            dialog.MelsecRequest = new Dictionary<string, object> { ["projectname"] = "FX1", ["ipaddress"] = "127.0.0.1", ["server_path"] = "127.0.0.1", ["connectorname"] = "Melsec FX" };
-            dialog.LoadTags();
-            dialog.ShowDialog();
+            New("Melsec FX", "FX1");
             screens.Check();
 
             JObject saved = Saved("Batch-Line1");
-            Assert.Equal(new[] { "Date_Time", "Temp", "Speed2" }, saved["conf"]["columninfo"].Select(c => (string)c["name"]));
+            Assert.Equal(new[] { "Date_Time", "Temp2", "Temp" }, saved["conf"]["columninfo"].Select(c => (string)c["name"]));
             Assert.Equal("FX1", (string)saved["conf"]["dbname"]);
             Assert.Equal(5, (int)saved["frequency"]);
 
@@ -284,6 +394,738 @@ namespace BelmeTor.Tests
             Edit("Batch-Line1");
             screens.Check();
             Assert.True(10 == (int)Saved("Batch-Line1")["frequency"], Saved("Batch-Line1").ToString() + string.Join("\n", screens.Closed));
+        }
+
+        [Fact]
+        public void AModbusDeviceTypeGetsTagsByCsvAddEditAndDeleteAndAModbusDataSourceIsSavedEditedAndDeleted()
+        {
+            JObject gateway = new JObject { ["gateway_name"] = "GW1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
+            Connector("GW1", "Modbus", "Modbus", gateway);
+            Func<JArray> deviceTags = () => (JArray)store.Collection("modbus_devices").FirstOrDefault(d => (string)d["device_name"] == "Pump")?["tags"];
+
+            screens.On<Modbus_datasource>(modbus =>
+            {
+                screens.On<Modbus_Device_Configuration>(device =>
+                {
+                    ListView tags = Find<ListView>(device, "listViewSourceTagList");
+                    Set(device, "textBoxDeviceName", "Pump");
+                    screens.OpenFile(Csv("name, Register Address, DataType, DataType_Endian, DataType_Byteswap, Data Size, Funtion Call, Multiplication Factor,signal_Min,signal_Max,Measuring_Min, Measuring_Max,Multiplication Factor Tag 1,Operator 1,Multiplication Factor Tag 2,Operator 2,Mode\n"
+                        + "Flow,100,float32,big,0,2,3,1,0,10,0,100,none,none,none,none,r\nPressure,102,int16,big,1,1,3,1,0,10,0,100,none,none,none,none,r\n"));
+                    Click(device, "buttonUploadCSV");
+                    screens.Said("Tags added successfully");
+                    Assert.Equal(new[] { "Flow", "Pressure" }, tags.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                    Assert.Equal("little", tags.Items[1].SubItems[5].Text);
+
+                    screens.On<Modbus_connector_Tag>(tag =>
+                    {
+                        Set(tag, "textBoxName", "Speed", "textBoxRegisterAddress", "110", "comboBoxDataType", "int16", "comboBoxEndian", "big", "comboBoxByteswap", "0", "textBoxSize", "1", "comboBoxFunctionCall", "3");
+                        Click(tag, "buttonAddTag");
+                    });
+                    Click(device, "buttonCreateTag");
+                    Assert.Equal(3, tags.Items.Count);
+                    screens.On<Modbus_connector_Tag>(tag =>
+                    {
+                        Assert.Equal("100", Find<TextBox>(tag, "textBoxRegisterAddress").Text);
+                        Set(tag, "textBoxRegisterAddress", "104");
+                        Click(tag, "buttonAddTag");
+                    });
+                    Select(tags, 1, "Flow");
+                    Click(device, "buttonEditTag");
+                    Assert.Equal("104", tags.Items[0].SubItems[2].Text);
+                    Select(tags, 1, "Pressure");
+                    Click(device, "buttonDeleteTag");
+                    Click(device, "buttonSave");
+                    screens.Said("Device details saved successfully!");
+                    device.Close();
+                });
+                ClickLabel(modbus, "labelAddDevice_Click");
+                Assert.Equal(new[] { "Flow", "Speed" }, deviceTags().Select(t => (string)t["name"]));
+                Assert.Equal(104, (int)deviceTags()[0]["register_address"]);
+
+                ComboBox devices = Find<ComboBox>(modbus, "comboBoxDeviceName");
+                Assert.True(Ui.Pump(() => devices.Items.Contains("Pump")));
+                devices.SelectedItem = "Pump";
+                ListView source = Find<ListView>(modbus, "listViewSourceTagList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Click(modbus, "buttonAddAll");
+                Set(modbus, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Pumps");
+                Click(modbus, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(modbus, "labelDeviceName").ForeColor);
+                Set(modbus, "textBoxDeviceName", "P1");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata is created successfully");
+                modbus.Close();
+            });
+            New("Modbus", "GW1");
+            screens.Check();
+
+            JObject saved = Saved("Archive-Pumps");
+            Assert.Equal("GW1", (string)saved["conf"]["dbname"]);
+            Assert.Equal(new[] { "Flow", "Speed" }, saved["tags"].Select(t => (string)t["name"]));
+            Assert.Equal(5, (int)saved["trigger_data"]["interval"]);
+
+            screens.On<Modbus_datasource>(modbus =>
+            {
+                ListView columns = Find<ListView>(modbus, "listViewUpdatedTagList");
+                Assert.True(Ui.Pump(() => columns.Items.Count == 3));
+                Assert.Equal("big", columns.Items.Cast<ListViewItem>().Single(i => i.Text == "Flow").SubItems[7].Text);
+                Set(modbus, "textBoxFrequency", "15");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata is updated successfully");
+                modbus.Close();
+            });
+            Edit("Archive-Pumps");
+            screens.Check();
+            Assert.Equal(15, (int)Saved("Archive-Pumps")["trigger_data"]["interval"]);
+
+            Delete("Archive-Pumps", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void ACompactLogixDataSourceTakesTagsFromThePlcAndACsvAndIsSavedEditedAndDeleted()
+        {
+            Connector("PLC1", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC1", ["ipaddress"] = "127.0.0.1" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.1', 'tags': [ { 'name': 'Tag10', 'datatype': 'number', 'size': 0 }, { 'name': 'Tag1', 'datatype': 'bool', 'size': 0 }, { 'name': 'Motor', 'datatype': 'number', 'size': 2 } ] }"));
+
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                ListView columns = Find<ListView>(plc, "listViewUpdatedTagInfoList");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 3));
+                Assert.Equal(new[] { "Motor[0]", "Motor[1]" }, tree.Nodes["Motor"].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                tree.Nodes["Tag10"].Checked = true;
+                tree.Nodes["Tag1"].Checked = true;
+                Click(plc, "buttonAdd");
+                Assert.Equal(new[] { "Tag10", "Tag1" }, columns.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // Removing Tag1 removes Tag1, not Tag10 whose name begins with it.
+                columns.Items[1].Checked = true;
+                Click(plc, "buttonRemove");
+                Assert.Equal("Tag10", columns.Items.Cast<ListViewItem>().Single().Text);
+
+                screens.OpenFile(Csv("name, datatype, Mode\nValve,bool,w\n"));
+                Click(plc, "buttonCreateMelsecTag");
+                Assert.Equal("w", ((Dictionary<string, string>)tree.Nodes["Valve"].Tag)["mode"]);
+
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labelTableType").ForeColor);
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line2", "textBoxFrequency", "5");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC1");
+            screens.Check();
+            JObject saved = Saved("Batch-Line2");
+            Assert.Equal("Tag10", (string)saved["conf"]["columninfo"].Single()["address"]);
+            Assert.Equal("PLC1", (string)saved["conf"]["dbname"]);
+
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(plc, "listViewUpdatedTagInfoList").Items.Count == 1 && Find<TextBox>(plc, "textBoxFrequency").Text == "5"));
+                Set(plc, "textBoxFrequency", "20");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            Edit("Batch-Line2");
+            screens.Check();
+            Assert.Equal(20, (int)Saved("Batch-Line2")["trigger_data"]["interval"]);
+            Delete("Batch-Line2", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
+        {
+            string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
+                ("Line", new[] { new[] { "time", "tag", "value" }, new[] { "2024-01-01 10:00", "T1", "1.5" }, new[] { "2024-01-01 10:00", "T2", "3" } }));
+            string file = Path.GetFileNameWithoutExtension(book);
+            book = book.Replace('/', '\\');
+            Connector("XL1", "EXCEL", "Excel", new JObject { ["projectname"] = "XL1", ["server_path"] = book, ["file_path"] = book });
+            screens.On<File_Excel_Pivot_config>(pivot =>
+            {
+                Assert.True(Ui.Pump(() => Find<ComboBox>(pivot, "comboBox_TimeColumn").Items.Count == 3));
+                Set(pivot, "comboBox_TimeColumn", "time", "comboBox_tagColumn", "tag", "comboBox_ValueColumn", "value");
+                Click(pivot, "buttonSave");
+                screens.Said("Configuration is saved");
+                pivot.Close();
+            });
+
+            screens.On<File_Excel_DataSource>(excel =>
+            {
+                ComboBox sheets = Find<ComboBox>(excel, "comboBoxExcelSheet");
+                Assert.True(Ui.Pump(() => sheets.Items.Count == 2));
+                sheets.SelectedItem = "Line";
+                Find<CheckBox>(excel, "CheckBox_Pivot_Headers").Checked = true;
+                ClickLabel(excel, "linkLabelGetColumns_LinkClicked");
+                ListView source = Find<ListView>(excel, "listViewSourceColumnInfoList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 3));
+                Assert.Equal(new[] { "time", "T1", "T2" }, source.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Click(excel, "buttonAddAll");
+                Set(excel, "comboBoxMedatataType", "Archive");
+                Click(excel, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(excel, "labelFrequency").ForeColor);
+                Set(excel, "textBoxFrequency", "30");
+                Click(excel, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                excel.Close();
+            });
+            New("EXCEL", book + " - XL1");
+            screens.Check();
+            JObject saved = Stored("Archive-" + file);
+            Assert.Equal("Line", (string)saved["conf"]["db_table"]);
+            Assert.Equal("tag", (string)saved["conf"]["tag_column"]);
+
+            screens.On<File_Excel_DataSource>(excel =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(excel, "listViewUpdatedColumnInfoList").Items.Count == 3 && Find<TextBox>(excel, "textBoxFrequency").Text == "30"));
+                Set(excel, "textBoxFrequency", "60");
+                Click(excel, "buttonSave");
+                screens.Said("Metadata updated in MongoDB!");
+                excel.Close();
+            });
+            Edit("Archive-" + file);
+            screens.Check();
+            Assert.Equal("60", (string)Saved("Archive-" + file)["frequency"]);
+            Delete("Archive-" + file, "Datasources deleted sucessfully");
+        }
+
+        [Fact]
+        public void AWindowsEventsDataSourceIsSavedAndEdited()
+        {
+            Connector("EV1", "MS-Events", "MS-Events", new JObject { ["projectname"] = "EV1", ["server_path"] = "C:\\logs\\app.evtx", ["file_name"] = "C:\\logs\\app.evtx" });
+            screens.On<File_Event_Datasource>(events =>
+            {
+                ListView source = Find<ListView>(events, "listViewSourceColumnInfoList");
+                Select(source, "time", "EventID", "user");
+                Click(events, "buttonAdd");
+                Find<ComboBox>(events, "comboBoxMedatataType").SelectedIndex = -1;
+                Set(events, "textBoxCollectionName", "AppEvents", "textBoxFrequency", "");
+                Click(events, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(events, "labelFrequency").ForeColor);
+                Assert.Equal(Color.Red, Find<Label>(events, "labelTableType").ForeColor);
+                Set(events, "comboBoxMedatataType", "CEL", "textBoxFrequency", "60");
+                Click(events, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                events.Close();
+            });
+            New("MS-Events", "C:\\logs\\app.evtx - EV1");
+            screens.Check();
+            Assert.Equal(new[] { "time", "EventID", "user" }, Saved("CEL-AppEvents")["conf"]["columninfo"].Select(c => (string)c["name"]));
+
+            screens.On<File_Event_Datasource>(events =>
+            {
+                ListView columns = Find<ListView>(events, "listViewUpdatedColumnInfoList");
+                Assert.True(Ui.Pump(() => columns.Items.Count == 2));
+                Select(Find<ListView>(events, "listViewSourceColumnInfoList"), "time", "Level");
+                Click(events, "buttonAdd");
+                Click(events, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                events.Close();
+            });
+            Edit("CEL-AppEvents");
+            screens.Check();
+            Assert.Equal(new[] { "EventID", "user", "time", "Level" }, Saved("CEL-AppEvents")["conf"]["columninfo"].Select(c => (string)c["name"]));
+        }
+
+        [Fact]
+        public void AGroupingDataSourceOfAnotherOnesColumnsWithAFilterIsSavedEditedAndDeleted()
+        {
+            store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '901', 'dstype': 'SQL', 'type': 'Archive', 'connectorname': 'SQL Server',
+                'conf': { 'collection': 'Archive-plantA', 'dbname': 'A', 'table': 'plantA', 'columninfo': [
+                    { 'name': 'ts', 'type': 'time', 'property': 'sort', 'format': 'none' }, { 'name': 'flow', 'type': 'number', 'property': 'none', 'format': 'none' } ] } }"));
+            store.Save();
+            screens.On<GroupingConnector>(grouping =>
+            {
+                Set(grouping, "comboBoxSQLTables", "Archive-plantA");
+                ClickLabel(grouping, "linkLabelGetColumns_LinkClicked");
+                ListView source = Find<ListView>(grouping, "listViewSourceColumnInfoList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Select(source, "flow");
+                Click(grouping, "buttonAdd");
+                screens.On<Grouping_Filter>(filter =>
+                {
+                    Set(filter, "comboBoxColumnName", "plantA_flow", "comboBoxCondition", "more than", "textBoxValue", "5,7");
+                    Click(filter, "buttonAdd");
+                    Click(filter, "buttonSaveFilter");
+                    screens.Said("Filter information saved successfully.");
+                    filter.Close();
+                });
+                ClickLabel(grouping, "linkLabelAddFilter_LinkClicked");
+                Set(grouping, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Archive-Grp1", "textBoxFrequency", "60", "textBoxTolerance", "10");
+                Click(grouping, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(grouping, "interval").ForeColor);
+                Set(grouping, "textBoxInterval", "60");
+                Click(grouping, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                grouping.Close();
+            });
+            New("GROUPING", null);
+            screens.Check();
+            JToken flow = Stored("Archive-Grp1")["conf"]["columninfo"].Single(c => (string)c["name"] == "plantA_flow");
+            Assert.Equal("901", (string)flow["datasource_id"]);
+            Assert.Equal(new[] { 5.0, 7.0 }, flow["filters"].Single()["values"].Select(v => (double)v));
+
+            screens.On<GroupingConnector>(grouping =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(grouping, "listViewUpdatedColumnInfoList").Items.Count == 2));
+                Set(grouping, "textBoxFrequency", "120");
+                Click(grouping, "buttonSave");
+                screens.Said("Metadata updated in MongoDB!");
+                grouping.Close();
+            });
+            Edit("Archive-Grp1");
+            screens.Check();
+            Assert.Equal(120, (int)Saved("Archive-Grp1")["frequency"]);
+            Delete("Archive-Grp1", "Metadata deleted successfully");
+        }
+
+        [Fact]
+        public void AnMqttDataSourceOfABrokersTopicIsSavedRenamedAndDeleted()
+        {
+            Connector("MQ1", "MQTT", "MQTT", new JObject { ["projectname"] = "MQ1", ["host"] = "127.0.0.1", ["port"] = "1883", ["username"] = "", ["password"] = "" });
+            store.Collection("mqtt_topics").Add(JObject.Parse(@"{ 'host': '127.0.0.1', 'port': '1883', 'topic': 'plant/line1', 'tags': [
+                { 'name': 'line1\\temp', 'data_type': 'number', 'address': 'temp' }, { 'name': 'line1\\state', 'data_type': 'text', 'address': 'state' } ] }"));
+            store.Save();
+            screens.On<MQTT_Connector>(mqtt =>
+            {
+                ComboBox topics = Find<ComboBox>(mqtt, "comboBoxMQTTTopics");
+                Assert.True(Ui.Pump(() => topics.Items.Contains("plant/line1")));
+                topics.SelectedItem = "plant/line1";
+                TreeView tree = Find<TreeView>(mqtt, "treeViewColumns");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 2));
+                tree.Nodes[0].Checked = true;
+                Click(mqtt, "buttonAdd");
+                Click(mqtt, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(mqtt, "labelTableType").ForeColor);
+                Set(mqtt, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Line1MQ");
+                Click(mqtt, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                mqtt.Close();
+            });
+            New("MQTT", "MQ1");
+            screens.Check();
+            Assert.Equal(new[] { "line1_temp", "line1_state" }, Stored("Archive-Line1MQ")["conf"]["columninfo"].Select(c => (string)c["name"]));
+
+            screens.On<MQTT_Connector>(mqtt =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(mqtt, "listViewUpdatedColumnInfoList").Items.Count == 2));
+                Set(mqtt, "textBoxCollectionName", "Line1MQ2");
+                Click(mqtt, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                mqtt.Close();
+            });
+            Edit("Archive-Line1MQ");
+            screens.Check();
+            Assert.Null(Saved("Archive-Line1MQ"));
+            Assert.Equal("plant/line1", (string)Stored("Archive-Line1MQ2")["conf"]["path"]);
+            Delete("Archive-Line1MQ2", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void AWindowsUserEventsDataSourceIsSavedAndEdited()
+        {
+            DateTime from = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Local);
+            screens.On<WindowsUserEvents>(events =>
+            {
+                Set(events, "comboBoxMedatataType", "CEL", "textBoxCollectionName", "Logons");
+                Find<DateTimePicker>(events, "dateTimePickerStart").Value = from;
+                Click(events, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(events, "labelFrequency").ForeColor);
+                Set(events, "textBoxFrequency", "300");
+                Click(events, "buttonSave");
+                screens.Said("Metadata added in MongoDB!");
+                events.Close();
+            });
+            New("Windows User Events", null);
+            screens.Check();
+            JObject saved = Stored("CEL-Logons");
+            Assert.Equal(new DateTimeOffset(from).ToUnixTimeSeconds(), (long)saved["start_ep"]);
+
+            screens.On<WindowsUserEvents>(events =>
+            {
+                Assert.Equal("300", Find<TextBox>(events, "textBoxFrequency").Text);
+                Assert.Equal(from, Find<DateTimePicker>(events, "dateTimePickerStart").Value);
+                Set(events, "textBoxFrequency", "600");
+                Click(events, "buttonSave");
+                screens.Said("Metadata updated in MongoDB!");
+                events.Close();
+            });
+            Edit("CEL-Logons");
+            screens.Check();
+            Assert.Equal(600, (int)Saved("CEL-Logons")["frequency"]);
+        }
+
+        [Fact]
+        public void MelsecCustomTagsAlarmsAndWriteDifferenceMakeADataSource()
+        {
+            Connector("MC1", "Melsec FX", "Melsec Custom", new JObject { ["projectname"] = "MC1", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            Func<string, JObject> tag = name => store.Collection("melsec_tags").OfType<JObject>().FirstOrDefault(t => (string)t["projectname"] == "MC1" && (string)t["tagname"] == name);
+            screens.On<MelsecTags_MF>(melsec =>
+            {
+                ListView source = Find<ListView>(melsec, "listViewSourceTagList");
+                foreach (string name in new[] { "Seq", "Step" })
+                {
+                    screens.On<MelsecAddTags_MF>(add =>
+                    {
+                        Set(add, "textBoxTagName", name, "textBoxTagAddress", "D1" + name.Length, "comboBoxType", "number");
+                        Click(add, "buttonSave");
+                        screens.Said("Melsec tag details saved!");
+                        add.Close();
+                    });
+                    Click(melsec, "buttonCreateMelsecTag");
+                }
+                screens.OpenFile(Csv("Tag name, Tag Address, Type,Tag Size, Scaling\nCount,D300,number,2,0.5\n"));
+                Click(melsec, "buttonUploadCSV");
+                screens.Said("Addedd successfully");
+                Assert.True(Ui.Pump(() => source.Items.Count == 3));
+                Assert.Equal(0.5, (double)tag("Count")["scaling"]);
+
+                Select(source, 1, "Count");
+                Click(melsec, "buttonAdd");
+                screens.On<MelsecAddTags_MF>(edit =>
+                {
+                    Assert.Equal("0.5", Find<TextBox>(edit, "textBoxScaling").Text);
+                    Set(edit, "textBoxTagName", "Count2", "textBoxScaling", "2");
+                    Click(edit, "buttonSave");
+                    screens.Said("Melsec tag details saved!");
+                    edit.Close();
+                });
+                Click(melsec, "buttonEditTag");
+                Assert.Equal(2.0, (double)tag("Count2")["scaling"]);
+                Assert.Null(tag("Count"));
+                Assert.Contains("Count2", Find<ListView>(melsec, "listViewUpdatedTagList").Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                screens.On<MelsecAlarms>(alarms =>
+                {
+                    ListView list = Find<ListView>(alarms, "listViewAlarmList");
+                    screens.On<MelsecAlarmAdd>(add =>
+                    {
+                        Set(add, "textBoxTagName", "Seq", "comboBoxOperator", ">", "textBoxValue", "10", "textBoxAlarmText", "Sequence high");
+                        Click(add, "buttonSave");
+                        screens.Said("Melsec alarm details saved!");
+                        add.Close();
+                    });
+                    Click(alarms, "buttonCreateAlarm");
+                    Assert.True(Ui.Pump(() => list.Items.Count == 1));
+                    screens.On<MelsecAlarmAdd>(edit =>
+                    {
+                        Set(edit, "textBoxValue", "20");
+                        Click(edit, "buttonSave");
+                        screens.Said("Melsec alarm details saved!");
+                        edit.Close();
+                    });
+                    list.Items[0].Selected = true;
+                    Click(alarms, "buttonEditAlarm");
+                    Assert.True(Ui.Pump(() => list.Items.Count == 1 && list.Items[0].SubItems[3].Text == "20"));
+                    screens.On<MelsecAlarmAdd>(add =>
+                    {
+                        Set(add, "textBoxTagName", "Step", "comboBoxOperator", "==", "textBoxValue", "0", "textBoxAlarmText", "Stopped");
+                        Click(add, "buttonSave");
+                        screens.Said("Melsec alarm details saved!");
+                        add.Close();
+                    });
+                    Click(alarms, "buttonCreateAlarm");
+                    Assert.True(Ui.Pump(() => list.Items.Count == 2));
+                    list.Items[1].Selected = true;
+                    Click(alarms, "buttonDeleteAlarm");
+                    screens.Said("Alarm Deleted Successfully!!!");
+                    Assert.True(Ui.Pump(() => list.Items.Count == 1));
+                    alarms.Close();
+                });
+                Click(melsec, "buttonAlarm");
+                screens.Said("Metadata added in MongoDB");
+                Assert.Equal("Seq", (string)store.Collection("melsec_alarms").Single(a => (string)a["projectname"] == "MC1")["tagname"]);
+
+                Find<CheckBox>(melsec, "checkBoxWriteDiff").Checked = true;
+                screens.On<MelsecAddWriteDiff_MF>(diff =>
+                {
+                    Set(diff, "comboBoxValueTag", "Seq", "textBoxStart_Step", "1", "textBoxEnd_Step", "5");
+                    Click(diff, "buttonSave");
+                    screens.Said("Melsec tag details saved!");
+                    diff.Close();
+                });
+                ClickLabel(melsec, "labelEdit_Click");
+
+                Select(source, 1, "Seq", "Step");
+                Click(melsec, "buttonAdd");
+                Set(melsec, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Press", "textBoxFrequency", "5", "comboBoxStepNumber", "Step", "textBoxStepNumber", "2");
+                Click(melsec, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(melsec, "labelSequenceNumber").ForeColor);
+                Set(melsec, "comboBoxSequenceumber", "Seq", "textBoxSequenceNumber", "1");
+                Click(melsec, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                melsec.Close();
+            });
+            New("Melsec FX", "MC1");
+            screens.Check();
+            JObject saved = Stored("Batch-Press");
+            Assert.Equal("Seq", (string)saved["writeDiff"]["val_tag"]);
+            Assert.Equal("Step", (string)saved["stepnumber"]["stepnumbertag"]);
+            Assert.Equal(new[] { "Date_Time", "Count2", "Seq", "Step" }, saved["conf"]["columninfo"].Select(c => (string)c["name"]));
+            Stored("Alarm-MC1");
+        }
+
+        [Fact]
+        public void TheModbusConnectorOpensTheGatewayGroupManagerWhereAGroupBecomesADataSource()
+        {
+            Connector("GW9", "Modbus", "Modbus", new JObject { ["gateway_name"] = "GW9", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5" });
+            // A driver that a group's save would stop: WMI, which finds its command line, does not work under Mono.
+            string bin = Path.Combine(Path.GetTempPath(), "belmetor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            File.Copy("/bin/sleep", Path.Combine(bin, "python"));
+            System.Diagnostics.Process driver = System.Diagnostics.Process.Start(Path.Combine(bin, "python"), "120");
+            try
+            {
+                screens.On<Modbus_connector>(connector =>
+                {
+                    screens.On<Modbus>(manager =>
+                    {
+                        ListView gateways = Find<ListView>(manager, "listViewGateways");
+                        Assert.True(Ui.Pump(() => gateways.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "GW9")));
+                        screens.On<ModbusGateway>(gateway =>
+                        {
+                            Set(gateway, "textBoxGateWayName", "GW10", "textBoxGateWayIP", "127.0.0.1");
+                            Click(gateway, "buttonAddGateway");
+                            screens.Said("Gateway GW10 saved.");
+                            gateway.Close();
+                        });
+                        Click(manager, "buttonAddGateway");
+                        Assert.True(Ui.Pump(() => gateways.Items.Count == 2));
+                        screens.On<ModbusSlave>(slave =>
+                        {
+                            Set(slave, "textBoxSlaveName", "S1", "textBoxSlaveID", "1", "comboBoxSlaveTriggerType", "Timed");
+                            Click(slave, "buttonAddSlave");
+                            screens.Said("Slave S1 added.");
+                            slave.Close();
+                        });
+                        Click(manager, "buttonAddSlave");
+                        screens.On<ModbusTag>(tag =>
+                        {
+                            Set(tag, "textBoxSlaveDataName", "T1", "textBoxSlaveDataRegisterAddress", "100", "comboBoxSlaveDataType", "int16", "comboBoxSlaveDataEndian", "big",
+                                "comboBoxSlaveDataByteswap", "0", "comboBoxSlaveDataFunctionCall", "3", "textBoxSlaveDataMulitFactor", "1",
+                                "textBoxSlaveDataScale1", "0", "textBoxSlaveDataScale2", "10", "textBoxSlaveDataScale3", "0", "textBoxSlaveDataScale4", "100");
+                            Click(tag, "buttonAddTag");
+                            screens.Said("Tag T1 saved.");
+                            tag.Close();
+                        });
+                        Click(manager, "buttonAddTag");
+                        Assert.True(Ui.Pump(() => Find<ListView>(manager, "listViewTags").Items.Count == 1 && Find<ListView>(manager, "listViewSlaves").Items.Count == 1));
+
+                        screens.On<ModbusGroup>(group =>
+                        {
+                            Set(group, "textBoxGroupName", "G1", "textBoxSortColumn", "ts");
+                            CheckedListBox gatewayList = Find<CheckedListBox>(group, "checkedListBoxGatewaysList");
+                            gatewayList.SetItemChecked(gatewayList.Items.IndexOf("GW9"), true);
+                            ClickLabel(group, "linkLabelCreateGroup_LinkClicked");
+                            Assert.True(Ui.Pump(() => Find<ComboBox>(group, "comboBoxSelectedGateways").Items.Count == 1));
+                            Set(group, "comboBoxSelectedGateways", "GW9");
+                            Find<CheckedListBox>(group, "checkedListBoxSlavesList").SetItemChecked(0, true);
+                            screens.On<ModbusSlaveInterval>(interval =>
+                            {
+                                Set(interval, "textBoxSlaveInterval", "10");
+                                Click(interval, "buttonOK");
+                            });
+                            ClickLabel(group, "linkLabelAddSlaves_LinkClicked");
+                            screens.Said("Slaves Added!");
+                            Assert.True(Ui.Pump(() => Find<ComboBox>(group, "comboBoxSelectGateway").Items.Count == 1));
+                            Set(group, "comboBoxSelectGateway", "GW9");
+                            Assert.True(Ui.Pump(() => Find<ComboBox>(group, "comboBoxSelectedSlaves").Items.Count == 1));
+                            Set(group, "comboBoxSelectedSlaves", "S1");
+                            Find<CheckedListBox>(group, "checkedListBoxTagsList").SetItemChecked(0, true);
+                            ClickLabel(group, "linkLabelAddTags_LinkClicked");
+                            screens.Said("Tags Added!");
+                            group.Close();
+                        });
+                        Click(manager, "buttonAddGroup");
+                        screens.Said("Group G1 has been configured!");
+                        screens.Said("The method or operation is not implemented.");
+
+                        Select(gateways, 1, "GW9");
+                        Click(manager, "buttonRemoveGateway");
+                        screens.Said("Gateway cannot be deleted as it is already part of a group!");
+
+                        screens.On<ModbusEditor>(editor =>
+                        {
+                            Set(editor, "comboBoxGateways", "GW9", "comboBoxSlaves", "S1", "textBoxSlaveInterval", "30");
+                            Click(editor, "buttonUpdateSlave");
+                            screens.Said("Slave has been updated");
+                            editor.Close();
+                        });
+                        Assert.True(Ui.Pump(() => Find<ListView>(manager, "listViewGroups").Items.Count == 1));
+                        Find<ListView>(manager, "listViewGroups").Items[0].Selected = true;
+                        Click(manager, "buttonEditGroup");
+                        screens.Said("may have been already configured");
+                        manager.Close();
+                    });
+                    ClickLabel(connector, "linkLabelGroups_LinkClicked");
+                    connector.Close();
+                });
+                EditConnector("GW9");
+                screens.Check();
+                Assert.False(driver.HasExited);
+            }
+            finally
+            {
+                driver.Kill();
+            }
+            Assert.Equal(new[] { "ts", "T1" }, Stored("G1")["conf"]["columninfo"].Select(c => (string)c["name"]));
+            Assert.Equal(30, (int)store.Collection("modbus_groups").Single()["gateways"][0]["slaves"][0]["trigger"]["interval"]);
+            Assert.Contains(store.Collection("connectors"), c => (string)c["name"] == "GW10" && (string)c["details"]["ip_address"] == "127.0.0.1");
+        }
+
+        [Fact]
+        public void ModbusCustomTagsAreAddedEditedImportedAndDeletedAndMakeADataSourceWithItsGroup()
+        {
+            Connector("MB1", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW1", ["slave_name"] = "S1", ["slave_id"] = "1",
+            });
+            Func<string, JObject> tag = name => store.Collection("modbus_custom_tags").OfType<JObject>().FirstOrDefault(t => (string)t["name"] == name);
+            screens.On<Modbus_datasource_MF>(modbus =>
+            {
+                ListView source = Find<ListView>(modbus, "listViewSourceTagList");
+                screens.On<Modbus_Tag_MF>(add =>
+                {
+                    Set(add, "textBoxSlaveDataName", "Flow", "textBoxSlaveDataRegisterAddress", "100", "comboBoxSlaveDataType", "float32", "comboBoxSlaveDataEndian", "big",
+                        "comboBoxSlaveDataByteswap", "0", "comboBoxSlaveDataFunctionCall", "3", "textBoxSlaveDataMulitFactor", "1",
+                        "textBoxSlaveDataScale1", "0", "textBoxSlaveDataScale2", "10", "textBoxSlaveDataScale3", "0", "textBoxSlaveDataScale4", "100");
+                    Click(add, "buttonAddTag");
+                    screens.Said("Tag Flow added.");
+                    add.Close();
+                });
+                Click(modbus, "buttonCreateMelsecTag");
+                Assert.True(Ui.Pump(() => source.Items.Count == 1));
+                Assert.Equal(2, (int)tag("Flow")["size"]);
+
+                screens.OpenFile(Csv("name, Register Address, DataType_Type, DataType_Endian, DataType_Byteswap, Data Size, Funtion Call, Multiplication Factor,Scaling_1,Scaling_2,Scaling_3, Scaling_4\n"
+                    + "Temp,110,int16,big,1,1,3,1,0,10,0,100\n"));
+                Click(modbus, "buttonUploadCSV");
+                screens.Said("Tags added successfully");
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Assert.Equal("little", (string)tag("Temp")["data_type"]["wordorder"]);
+
+                screens.On<Modbus_Tag_MF>(edit =>
+                {
+                    Set(edit, "textBoxSlaveDataRegisterAddress", "104");
+                    Click(edit, "buttonAddTag");
+                    screens.Said("Tag Flow added.");
+                    edit.Close();
+                });
+                Select(source, 1, "Flow");
+                Click(modbus, "buttonEditTag");
+                Assert.Equal(104, (int)tag("Flow")["register_address"]);
+
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Select(source, 1, "Temp");
+                Click(modbus, "buttonDeleteTag");
+                screens.Said("Tag Temp deleted.");
+                Assert.Null(tag("Temp"));
+
+                Assert.True(Ui.Pump(() => source.Items.Count == 1));
+                Select(source, 1, "Flow");
+                Click(modbus, "buttonAdd");
+                Find<CheckBox>(modbus, "checkBoxWriteDiff").Checked = true;
+                screens.On<Modbus_AddWriteDiff_MF>(diff =>
+                {
+                    Set(diff, "comboBoxValueTag", "Flow", "textBoxStart_Step", "1", "textBoxEnd_Step", "5");
+                    Click(diff, "buttonSave");
+                    screens.Said("Modbus tag details saved!");
+                    diff.Close();
+                });
+                ClickLabel(modbus, "labelEdit_Click");
+                Set(modbus, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Pumps2", "comboBoxSequenceumber", "Flow", "textBoxSequenceNumber", "1",
+                    "comboBoxStepNumber", "Flow", "textBoxStepNumber", "2");
+                Click(modbus, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(modbus, "labelFrequnecy").ForeColor);
+                Set(modbus, "textBoxFrequency", "5");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                modbus.Close();
+            });
+            New("Modbus", "MB1");
+            screens.Check();
+            JObject saved = Stored("Batch-Pumps2");
+            Assert.Equal("GW1", (string)saved["group"]["gateways"][0]["comm_name"]);
+            Assert.Equal("Flow", (string)saved["group"]["gateways"][0]["slaves"][0]["data"][0]["name"]);
+            Assert.Equal(5, (int)saved["group"]["gateways"][0]["slaves"][0]["writeDiff"]["end_step"]);
+            Assert.DoesNotContain(screens.Closed, c => c.Contains("given key"));
+        }
+
+        [Fact]
+        public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
+        {
+            Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                ListView tags = Find<ListView>(plc, "listviewTagInfoList");
+                screens.OpenFile(Csv("name, datatype, address, mode\nN7_0,int,N7:0,r\nB3_0,bool,B3:0/0,r+w\n"));
+                Click(plc, "buttonUploadCSV");
+                Assert.True(Ui.Pump(() => tags.Items.Count == 2));
+                Click(plc, "buttonAddAll");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labelTableType").ForeColor);
+                Set(plc, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "ML", "textBoxFrequency", "5");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "ML1");
+            screens.Check();
+            JObject saved = Stored("Archive-ML");
+            Assert.Equal("MICROLOGIX", (string)saved["dstype"]);
+            Assert.Equal(new[] { "N7:0", "B3:0/0" }, saved["conf"]["columninfo"].Select(c => (string)c["address"]));
+
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(plc, "listViewUpdatedTagInfoList").Items.Count == 2 && Find<TextBox>(plc, "textBoxFrequency").Text == "5"));
+                Set(plc, "textBoxFrequency", "15");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            Edit("Archive-ML");
+            screens.Check();
+            Assert.Equal(15, (int)Saved("Archive-ML")["trigger_data"]["interval"]);
+            Delete("Archive-ML", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void AnAbbModbusDataSourceOfADeviceTypeIsSavedEditedAndDeleted()
+        {
+            JObject gateway = new JObject { ["gateway_name"] = "ABB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
+            Connector("ABB1", "ABB-Modbus", "ABB-Modbus", gateway);
+            store.Collection("modbus_abb_devices").Add(JObject.Parse(@"{ 'device_name': 'Drive', 'tags': [ { 'name': 'Speed', 'register_address': 10, 'datatype': 'int16', 'endian': 'big',
+                'byteswap': 'big', 'size': 1, 'function_call': 3, 'm_c': 1, 'signal_Min': 0, 'signal_Max': 10, 'Measuring_Min': 0, 'Measuring_Max': 100,
+                'm_t1': 'none', 'm_o': 'none', 'm_t2': 'none', 'm_o2': 'none', 'mode': 'r' } ] }"));
+            store.Save();
+            screens.On<Modbus_ABB_datasource>(modbus =>
+            {
+                ComboBox devices = Find<ComboBox>(modbus, "comboBoxDeviceName");
+                Assert.True(Ui.Pump(() => devices.Items.Contains("Drive")));
+                devices.SelectedItem = "Drive";
+                Assert.True(Ui.Pump(() => Find<ListView>(modbus, "listViewSourceTagList").Items.Count == 1));
+                Click(modbus, "buttonAddAll");
+                Set(modbus, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Drives", "textBoxDeviceName", "D1", "textBoxStart_address", "0");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                modbus.Close();
+            });
+            New("ABB-Modbus", "ABB1");
+            screens.Check();
+            Assert.Equal("ABB-Modbus", (string)Stored("Archive-Drives")["dstype"]);
+
+            screens.On<Modbus_ABB_datasource>(modbus =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(modbus, "listViewUpdatedTagList").Items.Count == 1 && Find<TextBox>(modbus, "textBoxFrequency").Text == "5"));
+                Set(modbus, "textBoxFrequency", "30");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                modbus.Close();
+            });
+            Edit("Archive-Drives");
+            screens.Check();
+            Assert.Equal(30, (int)Saved("Archive-Drives")["trigger_data"]["interval"]);
+            Delete("Archive-Drives", "Collection Deleted successfully");
         }
     }
 }

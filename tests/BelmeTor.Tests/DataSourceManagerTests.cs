@@ -37,8 +37,20 @@ namespace BelmeTor.Tests
         }
     }
 
-    [CollectionDefinition("ui", DisableParallelization = true)]
+    [CollectionDefinition("ui", DisableParallelization = true), AsTheProgramRuns]
     public class UiCollection : ICollectionFixture<StandIn> { }
+
+    /// <summary>
+    /// Each test of the collection runs on the Windows Forms synchronization context, as the program does (its first form
+    /// installs it; under xunit's own context none would, and the forms' awaits would go on on other threads), and
+    /// leaves nothing behind for the next (Ui.Reset).
+    /// </summary>
+    public class AsTheProgramRunsAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo methodUnderTest) => SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
+        public override void After(MethodInfo methodUnderTest) => Ui.Reset();
+    }
 
     [Collection("ui")]
     public class DataSourceManagerTests

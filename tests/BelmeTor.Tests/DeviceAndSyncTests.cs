@@ -299,7 +299,7 @@ namespace BelmeTor.Tests
 
             MouseClick(tree, Node(tree, "GW_A").Nodes[0], MouseButtons.Right);
             Menu(screen, "deleteDeviceConfiguationToolStripMenuItem");
-            Assert.True(Ui.Pump(() => store.Find("smart_devices", "device_name", "Valve7") == null && driver.Closed.Any(t => t.Contains("Device deleted"))));
+            Assert.True(Ui.Pump(() => store.Find("smart_devices", "device_name", "Valve7") == null && driver.Closed.Any(t => t.Contains("Device deleted"))), string.Join("\n", driver.Closed));
 
             driver.Path = export;
             MouseClick(tree, Node(tree, "GW_B"), MouseButtons.Right);

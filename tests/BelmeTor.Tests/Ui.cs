@@ -54,6 +54,26 @@ namespace BelmeTor.Tests
             closer.Start();
         }
 
+        /// <summary>
+        /// What one test leaves to the next goes: the closer, the records, every open form (disposed, so no closing
+        /// handler asks anything), the login and the wizard's state.
+        /// </summary>
+        public static void Reset()
+        {
+            closer?.Dispose();
+            closer = null;
+            Closed.Clear();
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                if (form.InvokeRequired)
+                    form.BeginInvoke((Action)form.Dispose);
+                else
+                    form.Dispose();
+            Common.LOGGED_IN = false;
+            CommonFunctions.ReinitializeVariables();
+            CommonVariables.IS_EDIT_MODE_ON = false;
+            CommonVariables.ACTION_COMPLETED = true;
+        }
+
         /// <summary>The form's caption and every string it holds in its fields and controls.</summary>
         public static string Texts(Form form)
         {
