@@ -174,71 +174,33 @@ namespace BelmeTor
             if (DBRequest.ContainsKey("filters"))
                 filter.LoadConfig(JObject.FromObject(DBRequest["filters"]).ToObject<Dictionary<string, object>>());
             filter.ShowDialog();
-            AddColumns(filter.GetAdditionalColumns());
+            ChosenColumns.Add(listViewUpdatedColumnInfoList, filter.GetAdditionalColumns(), GroupingDelete);
             DBRequest["filters"] = filter.FILTERS_CONFIG;
         }
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            AddColumns(listViewSourceColumnInfoList.SelectedItems);
+            ChosenColumns.Add(listViewUpdatedColumnInfoList, listViewSourceColumnInfoList.SelectedItems, GroupingDelete);
         }
 
         private void buttonAddAll_Click(object sender, EventArgs e)
         {
-            AddColumns(listViewSourceColumnInfoList.Items);
-        }
-
-        /// <summary>A column already chosen (by name) is not added again; adding one back cancels its removal.</summary>
-        void AddColumns(System.Collections.IEnumerable items)
-        {
-            foreach (ListViewItem item in items)
-            {
-                bool found = false;
-                foreach (ListViewItem chosen in listViewUpdatedColumnInfoList.Items)
-                    found |= chosen.Text == item.Text;
-                if (!found)
-                {
-                    listViewUpdatedColumnInfoList.Items.Add((ListViewItem)item.Clone());
-                    GroupingDelete.Remove(item.Text);
-                }
-            }
+            ChosenColumns.Add(listViewUpdatedColumnInfoList, listViewSourceColumnInfoList.Items, GroupingDelete);
         }
 
         private void buttonRemove_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in new List<ListViewItem>(System.Linq.Enumerable.Cast<ListViewItem>(listViewUpdatedColumnInfoList.SelectedItems)))
-            {
-                GroupingDelete.Add(item.Text);
-                listViewUpdatedColumnInfoList.Items.Remove(item);
-            }
+            ChosenColumns.Remove(listViewUpdatedColumnInfoList, listViewUpdatedColumnInfoList.SelectedItems, GroupingDelete);
         }
 
         private void buttonRemoveAll_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
-                GroupingDelete.Add(item.Text);
-            listViewUpdatedColumnInfoList.Items.Clear();
+            ChosenColumns.Remove(listViewUpdatedColumnInfoList, listViewUpdatedColumnInfoList.Items, GroupingDelete);
         }
 
-        /// <summary>
-        /// The chosen type and property, and the format "date time" from the patterns before " > ", go to the
-        /// selected columns (a format needs both a date and a time, else it is "none").
-        /// </summary>
         private void buttonUpdateColumnDetails_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in listViewUpdatedColumnInfoList.SelectedItems)
-            {
-                if (comboBoxColumnDataType.SelectedIndex >= 0)
-                    item.SubItems[1].Text = comboBoxColumnDataType.SelectedItem.ToString();
-                if (comboBoxColumnProperty.SelectedIndex >= 0)
-                    item.SubItems[2].Text = comboBoxColumnProperty.SelectedItem.ToString();
-                if (comboBoxDateFormat.SelectedIndex >= 0 && comboBoxTimeFormat.SelectedIndex >= 0)
-                    item.SubItems[3].Text = comboBoxDateFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0] + " " + comboBoxTimeFormat.SelectedItem.ToString().Split(new[] { " > " }, StringSplitOptions.None)[0];
-                else
-                    item.SubItems[3].Text = "none";
-                GroupingUpdate.RemoveAll(update => update["name"] == item.Text);
-                GroupingUpdate.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
-            }
+            ChosenColumns.SetDetails(listViewUpdatedColumnInfoList, comboBoxColumnDataType, comboBoxColumnProperty, comboBoxDateFormat, comboBoxTimeFormat, GroupingUpdate);
         }
 
         /// <summary>
@@ -252,19 +214,8 @@ namespace BelmeTor
             labelClientIP.ForeColor = textBoxClientIP.Text == "" ? Color.Red : Color.Black;
             if (comboBoxMedatataType.SelectedIndex == -1 || textBoxFrequency.Text == "" || textBoxClientIP.Text == "")
                 return;
-            List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
-            int sort = 0;
-            foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
-            {
-                ColumnDetails.Add(new Dictionary<string, string> { ["name"] = item.SubItems[0].Text, ["type"] = item.SubItems[1].Text, ["property"] = item.SubItems[2].Text, ["format"] = item.SubItems[3].Text });
-                if (item.SubItems[2].Text == "sort")
-                    sort++;
-            }
-            if (sort == 0)
-                MessageBox.Show("There must be atleast one sort column present in list.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            else if (sort > 1)
-                MessageBox.Show("There are " + sort + " sort columns in list, that must be only one", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            if (sort != 1)
+            List<Dictionary<string, string>> ColumnDetails = ChosenColumns.WithOneSort(listViewUpdatedColumnInfoList);
+            if (ColumnDetails == null)
                 return;
             buttonSave.Enabled = false;
             if (ds.ExportRequest.ContainsKey("dstype") && ds.ExportRequest["dstype"].ToString() == "SCADAvantage")
@@ -281,28 +232,7 @@ namespace BelmeTor
                 DBRequest["old_collection"] = collection;
             DBRequest["groupingupdate"] = GroupingUpdate;
             DBRequest["groupingdelete"] = GroupingDelete;
-            try
-            {
-                var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(JsonConvert.SerializeObject(DBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
-                string output = JsonConvert.DeserializeObject<string>(await response.Content.ReadAsStringAsync());
-                if (output == "SUCCESS")
-                {
-                    ds.LoadDataSources();
-                    MessageBox.Show("Metadata added in MongoDB. You can import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else if (output == "EXIST")
-                    MessageBox.Show("Metadata already in MongoDB. You cannot import the data now!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                else if (output == "UPDATED")
-                {
-                    DBRequest["old_collection"] = collection;
-                    ds.LoadDataSources();
-                    MessageBox.Show("Metadata updated in MongoDB!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            await ChosenColumns.Save(TargetURL, DBRequest, ds, collection);
             buttonSave.Enabled = true;
         }
     }
