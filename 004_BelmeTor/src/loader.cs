@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -14,10 +13,9 @@ namespace BelmeTor
         {
             InitializeComponent();
             // Under Mono a form on a worker thread shares the X connection with the UI thread, whose waits for X events
-            // (scrolling, painting) then hang: there the box is not shown from a worker, a pool thread that holds no window
-            // of its own (ShowDialog refuses a disabled form, and the workers' catch ends their run).
-            Enabled = !(Type.GetType("Mono.Runtime") != null && Thread.CurrentThread.IsThreadPoolThread
-                && !Application.OpenForms.Cast<Form>().Any(f => f.IsHandleCreated && !f.InvokeRequired));
+            // (scrolling, painting) then hang: there the box is not shown from a worker, a pool thread that runs no
+            // message loop (ShowDialog refuses a disabled form, and the workers' catch ends their run).
+            Enabled = !(Type.GetType("Mono.Runtime") != null && Thread.CurrentThread.IsThreadPoolThread && !Application.MessageLoop);
         }
     }
 }
