@@ -198,6 +198,11 @@ namespace OPCClassicClient
             {
                 // Each attempt waits 10 seconds first, including the first one.
                 Thread.Sleep(10000);
+                // An explicit DisconnectServer ends the loop without connecting.
+                if (this.isDisConnected)
+                {
+                    return;
+                }
                 try
                 {
                     try
@@ -293,11 +298,14 @@ namespace OPCClassicClient
         public override bool DisconnectServer()
         {
             bool isDisConnectedSucceed = true;
+            // Set before disconnecting so that the reconnect loop stops retrying.
+            this.isDisConnected = true;
             if (this.OPCServer.IsConnected)
             {
                 try
                 {
                     this.OPCServer.Disconnect();
+                    this.IsConnected = false;
                 }
                 catch (Exception e)
                 {

@@ -120,6 +120,21 @@ public class RestApiTests
     }
 
     [Fact]
+    public void DeleteSubscriptionLeavesTheSameNamedSubscriptionOfAnotherPair()
+    {
+        service.AddPair("SameNameA", host + ".OpcSim.DA.1");
+        service.AddPair("SameNameB", host + ".OpcSim.DA.2");
+        service.AddItems("SameNameA", "SameLine", new[] { "Simulation.Random" });
+        service.AddItems("SameNameB", "SameLine", new[] { "Simulation.Random" });
+        Assert.NotNull(service.WaitForMessage("SameLine", m => (string)m["data"]["ServerName"] == host + ".OpcSim.DA.2"));
+
+        Assert.Equal("true", service.Post(ServiceFixture.Rest + "DeleteSubscription", "{\"RedundantServerName\":\"SameNameA\",\"SubscriptionName\":\"SameLine\"}"));
+        Thread.Sleep(1500);
+
+        Assert.NotNull(service.WaitForMessage("SameLine", m => (string)m["data"]["ServerName"] == host + ".OpcSim.DA.2", 3));
+    }
+
+    [Fact]
     public void DisconnectServerEndsBrowsingOfThePair()
     {
         service.AddPair("DisconnectPair", host + ".OpcSim.DA.1");

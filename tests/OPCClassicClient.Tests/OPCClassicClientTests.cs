@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using DataContractDefinition;
+using MonitorNodeDefinition;
 using OPCClassicClient;
+using OpcNetApi.Simulation;
 using Xunit;
 
 // 017's client of one OPC server, found through the server list of this machine (stubs/OpcNetApi).
@@ -67,5 +69,24 @@ public class OPCClassicClientTests
         {
             client.DisconnectServer("");
         }
+    }
+
+    [Fact]
+    public void DisconnectedAlarmClientIsNotReconnectedWhenItsServerReturns()
+    {
+        Assert.True(client.ConnectServer(host + ".OpcSim.AE.1", host, "Pair"));
+        var events = new List<EventNode>();
+        client.OPCClient.OPCAERaised += e => { lock (events) events.Add(e); };
+        client.AddItems("", "AlarmLog", 1000, new List<string> { "Message" }, "", "");
+
+        // The shutdown starts the ten-second reconnect loop; the pair is disconnected meanwhile.
+        SimulatedHost.AeServer.Stop();
+        client.DisconnectAll();
+        SimulatedHost.AeServer.Start();
+        Thread.Sleep(11000);
+
+        SimulatedHost.AeServer.Raise(new Opc.Ae.EventNotification { SourceID = "Test.Source", Message = "after disconnect" });
+        Thread.Sleep(300);
+        lock (events) Assert.Empty(events);
     }
 }

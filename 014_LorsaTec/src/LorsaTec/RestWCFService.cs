@@ -326,7 +326,7 @@ namespace LorsaTec
                     }
                     _DicFirsttagwithsubscription[monitorNode.SubscriptionName] = monitorNode.FirstBoolTag;
                     _DicSecondtagwithsubscription[monitorNode.SubscriptionName] = monitorNode.SecondBoolTag;
-                    DicSubcriptionIntervalMapping[monitorNode.SubscriptionName] = monitorNode.SubscriptionInterval;
+                    DicSubcriptionIntervalMapping[serverdef.RedundancyPairName + "." + monitorNode.SubscriptionName] = monitorNode.SubscriptionInterval;
 
                     OPCItem opcitem = new OPCItem();
                     opcitem.itemPath = monitorNode.ItemName;
@@ -368,7 +368,7 @@ namespace LorsaTec
                         lstitems.Add(secondtag);
                     }
                     Console.WriteLine("adding " + subsciptionkey + " " + System.DateTime.Now.ToString("HH:mm:ss.fff"));
-                    _OPCRedundancyAdaptor.AddItems(serverdef.RedundancyPairName, subsciptionkey, DicSubcriptionIntervalMapping[subsciptionkey], lstitems, firsttag, secondtag);
+                    _OPCRedundancyAdaptor.AddItems(serverdef.RedundancyPairName, subsciptionkey, DicSubcriptionIntervalMapping[serverdef.RedundancyPairName + "." + subsciptionkey], lstitems, firsttag, secondtag);
                     System.Threading.Thread.Sleep(20);
                     Console.WriteLine("Completed " + subsciptionkey + " " + System.DateTime.Now.ToString("HH:mm:ss.fff"));
                 }
@@ -536,7 +536,7 @@ namespace LorsaTec
             _Logger.Info("Calling Update Value Format");
             UpdateOPCItemsValueFormat(opcitems.redundancyPairName, opcitems.Items, opcitems.FirstBoolTag, opcitems.SecondBoolTag, opcitems.Condition, opcitems.SubscriptionName);
             _Logger.Info("Update Value Format completed");
-            DicSubcriptionIntervalMapping[opcitems.SubscriptionName] =  opcitems.subscriptionInterval ;
+            DicSubcriptionIntervalMapping[opcitems.redundancyPairName + "." + opcitems.SubscriptionName] =  opcitems.subscriptionInterval ;
             if (!string.IsNullOrWhiteSpace(opcitems.FirstBoolTag))
             {
                 OPCItem opcitem = new OPCItem();
@@ -608,9 +608,9 @@ namespace LorsaTec
           
             bool result = _OPCRedundancyAdaptor.DeleteSubscription(deleteSubscription.RedundantServerName, deleteSubscription.SubscriptionName);
 
-            if (DicSubcriptionIntervalMapping.ContainsKey(deleteSubscription.SubscriptionName))
+            if (DicSubcriptionIntervalMapping.ContainsKey(deleteSubscription.RedundantServerName + "." + deleteSubscription.SubscriptionName))
             {
-                DicSubcriptionIntervalMapping.Remove(deleteSubscription.SubscriptionName);
+                DicSubcriptionIntervalMapping.Remove(deleteSubscription.RedundantServerName + "." + deleteSubscription.SubscriptionName);
             }
 
             Dictionary<string, OPCItem> DicRedundancytag = new Dictionary<string, OPCItem>();
@@ -1343,7 +1343,7 @@ namespace LorsaTec
                                     try
                                     {
                                         Dictionary<string, object> dt = DicSubscriptionvalues[module];
-                                        int SubscriptionInterval = DicSubcriptionIntervalMapping[module];
+                                        int SubscriptionInterval = DicSubcriptionIntervalMapping[RedundancyPairName + "." + module];
 
                                         switch (SubscriptionInterval)
                                         {
