@@ -319,9 +319,9 @@ namespace MongoDBDriver
               // and falls back to the current UTC time.
               var tstampval = data[timestampkey];
               timestamp = Convert.ToDateTime(data[timestampkey]);
-              // The stored date is rebuilt at whole-second precision and marked as local time, so
-              // 10:15:30.750 becomes 10:15:30 local before the conversion to UTC.
-              timestamp = new DateTime(timestamp.Year, timestamp.Month, timestamp.Day, timestamp.Hour, timestamp.Minute, timestamp.Second, DateTimeKind.Local);
+              // The stored date is rebuilt at whole-second precision, keeping its kind, so
+              // 10:15:30.750 becomes 10:15:30 before the conversion to UTC (a date without a kind counts as local).
+              timestamp = new DateTime(timestamp.Year, timestamp.Month, timestamp.Day, timestamp.Hour, timestamp.Minute, timestamp.Second, timestamp.Kind);
               timestamp = timestamp.ToUniversalTime();
             }
           }

@@ -55,6 +55,25 @@ public class MongDBServiceTests : IDisposable
     }
 
     [Fact]
+    public void ReadValue_serves_a_stored_date_at_its_instant_in_a_zone_away_from_UTC()
+    {
+        var stamp = new DateTime(2024, 5, 1, 5, 0, 0, DateTimeKind.Utc);
+        db.GetCollection<BsonDocument>("Line3").InsertOne(new BsonDocument { { "Line3_TIMESTAMP_EP", 1 }, { "Temp", 1.5 }, { "Line3_TIMESTAMP", stamp } });
+        service.GetMetaDataTest(new List<string> { "Line3" }, "", false);
+        service.BrowseTags("Line3", "Line3_TIMESTAMP_EP");
+        string tz = Environment.GetEnvironmentVariable("TZ");
+        // Mono takes the local zone from TZ when its cache is cleared
+        Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            service.ReadValue("Line3.Temp", out _, out DateTime ts);
+            Assert.Equal(stamp, ts);
+        }
+        finally { Environment.SetEnvironmentVariable("TZ", tz); TimeZoneInfo.ClearCachedData(); }
+    }
+
+    [Fact]
     public void GetmetaData_keeps_OPCUAServer_exports_with_their_typed_columns_and_UpdateData_raises_no_change_for_them()
     {
         BsonDocument Column(string name, string type) => type == null ? new BsonDocument("name", name) : new BsonDocument { { "name", name }, { "type", type } };
