@@ -201,9 +201,9 @@ namespace BelmeTor
         /// 
         async private void ConfigureDeviceDetails_Load(object sender, EventArgs e)
         {
-            // Fills the device type list without awaiting it. When the server's device_type is
-            // assigned to SelectedItem below, that value may not be in Items yet.
-            load_device_type();
+            // Fills the device type list first, so that the server's device_type assigned to
+            // SelectedItem below is in Items.
+            await load_device_type();
             // "update" edits an existing device: name and type are locked, and the saved rows come
             // from update_device_configuration instead of being read through connect.
             if (mode == "update")
@@ -327,7 +327,7 @@ namespace BelmeTor
             }
         }
 
-        async private void load_device_type()
+        async private Task load_device_type()
         {
             try
             {

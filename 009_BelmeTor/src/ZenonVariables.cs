@@ -557,6 +557,8 @@ namespace BelmeTor
                 }
                 textBoxCollectionName.Text = "";
                 comboBoxMedatataType.Enabled = true;
+                equimentModelName = null;
+                ZenonRequest.Remove("equimentmodelname");
             }
         }
 

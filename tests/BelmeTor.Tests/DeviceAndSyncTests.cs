@@ -4,8 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -276,6 +278,84 @@ namespace BelmeTor.Tests
             JObject pump = store.Find("smart_devices", "device_name", "Pump1");
             Assert.Equal(new object[] { "GW_SMART", "3" }, new object[] { (string)pump["gateway_name"], (string)pump["slave_id"] });
             Assert.True(Ui.Pump(() => Node(tree, "GW_SMART")?.Nodes.Cast<TreeNode>().Any(n => n.Text == "Pump1") == true));
+        }
+
+        /// <summary>
+        /// Passes what it is sent on to the stand-in, the device-type list a second late (as a busy platform may
+        /// answer it); returns its address.
+        /// </summary>
+        string LateDeviceTypes(HttpListener listener)
+        {
+            string url = "http://127.0.0.1:" + Ui.FreePort();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    Task.Run(() =>
+                    {
+                        if (context.Request.Url.AbsolutePath.EndsWith("/device_type/"))
+                            Thread.Sleep(1000);
+                        HttpWebRequest request = WebRequest.CreateHttp(standIn.Url + context.Request.Url.PathAndQuery);
+                        request.Method = context.Request.HttpMethod;
+                        request.Headers["Authorization"] = context.Request.Headers["Authorization"];
+                        if (context.Request.HasEntityBody)
+                            using (Stream body = request.GetRequestStream())
+                                context.Request.InputStream.CopyTo(body);
+                        HttpWebResponse response;
+                        try { response = (HttpWebResponse)request.GetResponse(); }
+                        catch (WebException ex) { response = (HttpWebResponse)ex.Response; }
+                        using (response)
+                        {
+                            context.Response.StatusCode = (int)response.StatusCode;
+                            response.GetResponseStream().CopyTo(context.Response.OutputStream);
+                        }
+                        context.Response.Close();
+                    });
+                }
+            });
+            return url;
+        }
+
+        [Fact]
+        public void AReopenedDeviceShowsItsTypeWhenTheTypeListComesLateAndARowIsWrittenBack()
+        {
+            Gateway("GW_EDIT");
+            store.Collection("device_templates").Add(new JObject { ["device_type"] = "GateType", ["rows"] = new JArray(new JObject { ["sr_no"] = "0", ["parameter"] = "Open", ["component"] = "InputBox", ["absoluteaddress"] = "20", ["current_value"] = "0", ["min"] = "0", ["max"] = "1" }), ["map"] = new JObject() });
+            store.Collection("smart_devices").Add(new JObject { ["gateway_name"] = "GW_EDIT", ["device_name"] = "Gate1", ["device_type"] = "GateType", ["slave_id"] = 4, ["registers"] = new JObject { ["20"] = 0 } });
+            Open("buttonDeviceManagement");
+            DeviceManagement screen = home.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Menu(screen, "smartConfigurationToolStripMenuItem");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_EDIT")?.Nodes.Count == 1));
+
+            string smart = ConfigureDeviceDetails.SmartTargetURL, type = null;
+            using (HttpListener late = new HttpListener())
+                try
+                {
+                    ConfigureDeviceDetails.SmartTargetURL = LateDeviceTypes(late) + new Uri(smart).AbsolutePath;
+                    driver.On<ConfigureDeviceDetails>(form =>
+                    {
+                        Panel row = null;
+                        Assert.True(Ui.Pump(() => (row = Find<Panel>(form, "panelTable").Controls.OfType<Panel>().FirstOrDefault(p => p.Name == "Open")) != null));
+                        Find<TextBox>(row, "InputBox").Text = "1";
+                        Click(row, "Save");
+                        Ui.Pump(() => (string)store.Find("smart_devices", "device_name", "Gate1")["registers"]["20"] == "1");
+                        type = Find<ComboBox>(form, "devicetypecomboBox1").Text;
+                        form.Close();
+                    });
+                    MouseClick(tree, Node(tree, "GW_EDIT").Nodes[0], MouseButtons.Right);
+                    Menu(screen, "editConfiguationToolStripMenuItem");
+                }
+                finally
+                {
+                    ConfigureDeviceDetails.SmartTargetURL = smart;
+                }
+            Assert.Null(driver.Error);
+            Assert.Equal("GateType", type);
+            Assert.Equal("1", (string)store.Find("smart_devices", "device_name", "Gate1")["registers"]["20"]);
         }
 
         [Fact]
