@@ -1288,6 +1288,7 @@ namespace BelmeTor
                             METADATA = JsonConvert.DeserializeObject<Dictionary<string, object>>(_metadata);
 
                             CommonVariables.SELETCED_CONNECTOR_TYPE = connection["connector_type"].ToString().ToLower();
+                            CommonVariables.SELETCED_CONNECTOR_NAME = name;
 
                             if (CommonVariables.HISTORICAL_CONNECTOR_LIST.Contains(connection["connector_type"]
                                 .ToString()

@@ -561,7 +561,7 @@ namespace BelmeTor
                                     // The result of the collector's SaveConfiguration call is
                                     // ignored. The service is restarted whether it returned true,
                                     // false or failed.
-                                    result = Convert.ToBoolean(Encoding.ASCII.GetString(webClient.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/SaveConfiguration", "POST", new byte[0])));
+                                    result = Convert.ToBoolean(Encoding.ASCII.GetString(webClient.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/SaveConfiguration", "POST", Encoding.UTF8.GetBytes("{}"))));
                                 }
                                 catch
                                 {
@@ -632,7 +632,7 @@ namespace BelmeTor
                                     webClient.Headers["Content-type"] = "application/json";
                                     try
                                     {
-                                        result = Convert.ToBoolean(Encoding.ASCII.GetString(webClient.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/SaveConfiguration", "POST", new byte[0])));
+                                        result = Convert.ToBoolean(Encoding.ASCII.GetString(webClient.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/SaveConfiguration", "POST", Encoding.UTF8.GetBytes("{}"))));
                                     }
                                     catch
                                     {

@@ -1061,10 +1061,10 @@ namespace BelmeTor
                 // B) If topic or payload matches, continue to add node under treeViewColumns
                 if (showTopic)
                 {
-                    // Topics starting with "spBv1/0/" (any case) are parsed as Sparkplug B before
+                    // Topics starting with "spBv1.0/" (any case) are parsed as Sparkplug B before
                     // the JSON and text checks. The parsed dictionary becomes the child nodes, and
                     // its JSON serialisation is the value.
-                    if (topic.StartsWith("spBv1/0/", StringComparison.OrdinalIgnoreCase))
+                    if (topic.StartsWith("spBv1.0/", StringComparison.OrdinalIgnoreCase))
                     {
                         var sparkplugDict = SparkplugBHelper.ParseSparkplugBPayload(p);
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
@@ -74,6 +75,16 @@ namespace BelmeTor
             node.Checked = state == 1;
             foreach (TreeNode child in node.Nodes)
                 SetState(child, state);
+        }
+
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            // A node with no check state yet shows no box, so its +/- would lie where the box is looked for: expanding
+            // gives it and its children the unchecked box first.
+            foreach (TreeNode node in new[] { e.Node }.Concat(e.Node.Nodes.Cast<TreeNode>()))
+                if (node.StateImageIndex < 0)
+                    node.StateImageIndex = 0;
         }
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)

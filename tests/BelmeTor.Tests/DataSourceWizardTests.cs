@@ -248,6 +248,9 @@ namespace BelmeTor.Tests
                 Assert.Equal(1, store.Collection("metadata").Count(m => (string)m["collection"] == "Archive-opc-line9"));
                 Assert.Contains("Archive-opc-line9", store.Collection("opc_client_configurations").Last()["collections"].Select(c => (string)c));
                 Assert.Contains(dialogs.Closed, text => text.Contains("Update Datasource"));
+                // It stays with its connector: the reloaded tree shows it under DA1 again.
+                Assert.Equal("DA1", (string)saved["connection_name"]);
+                Assert.True(Ui.Pump(() => Node(tree, "Archive-opc-line9 - 70") is TreeNode reloaded && reloaded != node && reloaded.Parent.Text == "DA1 (OPC-DA-NEW)"));
             }
             home.Close();
         }
@@ -344,24 +347,24 @@ namespace BelmeTor.Tests
                     payload.Metrics.Add(new Payload.Types.Metric { Name = "Temperature", Datatype = 10, DoubleValue = 21.5 });
                     string file = Path.Combine(Path.GetTempPath(), "belmetor-sparkplug-" + port + ".bin");
                     File.WriteAllBytes(file, payload.ToByteArray());
-                    Publish(port, "spBv1/0/Plant/DDATA/Line1", "-f " + file);
+                    Publish(port, "spBv1.0/Plant/DDATA/Line1", "-f " + file);
                     Publish(port, "plant/line1", "-m {\\\"speed\\\":3}");
 
                     screen = new TC_MQTT();
-                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "", ["SelectedTopics"] = new JArray("spBv1/0/#") };
+                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "", ["SelectedTopics"] = new JArray("spBv1.0/#") };
                     screen.Show();
                     TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
                     TreeNode metric = null;
                     Assert.True(Ui.Pump(() => (metric = FindNode(topics.Nodes, n => n.Text.StartsWith("Temperature"))) != null));
-                    Assert.Equal("127.0.0.1/spBv1/0/Plant/DDATA/Line1/Temperature: 21.5", metric.FullPath);
+                    Assert.Equal("127.0.0.1/spBv1.0/Plant/DDATA/Line1/Temperature: 21.5", metric.FullPath);
                     Ui.Pump(() => false, 1000);
                     Assert.Null(FindNode(topics.Nodes, n => n.Text.StartsWith("plant")));
 
                     topics.ToggleNode(metric);
                     Ui.Field<Button>(screen, "button2").PerformClick();
                     Assert.True(screen.IsDisposed);
-                    Assert.Equal("number", CommonVariables.SELECTED_TAGS["spBv1/0/Plant/DDATA/Line1/Temperature"]["type"]);
-                    Assert.Contains("spBv1/0/Plant/DDATA/Line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+                    Assert.Equal("number", CommonVariables.SELECTED_TAGS["spBv1.0/Plant/DDATA/Line1/Temperature"]["type"]);
+                    Assert.Contains("spBv1.0/Plant/DDATA/Line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
                 }
                 finally
                 {
