@@ -236,6 +236,7 @@ namespace BelmeTor.Tests
             Open("buttonDeviceManagement");
             DeviceManagement screen = home.deviceManagement;
             TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_SMART") != null));
             driver.Path = Sheet("PumpType",
                 new[] { "sr_no", "parameter", "component", "absoluteaddress", "current_value", "min", "max", "write_mode", "byte", "label" },
                 new[] { "0", "Relays", "InputBox", "400", "773", "0", "65535", "Bit", "L", "1" },
@@ -328,6 +329,7 @@ namespace BelmeTor.Tests
             Open("buttonDeviceManagement");
             DeviceManagement screen = home.deviceManagement;
             TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_EDIT") != null));
             Menu(screen, "smartConfigurationToolStripMenuItem");
             Assert.True(Ui.Pump(() => Node(tree, "GW_EDIT")?.Nodes.Count == 1));
 
@@ -368,6 +370,7 @@ namespace BelmeTor.Tests
             Open("buttonDeviceManagement");
             DeviceManagement screen = home.deviceManagement;
             TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_A") != null));
             Menu(screen, "smartConfigurationToolStripMenuItem");
             Assert.True(Ui.Pump(() => Node(tree, "GW_A")?.Nodes.Count == 1));
 
