@@ -40,7 +40,7 @@ public class MongDBServiceTests : IDisposable
         var changes = new Dictionary<string, Dictionary<string, object>>();
         service.UpdateCollectionChanged += (c, d) => { lock (changes) changes[c] = d; };
 
-        Task.Run(() => service.UpdateData());
+        new Thread(service.UpdateData) { IsBackground = true }.Start();
         Assert.True(SpinWait.SpinUntil(() => { lock (changes) return changes.Count == 2; }, 10000));
 
         Assert.Equal(20.5, changes["Line1"]["Temp"]);
@@ -92,7 +92,7 @@ public class MongDBServiceTests : IDisposable
         Assert.Equal(new[] { "Level:number", "Mode:string" }, def.LstMonitorNode.Select(m => m.ItemName + ":" + m.Type));
         bool changed = false;
         service.UpdateCollectionChanged += (c, d) => changed = true;
-        Task.Run(() => service.UpdateData());
+        new Thread(service.UpdateData) { IsBackground = true }.Start();
         object value = null;
         Assert.True(SpinWait.SpinUntil(() => { service.ReadValue("Tank.Level", out value, out _); return value != null; }, 10000));
         Assert.Equal(7.5, value);
