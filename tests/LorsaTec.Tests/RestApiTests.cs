@@ -203,13 +203,10 @@ public class RestApiTests
         service.AddPair("AlarmPair", host + ".OpcSim.AE.1");
         Assert.Equal("true", service.AddItems("AlarmPair", "AlarmLog", new[] { "Message" }));
 
-        // The subscription may still be on its way on a slow machine: raise again until the event arrives.
-        JObject alarm = null;
-        for (int i = 0; i < 15 && alarm == null; i++)
-        {
-            SimulatedHost.AeServer.Raise(new Opc.Ae.EventNotification { SourceID = "Test.Tank9", NewState = 7, ActiveTime = DateTime.Now, Time = DateTime.Now, ConditionName = "Level.Low", SubConditionName = "LO", Message = "Tank9 level low", Severity = 300, EventType = Opc.Ae.EventType.Condition });
-            alarm = service.WaitForMessage("AlarmLog", m => (string)m["data"]["SourceID"] == "Test.Tank9", 2);
-        }
+        SimulatedHost.AeServer.Raise(new Opc.Ae.EventNotification { SourceID = "Test.Tank9", NewState = 7, ActiveTime = DateTime.Now, Time = DateTime.Now, ConditionName = "Level.Low", SubConditionName = "LO", Message = "Tank9 level low", Severity = 300, EventType = Opc.Ae.EventType.Condition });
+
+        // Raise publishes the event on this thread, so it can reach the test's consumer before the wait begins.
+        JObject alarm = service.WaitForMessage("AlarmLog", m => (string)m["data"]["SourceID"] == "Test.Tank9", 15, true);
         Assert.NotNull(alarm);
         Assert.Equal("Tank9 level low", (string)alarm["data"]["Message"]);
         Assert.Equal("LevelLow", (string)alarm["data"]["ConditionName"]);

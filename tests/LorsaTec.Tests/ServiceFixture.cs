@@ -79,12 +79,12 @@ public class ServiceFixture : IDisposable
         }
     }
 
-    /// <summary>The first message of the collection (after now) that satisfies the condition, within the wait.</summary>
-    public JObject WaitForMessage(string collection, Func<JObject, bool> condition = null, int seconds = 15)
+    /// <summary>The first message of the collection (after now, or any so far with received) that satisfies the condition, within the wait.</summary>
+    public JObject WaitForMessage(string collection, Func<JObject, bool> condition = null, int seconds = 15, bool received = false)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         int seen;
-        lock (messages) seen = messages.Count;
+        lock (messages) seen = received ? 0 : messages.Count;
         while (DateTime.Now < end)
         {
             lock (messages)
