@@ -29,6 +29,9 @@ namespace BelmeTor.Tests
             Service.Store.Collection("metadata").Add(new JObject { ["id"] = "42", ["collection"] = "tags", ["connection_name"] = "Line1", ["columns"] = new JArray("a", "b") });
             Service.Start();
             Ui.Setting("WebApplicationURL", Url);
+            // Mono's file dialogs fall back to the desktop when the folder they remember (~/.mono/mwf_config) is gone;
+            // with no desktop either their Open only says so and never takes the file.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
         }
 
         public void Dispose()
