@@ -339,16 +339,18 @@ namespace RedundancyServerConfigurationTool
 
                             }
 
-                            // The children are added as the same tree objects, not copies, so
-                            // setting Isadded, SubscriptionName and SubscriptionInterval here also
-                            // changes the nodes shown in the tree. Only one level of children is
+                            // The children are added as copies, so each tab keeps its own
+                            // subscription name and interval. Only one level of children is
                             // walked, so deeper folders add nothing.
                             foreach (var item in opcitems.Children)
                             {
-                                if (!subInfo.OpcItemsCollection.Contains(item))
+                                if (!subInfo.OpcItemsCollection.Any(i => i.ItemPath == item.ItemPath && i.RedundancyServerName == subInfo.RedundantServer.Name))
                                 {
                                     var opcItem = new OPCTag();
-                                    opcItem = item;
+                                    opcItem.Name = item.Name;
+                                    opcItem.ItemPath = item.ItemPath;
+                                    opcItem.OpcItem = item.OpcItem;
+                                    opcItem.Type = item.Type;
                                     opcItem.Isadded = false;
                                     opcItem.RedundancyServerName = subInfo.RedundantServer.Name;
                                     opcItem.SubscriptionName = subInfo.SubscriptionName;
