@@ -2561,8 +2561,13 @@ namespace BelmeTor
                 logoutRequest["username"] = common.USERNAME;
                 logoutRequest["type"] = "BelmeTor";
                 string content = JsonConvert.SerializeObject(logoutRequest, Newtonsoft.Json.Formatting.Indented);
-                var loginResponse = await httpClient.PostAsync((PlatformURL + "/api/ana/v1/users/logout/"),
-                                               new StringContent(content, Encoding.UTF8, "application/json"));
+                try
+                {
+                    var loginResponse = await httpClient.PostAsync((PlatformURL + "/api/ana/v1/users/logout/"),
+                                                   new StringContent(content, Encoding.UTF8, "application/json"));
+                }
+                catch (Exception)
+                { }
                 //Displaying the login panel
                 panelLogin.Show();
                 panel1.Enabled = true;
