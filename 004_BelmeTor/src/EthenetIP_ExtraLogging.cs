@@ -187,12 +187,12 @@ namespace BelmeTor
         {
             // Hiding on close stops the last tooltip from staying on screen after the list is
             // gone.
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxstep_tag_name);
         }
 
         private void comboBoxlog_tag_name_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxlog_tag_name);
         }
 
         private void comboBoxlog_tag_name_DrawItem(object sender, DrawItemEventArgs e)
