@@ -221,7 +221,10 @@ namespace BelmeTor
             comboBoxCollectionName.Enabled = false;
             // The list's frequency column is treated as whole hours, so the unit is forced to
             // Hours and the value converts back unchanged. A non-integer cell throws here.
-            this.numericUpDownFrequncy.Value = int.Parse(inx.SubItems[3].Text);            
+            int frequency = int.Parse(inx.SubItems[3].Text);
+            if (frequency > this.numericUpDownFrequncy.Maximum)
+                this.numericUpDownFrequncy.Maximum = frequency;
+            this.numericUpDownFrequncy.Value = frequency;
             this.comboBoxFrequecyType.SelectedItem = "Hours";
             this.textBoxAttemps.Text = inx.SubItems[4].Text;
             this.textBoxBackupDir.Text = inx.SubItems[5].Text;
