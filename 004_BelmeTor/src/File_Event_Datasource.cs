@@ -380,6 +380,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                this.buttonSave.Enabled = true;
                 MessageBox.Show("Function : Save Metadata \nTask : Save File Event Datasource\nError: " + ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
