@@ -59,8 +59,8 @@ namespace BelmeTor
             
             //initialize BackgroundWorker
             bw.WorkerSupportsCancellation = true;
-            // The worker only hosts the modal loader window. DoWork never checks
-            // CancellationPending, so the run ends only when the loader is closed.
+            // The worker only hosts the modal loader window, so the run ends only when the loader
+            // is closed. A loader shown after CancelAsync closes at once.
             bw.DoWork += new System.ComponentModel.DoWorkEventHandler(bw_DoWork);
         }
 
@@ -71,9 +71,18 @@ namespace BelmeTor
                 // A new loader is created on each run because a form that has been closed is
                 // disposed and cannot be shown again.
                 loader = new loader();//LOAD CLASS LOADER
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };//Close at once if already cancelled
                 loader.ShowDialog();//Show loader
             }
             catch { }
+        }
+
+        //Close loader on the thread that owns it
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke((MethodInvoker)(() => l.Close()));
         }
 
         //Frequncy Point Place
@@ -129,7 +138,7 @@ namespace BelmeTor
                     List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);//Deserialize response
                     
                     //Close Loader
-                    this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));
+                    closeLoader();
                     bw.CancelAsync();
                     // An empty list from the service is reported to the user. Each row keeps the
                     // order name, type, property, format, sample; the other handlers read cells by
@@ -157,7 +166,7 @@ namespace BelmeTor
             }
             catch (Exception e)
             {
-                this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));//Close loader
+                closeLoader();//Close loader
                 bw.CancelAsync();
                 MessageBox.Show(e.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);//Display Error
             }
@@ -427,7 +436,7 @@ namespace BelmeTor
                         HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(requestString, System.Text.Encoding.UTF8, "application/json"));//Response
                         string responseString = await response.Content.ReadAsStringAsync();//Response
                         string output = JsonConvert.DeserializeObject<string>(responseString);//Deserialize response
-                        this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));//Close Loader
+                        closeLoader();//Close Loader
                         bw.CancelAsync();
                         //Response Handle
                         if (output == "SUCCESS")
@@ -495,8 +504,9 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
-                this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
+                buttonSave.Enabled = true;
                 MessageBox.Show("Function :- Create/UPdate Metadata \nError :- " + ex.Message, "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);//Create/Update Error
             }
         }
@@ -645,7 +655,7 @@ namespace BelmeTor
                     string requestString = JsonConvert.SerializeObject(Excel_FileRequest, Formatting.Indented);//Json Serailzation for Excel meta Data
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-excel-sheets/", new StringContent(requestString, System.Text.Encoding.UTF8, "application/json"));//Response
                     string responseString = await response.Content.ReadAsStringAsync();//Response
-                    this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));//Close Loader
+                    closeLoader();//Close Loader
                     bw.CancelAsync();
                     List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);//Deserialize
                     if (table_list.Count > 0)//Show Data
@@ -665,7 +675,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
-                this.Invoke((MethodInvoker)(() => { if (!loader.IsDisposed) loader.Close(); }));//Close Loader
+                closeLoader();//Close Loader
                 bw.CancelAsync();
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);//Display Error
             }
