@@ -35,7 +35,7 @@ namespace BelmeTor
         File_Excel_DataSource ds = null;
         public string OperationType = "";
         public System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
-        loader loader = new loader();
+        volatile loader loader = new loader();
         /// <summary>
         /// Shared by every instance of this dialog, so repeated opens reuse one client instead of
         /// creating sockets per form.
@@ -74,6 +74,7 @@ namespace BelmeTor
                 // A fresh loader per run, because a closed loader is disposed and cannot be shown
                 // again.
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch
@@ -161,7 +162,7 @@ namespace BelmeTor
                 if (!bw.IsBusy)
                     bw.RunWorkerAsync();
                 // Blocks the UI thread for a second so the worker can open the loader before the
-                // request starts; the Invoke-based close below needs the loader to exist.
+                // request starts.
                 Thread.Sleep(1000);
                 String content = JsonConvert.SerializeObject(Request, Formatting.Indented);
                 var requestContent = new StringContent(content, Encoding.UTF8, "application/json");
@@ -170,10 +171,11 @@ namespace BelmeTor
                 // Expects a JSON array of objects each with a "name" key; a missing key throws and
                 // is reported by the catch below.
                 var column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
-                // The loader is closed through Invoke rather than directly; the IsDisposed check
-                // skips a loader that is already gone.
-                this.Invoke((MethodInvoker)(() => { if (!this.loader.IsDisposed) this.loader.Close(); }));
+                // The loader is closed on its own thread; one not shown yet closes itself when
+                // shown, because the worker is cancelled first.
                 bw.CancelAsync();
+                var shownLoader = this.loader;
+                if (shownLoader.IsHandleCreated) shownLoader.BeginInvoke((MethodInvoker)(() => { if (!shownLoader.IsDisposed) shownLoader.Close(); }));
 
                 // An empty array is treated as the spreadsheet not being found.
                 if (column_list.Count > 0)
@@ -197,8 +199,9 @@ namespace BelmeTor
             {
                 // The loader is closed on failure too, or it would stay on screen with the form
                 // behind it.
-                this.Invoke((MethodInvoker)(() => { if (!this.loader.IsDisposed) this.loader.Close(); }));
                 bw.CancelAsync();
+                var failedLoader = this.loader;
+                if (failedLoader.IsHandleCreated) failedLoader.BeginInvoke((MethodInvoker)(() => { if (!failedLoader.IsDisposed) failedLoader.Close(); }));
                 MessageBox.Show(ex.Message, BelmeTor.BRAND_NAME_REG, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
