@@ -159,22 +159,34 @@ namespace BelmeTor
 
         /// <summary>
         /// Runs on the worker thread. ShowDialog blocks here until the loader is closed, which the
-        /// save handler does through Invoke.
+        /// save handler requests on the loader's own thread.
         /// </summary>
         public void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
         }
 
+        /// <summary>
+        /// Closes the current loader on its own thread. A loader not yet shown closes itself when
+        /// shown, because the worker is cancelled first.
+        /// </summary>
+        private void closeLoader()
+        {
+            loader current = loader;
+            if (!current.IsDisposed && current.Visible)
+                current.BeginInvoke(new MethodInvoker(() => current.Close()));
+        }
+
         private void textBoxFrequency_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits, '.' and control keys such as Backspace get through. The value is later
-            // read with int.Parse, so text containing '.' reaches int.Parse as it is.
+            // read as a whole number, so save refuses text containing '.'.
             if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
             {
                 e.Handled = true;
@@ -220,10 +232,9 @@ namespace BelmeTor
             {
                 TargetURL = targetUrl();
               
-                // The test is on the TableName field, not on the TableNames parameter. The field
-                // is cleared when no table is selected and is overwritten below from each returned
-                // conf.
-                if (TableName != "")
+                // The test is on the TableNames parameter. The TableName field is cleared when no
+                // table is selected and is overwritten below from each conf of a non-"UPDATE" fetch.
+                if (TableNames != "")
                 {
                     // The request dictionary is shared with save. This key is overwritten there by
                     // the collection list.
@@ -240,16 +251,24 @@ namespace BelmeTor
                             // When several metadata entries come back, DataSourceID, TableName and
                             // CollectionName keep the last entry's values. Add and Add All stamp
                             // new rows with those values.
-                            DataSourceID = metadata["id"].ToString();
+                            string dataSourceId = metadata["id"].ToString();
                             JObject conf = JObject.Parse(metadata["conf"].ToString());
                             // Older confs store the table under "table" rather than "db_table".
                             // Either key is accepted.
+                            string tableName;
                             if (conf.ContainsKey("db_table"))
-                                TableName = conf["db_table"].ToString();
+                                tableName = conf["db_table"].ToString();
                             else
-                                TableName = conf["table"].ToString();
+                                tableName = conf["table"].ToString();
 
-                            CollectionName = conf["collection"].ToString();
+                            string collectionName = conf["collection"].ToString();
+                            // "UPDATE" fetches leave the fields used by Add and Add All alone.
+                            if (operationType != "UPDATE")
+                            {
+                                DataSourceID = dataSourceId;
+                                TableName = tableName;
+                                CollectionName = collectionName;
+                            }
 
                             foreach (var columnInfo in conf["columninfo"])
                             {
@@ -274,8 +293,8 @@ namespace BelmeTor
                                 // The key and first cell are "<table>_<column>", so the same
                                 // column name from two tables stays separate. For example, table
                                 // t1 and column v give "t1_v".
-                                ListViewItem lstitem = new ListViewItem(new string[] {TableName+"_"+ item.SubItems[0].Text, item.SubItems[0].Text,item.SubItems[1].Text,item.SubItems[2].Text,item.SubItems[3].Text,DataSourceID,CollectionName });
-                                lstitem.Name = TableName + "_" + item.SubItems[0].Text;
+                                ListViewItem lstitem = new ListViewItem(new string[] {tableName+"_"+ item.SubItems[0].Text, item.SubItems[0].Text,item.SubItems[1].Text,item.SubItems[2].Text,item.SubItems[3].Text,dataSourceId,collectionName });
+                                lstitem.Name = tableName + "_" + item.SubItems[0].Text;
                                 // The key check stops repeated fetches from adding the same column
                                 // twice.
                                 if(!lstgroupListView.Items.ContainsKey(lstitem.Text))
@@ -306,6 +325,8 @@ namespace BelmeTor
         /// </summary>
         public async void metadata()
         {
+            try
+            {
             operationTypes = "UPDATE";
             TargetURL = targetUrl();
             GroupingRequest["OperationType"] = operationTypes;
@@ -342,11 +363,11 @@ namespace BelmeTor
                 comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
                 Dictionary<string,object> conf = JsonConvert.DeserializeObject<Dictionary<string, object>>(metadata["conf"].ToString());
                 textBoxCollectionName.Text = conf["collection"].ToString();
-                // Both pickers take the same parsed instant, converted to UTC. The save path takes
+                // Both pickers take the same parsed value as stored. The save path takes
                 // the date from one picker and the time from the other, so together they rebuild
-                // that instant.
-                DatePicker.Value = DateTime.Parse(metadata["startdatetime"].ToString()).ToUniversalTime();
-                TimePicker.Value = DateTime.Parse(metadata["startdatetime"].ToString()).ToUniversalTime();
+                // that value.
+                DatePicker.Value = DateTime.Parse(metadata["startdatetime"].ToString());
+                TimePicker.Value = DateTime.Parse(metadata["startdatetime"].ToString());
                 // Keeps the name the metadata was stored under. The connector can then find the
                 // old record even if the collection name changes.
                 GroupingRequest["old_collection"] =conf["collection"].ToString();
@@ -393,6 +414,11 @@ namespace BelmeTor
                     item.Name = ColumnName;
                     listViewUpdatedColumnInfoList.Items.Add(item);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // In update mode the type, collection name and start time are locked. Only columns,
             // the interval settings and the client address can change.
@@ -580,7 +606,12 @@ namespace BelmeTor
                 }
                 // Integer division: a frequency of 15 gives 7, so tolerance 7 passes and 8 is
                 // rejected. With the checkbox set, neither field is parsed here.
-                if (!checkBoxDataInInterval.Checked && int.Parse(Tolerance) > int.Parse(Frequency) / 2)
+                int toleranceValue = 0, frequencyValue = 0, intervalValue;
+                if (!int.TryParse(textBoxInterval.Text, out intervalValue) || (!checkBoxDataInInterval.Checked && (!int.TryParse(Tolerance, out toleranceValue) || !int.TryParse(Frequency, out frequencyValue))))
+                {
+                    MessageBox.Show("Frequency, tolerance and interval must be whole numbers", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else if (!checkBoxDataInInterval.Checked && toleranceValue > frequencyValue / 2)
                 {
                     MessageBox.Show("Tolerance must be less than half of frequency", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -606,7 +637,7 @@ namespace BelmeTor
                     if (cnt == 1 && collectioncnt > 0)
                     {
                         // Save stays disabled while the request is in flight. It is enabled again
-                        // only after a reply is handled, not in the exception path.
+                        // once the request ends, whether a reply is handled or it fails.
                         buttonSave.Enabled = false;
                         List<Dictionary<string, object>> ColumnDetails = new List<Dictionary<string, object>>();
                         List<string> tablelist = new List<string>();
@@ -693,14 +724,9 @@ namespace BelmeTor
                             var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(json, Encoding.UTF8, "application/json"));
                             var responseString = await response.Content.ReadAsStringAsync();
                             // The loader may already be closed or disposed, so it is checked
-                            // before Close. Invoke runs the close on this form's thread.
-                            this.Invoke(new MethodInvoker(() =>
-                            {
-                                //Close the loading UI if it is not closed
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-                            }));
+                            // before Close. The close runs on the loader's own thread.
                             bw.CancelAsync();
+                            closeLoader();
                             // The connector replies with a JSON string: "SUCCESS", "EXIST" or
                             // "UPDATED". Any other value shows no message.
                             string output = JsonConvert.DeserializeObject<String>(responseString);
@@ -726,14 +752,11 @@ namespace BelmeTor
                         }
                         catch (Exception e_60010)
                         {
-                            this.Invoke(new MethodInvoker(() =>
-                            {
-                                //Close the loading UI if it is not closed
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-                            }));
+                            //Close the loading UI if it is not closed
                             bw.CancelAsync();
+                            closeLoader();
                             MessageBox.Show(e_60010.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            buttonSave.Enabled = true;
                         }
                     }
                     else
@@ -800,7 +823,7 @@ namespace BelmeTor
                 {
                     foreach (ListViewItem item1 in this.listViewUpdatedColumnInfoList.Items)
                     {
-                        if (item.Text == item1.Text)
+                        if (TableName + "_" + item.Text == item1.Text)
                         {
                             isPresent = true;
                             break;
@@ -856,7 +879,7 @@ namespace BelmeTor
             {
                 foreach (ListViewItem updateditem in this.listViewUpdatedColumnInfoList.Items)
                 {
-                    if (item.Text == updateditem.Text)
+                    if (TableName + "_" + item.Text == updateditem.Text)
                     {
                         isPresent = true;
                         break;
@@ -938,6 +961,7 @@ namespace BelmeTor
                                         {
                                             listViewUpdatedColumnInfoList.Items.RemoveAt(i);
                                             hasFilters = true;
+                                            break;
                                         }
                                         else
                                         {
@@ -946,6 +970,8 @@ namespace BelmeTor
                                         }
                                     }
                                 }
+                                if (hasFilters)
+                                    break;
                             }
                         }
                         // Rows without filters, or without a matching map entry, are removed
