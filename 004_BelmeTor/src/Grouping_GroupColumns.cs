@@ -232,7 +232,10 @@ namespace BelmeTor
             foreach (DataGridViewRow ROW in this.dataGridViewGroup.SelectedRows)
             {
 
-                d.removeGroupColumnFromList(ROW.Cells[0].Value.ToString());
+                if (ROW.IsNewRow)
+                    continue;
+                if (ROW.Cells[0].Value != null)
+                    d.removeGroupColumnFromList(ROW.Cells[0].Value.ToString());
                 this.dataGridViewGroup.Rows.RemoveAt(ROW.Index);
             }
         }
@@ -241,10 +244,9 @@ namespace BelmeTor
         {
             if (dataGridViewGroup.RowCount > 0)
             {
-                // The stored groups are cleared before rebuilding. If validation stops partway,
-                // only the rows before the failing one stay saved.
-                d.groupItemDict.Clear();
+                // The stored groups are replaced only after every row passes validation.
                 bool FormatValidation = true;
+                List<Dictionary<string, dynamic>> pendingRows = new List<Dictionary<string, dynamic>>();
                 for (int i = 0; i < dataGridViewGroup.Rows.Count; i++)
                 {
                     // Rows with no name are skipped, and this includes the new-row placeholder.
@@ -275,13 +277,18 @@ namespace BelmeTor
                             valuecolumns[d.DataSourceList[(dataGridViewGroup.Columns[k].HeaderText).ToString()].ToString()] = dataGridViewGroup.Rows[i].Cells[k].EditedFormattedValue.ToString();
                         }
                         row["map"] = valuecolumns;
-                        d.addGroupColumnInList(row);
+                        pendingRows.Add(row);
 
                     }
 
                 }
                 if (FormatValidation)
+                {
+                    d.groupItemDict.Clear();
+                    foreach (var pendingRow in pendingRows)
+                        d.addGroupColumnInList(pendingRow);
                     MessageBox.Show("Group by Infromation saved successfully.", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
                 else
                     MessageBox.Show("Please Select All values", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
