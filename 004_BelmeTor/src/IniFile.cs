@@ -67,7 +67,11 @@ namespace BelmeTor
                 if (charsReturned < size - 2)
                 {
                     // The final '\0' is left out, so the split yields no trailing empty name. An
-                    // empty section gives one empty string.
+                    // empty section gives no names.
+                    if (charsReturned == 0)
+                    {
+                        return new string[0];
+                    }
                     string data =
                         Encoding.ASCII.GetString(bytes, 0,
                         charsReturned - (charsReturned > 0 ? 1 : 0));
