@@ -152,6 +152,7 @@ namespace BelmeTor
                     if (responseString["success"].ToString().ToLower() == "true")
                     {
                         treeViewColumns.Nodes.Clear();
+                        checkedNodes.Clear();
                         // Each tag name is a path split on backslashes. The first segment becomes
                         // a root node and add_node builds the rest. For example,
                         // "Line1\Motor\Speed" gives root Line1, child Motor and leaf Speed.
@@ -214,7 +215,12 @@ namespace BelmeTor
                             }
                         }
                     }
-                    else MessageBox.Show("Not able to connect MQTT Server", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    else
+                    {
+                        this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                        bw.CancelAsync();
+                        MessageBox.Show("Not able to connect MQTT Server", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
             }
             catch (Exception ex)
@@ -362,6 +368,7 @@ namespace BelmeTor
                         else format = "none";
 
                         ListViewItem item = new ListViewItem(new[] { name, type, property, format,address });
+                        item.Name = name;
                         item.Font = new Font("Ebrima", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
                         // Rows are matched by their text, which is the column name. The row is
                         // replaced in place so its position in the list stays the same.
@@ -512,6 +519,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                buttonSave.Enabled = true;
                 MessageBox.Show("Function : Save Metadata \nTask : Save tags of MQTT \nError: " + ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
