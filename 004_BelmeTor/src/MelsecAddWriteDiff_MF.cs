@@ -109,10 +109,24 @@ namespace BelmeTor
 			}
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary["val_tag"] = comboBoxValueTag.Text;
-			// Parse throws FormatException on non-numeric input; only emptiness is checked above.
-			dictionary["scaling"] = double.Parse(textBoxScaling.Text);
-			dictionary["start_step"] = int.Parse(textBoxStart_Step.Text);
-			dictionary["end_step"] = int.Parse(textBoxEnd_Step.Text);
+			// Non-numeric scaling or step input is flagged on its label and the save is abandoned.
+			double scaling;
+			int startStep;
+			int endStep;
+			bool scalingOk = double.TryParse(textBoxScaling.Text, out scaling);
+			bool startOk = int.TryParse(textBoxStart_Step.Text, out startStep);
+			bool endOk = int.TryParse(textBoxEnd_Step.Text, out endStep);
+			if (!scalingOk || !startOk || !endOk)
+			{
+				labelValueTag.ForeColor = Color.Black;
+				labelScaling.ForeColor = scalingOk ? Color.Black : Color.Red;
+				labelStart_Step.ForeColor = startOk ? Color.Black : Color.Red;
+				labelEnd_Step.ForeColor = endOk ? Color.Black : Color.Red;
+				return;
+			}
+			dictionary["scaling"] = scaling;
+			dictionary["start_step"] = startStep;
+			dictionary["end_step"] = endStep;
 			dictionary["write_tag"] = textBoxWriteTag.Text;
 			dictionary["acknowledge_bit"] = comboBoxAcknowledgeBit.Text;
 			// Saving overwrites any previous writeDiff entry on the owning MelsecTags_MF; nothing
