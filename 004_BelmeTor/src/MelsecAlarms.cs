@@ -160,6 +160,8 @@ namespace BelmeTor
             if (listViewAlarmList.SelectedItems.Count == 0)
                 return;
 
+            try
+            {
             //get selected items values
             string projectname = MelsecRequest["projectname"].ToString();
             string index = listViewAlarmList.SelectedItems[0].SubItems[5].Text;
@@ -186,6 +188,11 @@ namespace BelmeTor
             else
             {
                 MessageBox.Show("Unable to Delete Alarm", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Reloads even when the delete failed, so the list always matches the backend.
@@ -271,6 +278,8 @@ namespace BelmeTor
             //change dict to json
             string content = JsonConvert.SerializeObject(MelsecRequest, Formatting.Indented);
 
+            try
+            {
             HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/melsec-alarm-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
 
             // getting response content (list) from the rest api
@@ -292,6 +301,11 @@ namespace BelmeTor
             }
             else
                 MessageBox.Show("Problem in creating metadata in MongoDB!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         
