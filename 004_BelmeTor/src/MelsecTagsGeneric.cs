@@ -487,6 +487,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                buttonSave.Enabled = true;
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
