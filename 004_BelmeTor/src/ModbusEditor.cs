@@ -373,7 +373,7 @@ namespace BelmeTor
 
         /// <summary>
         /// Sends the new polling interval for the selected slave. The service answers with the
-        /// whole group, and that answer replaces GROUPINFO.
+        /// whole group, and a successful answer naming the same group replaces GROUPINFO.
         /// </summary>
         private async void buttonUpdateSlave_Click(object sender, EventArgs e)
         {
@@ -391,12 +391,13 @@ namespace BelmeTor
                 HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/edit-slave-in-group/", new StringContent(serializedSlaveEditor, Encoding.UTF8, "application/json"));
                 string responseString = await response.Content.ReadAsStringAsync();
 
-                GROUPINFO = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                Dictionary<string, object> updatedGroup = response.IsSuccessStatusCode ? JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString) : null;
 
-                // The reply is treated as a success only when it names the same group. Either way,
-                // PageLoad then re-reads the refreshed GROUPINFO.
-                if (GROUPINFO["name"].ToString() == textBoxGroupName.Text)
+                // The reply is treated as a success only when it names the same group, and only
+                // then does it replace GROUPINFO. Either way, PageLoad then re-reads GROUPINFO.
+                if (updatedGroup != null && updatedGroup.ContainsKey("name") && Convert.ToString(updatedGroup["name"]) == textBoxGroupName.Text)
                 {
+                    GROUPINFO = updatedGroup;
                     MessageBox.Show("Slave has been updated", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
@@ -476,10 +477,13 @@ namespace BelmeTor
 
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/edit-tag-in-group/", new StringContent(serializedSlaveEditor, Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();
-                    GROUPINFO = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                    Dictionary<string, object> updatedGroup = response.IsSuccessStatusCode ? JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString) : null;
 
-                    if (GROUPINFO["name"].ToString() == textBoxGroupName.Text)
+                    if (updatedGroup != null && updatedGroup.ContainsKey("name") && Convert.ToString(updatedGroup["name"]) == textBoxGroupName.Text)
+                    {
+                        GROUPINFO = updatedGroup;
                         MessageBox.Show("Tag has been updated.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
                 else
                 {
