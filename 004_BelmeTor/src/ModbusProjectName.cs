@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BelmeTor
@@ -106,9 +107,25 @@ namespace BelmeTor
         public async void modbusdata(IDictionary<string, string> Request)
         {
             string content = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
-            HttpResponseMessage response = await Client.PostAsync(TargetURL + "/modbus-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            var index = JsonConvert.DeserializeObject<int>(responseString);
+            int index;
+            try
+            {
+                HttpResponseMessage response = await Client.PostAsync(TargetURL + "/modbus-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                index = response.IsSuccessStatusCode ? JsonConvert.DeserializeObject<int>(responseString) : -1;
+            }
+            catch (HttpRequestException)
+            {
+                index = -1;
+            }
+            catch (TaskCanceledException)
+            {
+                index = -1;
+            }
+            catch (JsonException)
+            {
+                index = -1;
+            }
             if (index > 0)
                 MessageBox.Show("Modbus connection details saved!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else if (index == 0)
