@@ -85,6 +85,7 @@ namespace BelmeTor
                     // The posted URL is BelmeTor.TARGETURL + "/modbus/add-edit-del-slave/".
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + @"/add-edit-del-slave/", content);
                     string responseString = await response.Content.ReadAsStringAsync();
+                    response.EnsureSuccessStatusCode();
 
                     MessageBox.Show("Slave " + strSlaveName + " added.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
