@@ -563,6 +563,8 @@ namespace BelmeTor
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
+                try
+                {
                 var tag_details = new List<Dictionary<string, object>>();
                 // The rows are rebuilt into typed values. Integer and float parsing uses the
                 // current culture, and a cell that fails to parse throws before anything is
@@ -638,6 +640,11 @@ namespace BelmeTor
                 // The caller's device list is reloaded after every save attempt, whether it
                 // succeeded or failed.
                 ds.load_devices();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
             }
         }
