@@ -140,14 +140,21 @@ namespace BelmeTor
             }
 
             string jsonObj = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
-            // Runs on the shared static client; a failed request surfaces as an exception inside
-            // an async void method, so it propagates to the UI thread's unhandled exception
-            // handler rather than to buttonSave_Click.
-            var response = await Client.PostAsync(TargetURL + "/modbus-connection/", new StringContent(jsonObj, System.Text.Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            // The reply body must be a bare JSON integer: above 0 means saved, 0 means the
-            // connection already exists, and a negative value means the backend could not connect.
-            int index = JsonConvert.DeserializeObject<int>(responseString);
+            // Runs on the shared static client; a failed request or an unreadable reply is
+            // reported as a failed connection.
+            int index;
+            try
+            {
+                var response = await Client.PostAsync(TargetURL + "/modbus-connection/", new StringContent(jsonObj, System.Text.Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                // The reply body must be a bare JSON integer: above 0 means saved, 0 means the
+                // connection already exists, and a negative value means the backend could not connect.
+                index = JsonConvert.DeserializeObject<int>(responseString);
+            }
+            catch (Exception)
+            {
+                index = -1;
+            }
             if (index > 0)
             {
                 if (Request.ContainsKey("OperationType"))
