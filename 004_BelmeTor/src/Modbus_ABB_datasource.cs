@@ -122,7 +122,7 @@ namespace BelmeTor
 
         /// <summary>
         /// Only digits, '.' and control keys such as backspace can be typed. On save the interval
-        /// still goes through int.Parse, so the text must hold a whole number.
+        /// must still parse as an int, so the text must hold a whole number.
         /// </summary>
         private void textBoxFrequency_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -159,6 +159,8 @@ namespace BelmeTor
         public async void metadata(Dictionary<string, object> ModbusRequest)
         {
             List<Dictionary<string, object>> metadata_list = new List<Dictionary<string, object>>();
+            try
+            {
             var content = JsonConvert.SerializeObject(ModbusRequest, Formatting.Indented);
             var response = await httpClient.PostAsync(TargetURL + "/get-metadata/",
                                            new StringContent(content, Encoding.UTF8, "application/json"));
@@ -177,7 +179,7 @@ namespace BelmeTor
                     // Collection is stored as "<type>-<name>", the same shape the Collection
                     // property builds. Piece 0 goes back to the type combo and piece 1 to the name
                     // box.
-                    string[] collection = metadata["coll"].ToString().Split('-');
+                    string[] collection = metadata["coll"].ToString().Split(new char[] { '-' }, 2);
                     comboBoxMedatataType.SelectedItem = collection[0].ToString();
                     textBoxCollectionName.Text = collection[1].ToString();
                     // gateway_name is read back on save as the "p" (project) field, so it must be
@@ -319,6 +321,11 @@ namespace BelmeTor
                     }
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         
 
@@ -329,11 +336,11 @@ namespace BelmeTor
         private void buttonUpdateColumnDetails_Click(object sender, EventArgs e)
         {
             string name, stype, property, datatype, mode;
-            // The scale columns are parsed with ',' as the decimal mark and '.' as the group mark.
-            // So "1,5" reads as 1.5, while "1.5" reads as 15.
+            // The scale columns are parsed with the current culture's decimal and group marks,
+            // the same marks used on save and when the values are shown in the list.
             CultureInfo customCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-            customCulture.NumberFormat.NumberDecimalSeparator = ",";
-            customCulture.NumberFormat.NumberGroupSeparator = ".";
+            customCulture.NumberFormat.NumberDecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            customCulture.NumberFormat.NumberGroupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
             List<Dictionary<string, object>> TAGS = new List<Dictionary<string, object>>();
             if (listViewUpdatedTagList.SelectedItems.Count > 0)
             {
@@ -545,7 +552,7 @@ namespace BelmeTor
             else
             {
                 // On save, numbers are parsed with the user's current culture. Editing in
-                // buttonUpdateColumnDetails_Click uses the fixed ',' decimal culture instead.
+                // buttonUpdateColumnDetails_Click uses the same decimal and group marks.
                 CultureInfo culture = CultureInfo.GetCultureInfo(CultureInfo.CurrentCulture.Name);
                 // errorLines is always 1 here, so the save branch always runs and the messages in
                 // the else branch are never shown.
@@ -630,8 +637,15 @@ namespace BelmeTor
                     {
                         trigger_data["type"] = "timed";
                         // The interval must be a whole number. A value such as "2.5", which the
-                        // key filter allows, makes int.Parse throw.
-                        trigger_data["interval"] = int.Parse(Frequency);
+                        // key filter allows, is refused with a message.
+                        int interval;
+                        if (!int.TryParse(Frequency, out interval))
+                        {
+                            MessageBox.Show("Please enter a whole number as interval", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            buttonSave.Enabled = true;
+                            return;
+                        }
+                        trigger_data["interval"] = interval;
                     }
                     else if (radioButtonTriggers.Checked)
                     {
@@ -1030,6 +1044,8 @@ namespace BelmeTor
         /// </summary>
         public async void load_devices()
         {
+            try
+            {
             var response = await httpClient.GetAsync(TargetURL + "/modbus-device-list/");
             var responseString = await response.Content.ReadAsStringAsync();
             device_list.Clear();
@@ -1048,6 +1064,11 @@ namespace BelmeTor
             if (device_operation == "edit")
             {
                 comboBoxDeviceName.SelectedItem = device_name;
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
