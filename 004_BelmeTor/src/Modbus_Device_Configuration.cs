@@ -105,8 +105,6 @@ namespace BelmeTor
 
 
 
-                string currentculture = System.Globalization.CultureInfo.CurrentCulture.Name;
-
                 // Lines are split only on ',' below. This value does not change how the file is
                 // read.
                 string csvdelimiter = "null";
@@ -172,12 +170,12 @@ namespace BelmeTor
                                         request["endian"] = readcsv[3].ToLower();
                                         request["byteswap"] = byteswap;
 
-                                        // The Turkish culture uses a comma as its decimal
+                                        // Cultures such as Turkish use a comma as their decimal
                                         // separator. Swapping the dots lets the float.Parse calls
                                         // in buttonSave_Click read the values in the current
                                         // culture: "1.5" is stored as "1,5". Other cultures keep
                                         // the text exactly as it was written.
-                                        if (currentculture == "tr-TR")
+                                        if (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
                                         {
                                             request["m_c"] = readcsv[7].ToString().Replace(".", ",");
                                             request["signal_Min"] = readcsv[8].ToString().Replace(".", ",");
@@ -228,7 +226,7 @@ namespace BelmeTor
                                             {
                                                 md = "w";
                                             }
-                                            else if (readcsv[16].ToString().ToLower() == "w+r" || readcsv[16].ToString().ToLower() == "read+write" || readcsv[16].ToString().ToLower() == "r+w" || readcsv[16].ToString().ToLower() != "write+read")
+                                            else if (readcsv[16].ToString().ToLower() == "w+r" || readcsv[16].ToString().ToLower() == "read+write" || readcsv[16].ToString().ToLower() == "r+w" || readcsv[16].ToString().ToLower() == "write+read")
                                             {
                                                 md = "r+w";
                                             }
@@ -522,15 +520,16 @@ namespace BelmeTor
                 MessageBox.Show("this Device is already present.\nPlease save with another name or edit the device details from main page.", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
+              try
+              {
                 List<Dictionary<string, Object>> tag_details = new List<Dictionary<string, Object>>();
                 foreach (ListViewItem item in listViewSourceTagList.Items)
                 {
                     Dictionary<string, Object> request = new Dictionary<string, Object>();
 
                     request["name"] = item.SubItems[1].Text;
-                    // These parses use the current culture, with no try around them. Any row whose
-                    // cell is not numeric throws out of this async void handler, and nothing is
-                    // sent.
+                    // These parses use the current culture. Any row whose cell is not numeric
+                    // throws, the error is shown, and nothing is sent.
                     request["register_address"] = int.Parse(item.SubItems[2].Text);
                     request["datatype"] = item.SubItems[3].Text;
                     request["endian"] = item.SubItems[4].Text;
@@ -614,6 +613,11 @@ namespace BelmeTor
                 // The parent's device list is reloaded after every save attempt, whether or not it
                 // succeeded.
                 ds.load_devices();
+              }
+              catch (Exception ex)
+              {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              }
             }
 
             
