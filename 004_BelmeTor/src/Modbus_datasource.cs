@@ -427,12 +427,11 @@ namespace BelmeTor
         /// </summary>
         private void buttonUpdateColumnDetails_Click(object sender, EventArgs e)
         {
-            // The scale cells are parsed with ',' as the decimal separator and '.' as the group
-            // separator, so "1.234,5" reads as 1234.5. A cell written with a '.' decimal point is
-            // read under these rules and not the current culture's.
+            // The scale cells are parsed with the current culture's decimal and group separators,
+            // the same rules the save handler uses.
             CultureInfo customCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-            customCulture.NumberFormat.NumberDecimalSeparator = ",";
-            customCulture.NumberFormat.NumberGroupSeparator = ".";
+            customCulture.NumberFormat.NumberDecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            customCulture.NumberFormat.NumberGroupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
             List<Dictionary<string, object>> temp = new List<Dictionary<string, object>>();
             if (listViewUpdatedTagList.SelectedItems.Count > 0)
             {
@@ -542,6 +541,7 @@ namespace BelmeTor
                                                               wb};
 
                     ListViewItem itList = new ListViewItem(newColumnDetails);
+                    itList.Name = n;
                     itList.Font = new Font("Ebrima", 9, FontStyle.Regular, GraphicsUnit.Point, System.Convert.ToByte(0));
                     // Rows are matched by their first cell, the tag name. The matching row is
                     // replaced at the same index, so the list order stays the same.
@@ -678,8 +678,8 @@ namespace BelmeTor
                             tag_attribute["size"] = itemRow.SubItems[8].Text;
                             tag_attribute["f"] = itemRow.SubItems[9].Text;
                             // At save time m_c and the scale cells are parsed with the current
-                            // culture. The update handler parses the scale cells with its own
-                            // ','-decimal culture.
+                            // culture. The update handler parses the scale cells with the same
+                            // separators.
                             tag_attribute["m_c"] = decimal.Parse((itemRow.SubItems[10].Text), provider);
                             List<decimal> scale = new List<decimal> { decimal.Parse((itemRow.SubItems[11].Text), provider),
                                                                     decimal.Parse((itemRow.SubItems[12].Text), provider),
@@ -726,7 +726,14 @@ namespace BelmeTor
                     {
                         trigger_details["type"] = "timed";
                         // The interval is sent as an integer number of seconds.
-                        trigger_details["interval"] = int.Parse(Frequency);
+                        int interval;
+                        if (!int.TryParse(Frequency, out interval))
+                        {
+                            MessageBox.Show("Interval must be a whole number of seconds", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            buttonSave.Enabled = true;
+                            return;
+                        }
+                        trigger_details["interval"] = interval;
                     }
                     else if (radioButtonTriggers.Checked == true)
                     {
