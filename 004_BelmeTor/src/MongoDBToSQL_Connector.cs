@@ -196,7 +196,7 @@ namespace BelmeTor
                             textBoxCollectionName.Text = TableNames;
                         // In update mode the table is added and locked so it cannot be changed.
                         // The saved column setup is then loaded into the updated list.
-                        if (operationTypes == "UPDATE")
+                        if (operationTypes == "UPDATE" && !comboBoxSQLTables.Items.Contains(TableNames))
                         {
                             comboBoxSQLTables.Items.Add(TableNames);
                             comboBoxSQLTables.SelectedItem = TableNames;
@@ -238,6 +238,8 @@ namespace BelmeTor
         /// </summary>
         public async void metadata(Dictionary<string, object> SQLDBRequest)
         {
+            try
+            {
             TargetURL = targetUrl();
             
             String content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
@@ -266,6 +268,11 @@ namespace BelmeTor
                     ListViewItem item = new ListViewItem(new string[] { name, type, property, format });
                     listViewUpdatedColumnInfoList.Items.Add(item);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
