@@ -45,6 +45,8 @@ namespace BelmeTor
         /// </summary>
         public async void metadata(Dictionary<string, object> DBRequest)
         {
+            try
+            {
             TargetURL = targetUrl();
             string postMetadata = JsonConvert.SerializeObject(DBRequest, Newtonsoft.Json.Formatting.Indented);
             var response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(postMetadata, System.Text.Encoding.UTF8, "application/json"));
@@ -74,6 +76,11 @@ namespace BelmeTor
                         }
                     }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -223,6 +230,8 @@ namespace BelmeTor
                     // The button stays disabled for the whole await so a second click cannot post
                     // twice.
                     buttonSave.Enabled = false;
+                    try
+                    {
                     List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
                     foreach (ListViewItem item in listViewSourceColumnInfoList.SelectedItems)
                     {
@@ -276,7 +285,15 @@ namespace BelmeTor
                     {
                         MessageBox.Show("Error while creating metadata!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    buttonSave.Enabled = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    finally
+                    {
+                        buttonSave.Enabled = true;
+                    }
                 }
                 else
                 {
