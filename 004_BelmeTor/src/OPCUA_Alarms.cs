@@ -241,7 +241,7 @@ namespace BelmeTor
 
                 // UPDATE, set at load when configuration already existed, sends PUT; otherwise
                 // POST creates new metadata.
-                if (OPCAlarmRequest["operation"].ToString() == "UPDATE")
+                if (OPCAlarmRequest.ContainsKey("operation") && OPCAlarmRequest["operation"].ToString() == "UPDATE")
                     Methods = HttpMethod.Put;
                 else
                     Methods = HttpMethod.Post;
