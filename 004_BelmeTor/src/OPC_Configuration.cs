@@ -42,7 +42,7 @@ namespace BelmeTor
         {
             try
             {
-                if (!(!(ProjectName == "") && !(comboBoxOPCServerName.SelectedItem.ToString() == "") && !(comboBoxPCName.Text == "") && !(comboBoxPCName2.Text != "" && comboBoxOPCServerName2.Text == "") && !(comboBoxPCName2.Text == "" && comboBoxOPCServerName2.Text != "")))
+                if (!(!(ProjectName == "") && !(Convert.ToString(comboBoxOPCServerName.SelectedItem) == "") && !(comboBoxPCName.Text == "") && !(comboBoxPCName2.Text != "" && comboBoxOPCServerName2.Text == "") && !(comboBoxPCName2.Text == "" && comboBoxOPCServerName2.Text != "")))
                 {
                     if (ProjectName == "")
                         labelProjectName.ForeColor = Color.Red;
@@ -52,7 +52,7 @@ namespace BelmeTor
                         labelPCName1.ForeColor = Color.Red;
                     else
                         labelPCName1.ForeColor = Color.Black;
-                    if (comboBoxOPCServerName.SelectedItem.ToString() == "")
+                    if (Convert.ToString(comboBoxOPCServerName.SelectedItem) == "")
                         labelOPCServer.ForeColor = Color.Red;
                     else
                         labelOPCServer.ForeColor = Color.Black;
