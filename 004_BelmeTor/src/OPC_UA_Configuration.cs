@@ -153,6 +153,7 @@ namespace BelmeTor
                         int index = Newtonsoft.Json.JsonConvert.DeserializeObject<int>(responseString_new);
                         if (index > 0)
                         {
+                            Request["old_projectname"] = ProjectName;
                             MessageBox.Show("OPC-UA details saved!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         else if (index == 0)
@@ -179,6 +180,8 @@ namespace BelmeTor
         /// </summary>
         public async void loadData(string index, string type, string operationtype, string name)
         {
+            try
+            {
             indexs = int.Parse(index);
             OperationType = operationtype;
             Request["index"] = index;
@@ -212,6 +215,11 @@ namespace BelmeTor
                 // having listed that server.
                 comboserver.SelectedItem = data["opc_servername"].ToString();
                 Request["old_projectname"] = data["projectname"].ToString();
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
