@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
@@ -107,10 +108,9 @@ namespace BelmeTor
 
                     ListViewItem items = new ListViewItem(addingNewEottRow);
                     items.Font = new Font("Ebrima", 9, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                    // FindItemWithText matches by prefix on the first column, so a tag whose name
-                    // starts with an existing column's name is treated as a duplicate and skipped.
-                    // For example, "Temp1" is not added while "Temp" is already present.
-                    ListViewItem lstViewexistItem = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString());
+                    // A tag is treated as a duplicate and skipped only when its name equals the
+                    // first-column text of an existing row.
+                    ListViewItem lstViewexistItem = listViewUpdatedTagList.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Text == listViewSourceTagList.SelectedItems[i].SubItems[1].Text.ToString());
                     if (lstViewexistItem == null)
                     {
                         listViewUpdatedTagList.Items.Add(items);
@@ -132,7 +132,7 @@ namespace BelmeTor
 
                 ListViewItem items = new ListViewItem(addingNewEottRow);
                 items.Font = new Font("Ebrima", 9, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                ListViewItem lstViewexistItem = listViewUpdatedTagList.FindItemWithText(listViewSourceTagList.Items[i].SubItems[1].Text.ToString());
+                ListViewItem lstViewexistItem = listViewUpdatedTagList.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Text == listViewSourceTagList.Items[i].SubItems[1].Text.ToString());
                 if (lstViewexistItem == null)
                 {
                     listViewUpdatedTagList.Items.Add(items);
