@@ -363,6 +363,8 @@ namespace BelmeTor
 
 
                     //saving metadata into mongodb, after that operation can perform
+                    try
+                    {
                     string json = JsonConvert.SerializeObject(OracleDBRequest, Newtonsoft.Json.Formatting.Indented);
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(json, Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();
@@ -385,7 +387,15 @@ namespace BelmeTor
                         ds.LoadDataSources();
                         MessageBox.Show("Metadata updated in MongoDB!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    buttonSave.Enabled = true;
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("Not able to connect Oracle Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    finally
+                    {
+                        buttonSave.Enabled = true;
+                    }
                 }
                 else
                 {
@@ -428,7 +438,7 @@ namespace BelmeTor
                 // Builds the collection name as type + "-" + table, for example "Batch" and "EMP"
                 // give "Batch-EMP". The save handler strips everything up to the first '-' to get
                 // the table back.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxOracleTables.SelectedItem.ToString();
+                textBoxCollectionName.Text = MetadataType + "-" + Convert.ToString(comboBoxOracleTables.SelectedItem);
             }
         }
 
@@ -540,11 +550,19 @@ namespace BelmeTor
             // already have set it before the form loads for the fetch to be skipped.
             if (operationTypes != "UPDATE")
             {
-                string json = JsonConvert.SerializeObject(OracleDBRequest, Newtonsoft.Json.Formatting.Indented);
-                //At stating, getting oracle tables, and dispalying tables in dropdown
-                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-oracle-tables/", new StringContent(json, Encoding.UTF8, "application/json"));
-                string responseString = await response.Content.ReadAsStringAsync();
-                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                List<string> table_list;
+                try
+                {
+                    string json = JsonConvert.SerializeObject(OracleDBRequest, Newtonsoft.Json.Formatting.Indented);
+                    //At stating, getting oracle tables, and dispalying tables in dropdown
+                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-oracle-tables/", new StringContent(json, Encoding.UTF8, "application/json"));
+                    string responseString = await response.Content.ReadAsStringAsync();
+                    table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                }
+                catch (Exception)
+                {
+                    table_list = new List<string>();
+                }
                 // An empty table list is reported as a connection failure, and the combo stays
                 // without items.
                 if (table_list.Count > 0)
