@@ -108,10 +108,20 @@ namespace BelmeTor
 
             string content = JsonConvert.SerializeObject(DBRequest, Newtonsoft.Json.Formatting.Indented);
 
-            var response = await httpClient.PostAsync(objScadavantage.targetUrl() + "/get-column-details/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
-            if (column_list.Count > 0)
+            List<Dictionary<string, string>> column_list = null;
+            try
+            {
+                var response = await httpClient.PostAsync(objScadavantage.targetUrl() + "/get-column-details/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
+                response.EnsureSuccessStatusCode();
+                var responseString = await response.Content.ReadAsStringAsync();
+                column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Error while fetching the column details.");
+                return;
+            }
+            if (column_list != null && column_list.Count > 0)
             {
                 foreach (var columnInfo in column_list)
                 {
@@ -266,7 +276,10 @@ namespace BelmeTor
             foreach (string item in checkedListBoxFilterValues.CheckedItems)
             {
                 List<string> arrFilterValues = item.ToString().Split(textBoxDelimiter.Text.ToCharArray()[0]).ToList();
-                arrFilterValues.RemoveRange(0, listBoxLevels.Items.Count - 1);
+                int removeCount = Math.Max(0, listBoxLevels.Items.Count - 1);
+                if (removeCount >= arrFilterValues.Count)
+                    continue;
+                arrFilterValues.RemoveRange(0, removeCount);
                 string tempValue = String.Join(textBoxDelimiter.Text, arrFilterValues);
                 if (!checkedListBoxTargetColumns.Items.Contains(tempValue))
                     checkedListBoxTargetColumns.Items.Add(tempValue);
@@ -365,6 +378,8 @@ namespace BelmeTor
         public int GetMaxLevelCount()
         {
             int maxMatchedCount = 0;
+            if (textBoxDelimiter.Text == "")
+                return maxMatchedCount;
 
             foreach (object item in checkedListBoxFilterValues.CheckedItems)
             {
@@ -545,6 +560,8 @@ namespace BelmeTor
         /// </summary>
         private void listBoxLevels_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            if (listBoxLevels.SelectedItem == null)
+                return;
             if (textBoxNewLevel.Text.Length == 0)
                 textBoxNewLevel.Text = listBoxLevels.SelectedItem.ToString();
             else
