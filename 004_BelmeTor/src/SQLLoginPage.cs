@@ -81,8 +81,10 @@ namespace BelmeTor
         {
             try
             {
-                loader = new loader();
-                loader.ShowDialog();
+                loader dialog = (loader)e.Argument;
+                dialog.Shown += (s, a) => { if (bw.CancellationPending) dialog.Close(); };
+                if (!bw.CancellationPending)
+                    dialog.ShowDialog();
             }
             catch
             {
@@ -244,10 +246,19 @@ namespace BelmeTor
 
                     if (OperationType == "UPDATE")
                     {
-                        String contentUp = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
-                        HttpResponseMessage responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
-                        String responseStringUp = await responseUp.Content.ReadAsStringAsync();
-                        int output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                        int output;
+                        try
+                        {
+                            String contentUp = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
+                            HttpResponseMessage responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
+                            String responseStringUp = await responseUp.Content.ReadAsStringAsync();
+                            output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
 
                         if (output > 0)
                         {
@@ -274,6 +285,8 @@ namespace BelmeTor
 
         public async void save_update_connector()
         {
+          try
+          {
             string content = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
             HttpResponseMessage response = await Client.PostAsync(TargetURL + "/test-sql-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
             String responseString = await response.Content.ReadAsStringAsync();
@@ -304,6 +317,11 @@ namespace BelmeTor
                 MessageBox.Show("SQL connection are already saved!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             else
                 MessageBox.Show("Not able to connect SQL Server", "status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          }
+          catch (Exception ex)
+          {
+            MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          }
         }
 
         public async void loadData(string index, string type, string operationtype, string name)
@@ -419,7 +437,10 @@ namespace BelmeTor
         public void findServer(bool flag)
         {
             if (!bw.IsBusy)
-                bw.RunWorkerAsync();
+            {
+                loader = new loader();
+                bw.RunWorkerAsync(loader);
+            }
 
             System.Threading.Thread.Sleep(1000);
             
@@ -434,8 +455,7 @@ namespace BelmeTor
                 }
                 this.Invoke((MethodInvoker)delegate
                 {
-                    if(!loader.IsDisposed)
-                        loader.Close();
+                    closeLoader();
                 });
                 bw.CancelAsync();
             }
@@ -443,10 +463,25 @@ namespace BelmeTor
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    if (!loader.IsDisposed)
-                        loader.Close();
+                    closeLoader();
                 });
                 bw.CancelAsync();
+            }
+        }
+
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l.IsHandleCreated && !l.IsDisposed)
+            {
+                try
+                {
+                    l.BeginInvoke((MethodInvoker)l.Close);
+                }
+                catch
+                {
+                }
             }
         }
             
