@@ -423,11 +423,21 @@ namespace BelmeTor
                     SQLDBRequest["groupingupdate"] = GroupingUpdate;
                     SQLDBRequest["groupingdelete"] = GroupingDelete;
                     var SQLRequest = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
-                    var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(SQLRequest, Encoding.UTF8, "application/json"));
-                    var responseString = await response.Content.ReadAsStringAsync();
-                    // The service answers with a JSON string; values other than SUCCESS, EXIST and
-                    // UPDATED show nothing and only re-enable Save.
-                    string output = JsonConvert.DeserializeObject<string>(responseString);
+                    string output;
+                    try
+                    {
+                        var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(SQLRequest, Encoding.UTF8, "application/json"));
+                        var responseString = await response.Content.ReadAsStringAsync();
+                        // The service answers with a JSON string; values other than SUCCESS, EXIST and
+                        // UPDATED show nothing and only re-enable Save.
+                        output = JsonConvert.DeserializeObject<string>(responseString);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        buttonSave.Enabled = true;
+                        return;
+                    }
 
                     if (output == "SUCCESS")
                     {
@@ -490,9 +500,9 @@ namespace BelmeTor
             {
                 MetadataType = comboBoxMedatataType.SelectedItem.ToString();
                 // The collection name is built as "<type>-<table>", the form that the table name
-                // is later cut back from on save; SelectedItem must be set before a type is chosen
-                // here.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                // is later cut back from on save; it is built only once a table is selected.
+                if (comboBoxSQLTables.SelectedItem != null)
+                    textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
             }
         }
 
@@ -603,20 +613,27 @@ namespace BelmeTor
             // only item.
             if (operationTypes != "UPDATE")
             {
-                var SQLRequest = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
-                var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/", new StringContent(SQLRequest, Encoding.UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-
-                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
-                if (table_list.Count > 0)
+                try
                 {
-                    foreach (string table in table_list)
-                        comboBoxSQLTables.Items.Add(table);
+                    var SQLRequest = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
+                    var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/", new StringContent(SQLRequest, Encoding.UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
 
-                    comboBoxSQLTables.DropDownStyle = ComboBoxStyle.DropDownList;
+                    List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                    if (table_list.Count > 0)
+                    {
+                        foreach (string table in table_list)
+                            comboBoxSQLTables.Items.Add(table);
+
+                        comboBoxSQLTables.DropDownStyle = ComboBoxStyle.DropDownList;
+                    }
+                    else
+                        MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                else
-                    MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 
             // dstype is set after the table list request and is sent with every later request from
