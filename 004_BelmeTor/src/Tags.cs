@@ -57,7 +57,7 @@ namespace BelmeTor
 
         private async void buttonSave_Click(object sender, EventArgs e) {
             // Only emptiness is checked here. Empty fields turn red and filled ones go back to
-            // black. A non-numeric size still throws in int.Parse below.
+            // black. A non-numeric size is reported in a message box below.
             if (textBoxTagAddress.Text == "" || textBoxTagName.Text == "" || textBoxTagSize.Text == "")
             {
                 if (textBoxTagName.Text == "")
@@ -78,7 +78,9 @@ namespace BelmeTor
                 MelsecTagRequest = melsecTags.MelsecRequest;
                 MelsecTagRequest["tagname"] = textBoxTagName.Text;
                 MelsecTagRequest["tagaddress"] = textBoxTagAddress.Text;
-                MelsecTagRequest["type"] = comboBoxType.SelectedItem.ToString();
+                MelsecTagRequest["type"] = comboBoxType.Text;
+                try
+                {
                 MelsecTagRequest["tagsize"] = int.Parse(textBoxTagSize.Text);
                 // Anything other than "UPDATE", including the initial "", is sent as a new tag
                 // with index 1.
@@ -113,6 +115,11 @@ namespace BelmeTor
                 // entry.
                 textBoxTagName.Text = "";
                 melsecTags.metadata(MelsecTagRequest);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
