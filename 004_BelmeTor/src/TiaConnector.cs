@@ -137,9 +137,17 @@ namespace BelmeTor
 
                 var content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
 
-                var response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-                List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                List<Dictionary<string, string>> column_list;
+                try
+                {
+                    var response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
+                    column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    column_list = new List<Dictionary<string, string>>();
+                }
 
                 listView.Items.Clear();
 
@@ -192,9 +200,16 @@ namespace BelmeTor
             TargetURL = targetUrl();
             var content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
 
-            var response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+            try
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+            }
+            catch (HttpRequestException)
+            {
+                return;
+            }
 
 
             // Every returned record is written into the same fields, so with several records the
@@ -405,10 +420,19 @@ namespace BelmeTor
 
                     var content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
 
-                    var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-                    var responseString = await response.Content.ReadAsStringAsync();
+                    string output;
+                    try
+                    {
+                        var response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                        var responseString = await response.Content.ReadAsStringAsync();
 
-                    string output = JsonConvert.DeserializeObject<string>(responseString);
+                        output = JsonConvert.DeserializeObject<string>(responseString);
+                    }
+                    catch (HttpRequestException)
+                    {
+                        output = "";
+                        MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                     if (output == "SUCCESS")
                     {
                         ds.LoadDataSources();
@@ -472,7 +496,7 @@ namespace BelmeTor
                 // save step splits on its first '-'. For example, picking Batch with table
                 // "Orders" gives "Batch-Orders". It is rebuilt on every type change, which
                 // overwrites anything typed into the box.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem;
             }
         }
 
@@ -586,9 +610,17 @@ namespace BelmeTor
             if (operationTypes != "UPDATE")
             {
                 var content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
-                var response = await httpClient.PostAsync(TargetURL + "/get-tia-tables/", new StringContent(content, Encoding.UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                List<string> table_list;
+                try
+                {
+                    var response = await httpClient.PostAsync(TargetURL + "/get-tia-tables/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
+                    table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    table_list = new List<string>();
+                }
 
                 if (table_list.Count > 0)
                 {
