@@ -433,6 +433,8 @@ namespace BelmeTor
                     SQLiteDBRequest["groupingupdate"] = GroupingUpdate;
                     SQLiteDBRequest["groupingdelete"] = GroupingDelete;
                     string content = JsonConvert.SerializeObject(SQLiteDBRequest, Formatting.Indented);
+                    try
+                    {
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();
                     string output = JsonConvert.DeserializeObject<string>(responseString);
@@ -452,6 +454,11 @@ namespace BelmeTor
                         SQLiteDBRequest["old_collection"] = Collection;
                         ds.LoadDataSources();
                         MessageBox.Show("Metadata updated in MongoDB!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     buttonSave.Enabled = true;
                 }
@@ -495,9 +502,10 @@ namespace BelmeTor
             {
                 MetadataType = comboBoxMedatataType.SelectedItem.ToString();
                 // Collection name is "<type>-<table>", for example "Alarm-T1". The save handler
-                // strips the part up to the '-' again to get the table. A table must be selected
-                // here, or SelectedItem is null.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                // strips the part up to the '-' again to get the table. The name is only built
+                // once a table is selected.
+                if (comboBoxSQLTables.SelectedItem != null)
+                    textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
             }
         }
 
