@@ -75,7 +75,7 @@ namespace BelmeTor
 
         #region SAVE_BUTTON
         /// <summary>
-        /// Async void: exceptions after an await are not caught in this handler. All three fields
+        /// Async void: errors from the count request are caught and shown in a message box. All three fields
         /// must be non-empty before anything is sent. Empty fields turn their labels red.
         /// </summary>
         private async void buttonSave_Click(object sender, EventArgs e)
@@ -118,12 +118,21 @@ namespace BelmeTor
                     var contentUp = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
                     // The count check uses the same request body as the save. Only after the check
                     // does the save run, or a Yes answer to the prompt let it run.
-                    var responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, System.Text.Encoding.UTF8, "application/json"));
-                    var responseStringUp = await responseUp.Content.ReadAsStringAsync();
-                    // The count endpoint returns a JSON string that holds a number, for example
-                    // "\"2\"" becomes "2" and then 2. Any value above zero means the connector is
-                    // already recorded in metadata.
-                    int output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                    int output;
+                    try
+                    {
+                        var responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, System.Text.Encoding.UTF8, "application/json"));
+                        var responseStringUp = await responseUp.Content.ReadAsStringAsync();
+                        // The count endpoint returns a JSON string that holds a number, for example
+                        // "\"2\"" becomes "2" and then 2. Any value above zero means the connector is
+                        // already recorded in metadata.
+                        output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     if (output > 0)
                     {
@@ -154,11 +163,20 @@ namespace BelmeTor
         public async void save_update_connector()
         {
             var content = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
-            var response = await Client.PostAsync(TargetURL + "/test-sql-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            // The save endpoint returns a bare JSON integer. Above zero means saved, zero means
-            // already saved, and a negative value means the connection failed.
-            int index = JsonConvert.DeserializeObject<int>(responseString);
+            int index;
+            try
+            {
+                var response = await Client.PostAsync(TargetURL + "/test-sql-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                // The save endpoint returns a bare JSON integer. Above zero means saved, zero means
+                // already saved, and a negative value means the connection failed.
+                index = JsonConvert.DeserializeObject<int>(responseString);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if (index > 0)
             {
