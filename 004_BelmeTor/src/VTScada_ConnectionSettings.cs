@@ -126,8 +126,17 @@ namespace BelmeTor
                 if(OperationType == "UPDATE")
                 {
                     string content1 = JsonConvert.SerializeObject((object)Request, Newtonsoft.Json.Formatting.Indented);
-                    var responseq = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(content1, Encoding.UTF8, "application/json"));
-                    var responseString1 = await responseq.Content.ReadAsStringAsync();
+                    string responseString1;
+                    try
+                    {
+                        var responseq = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(content1, Encoding.UTF8, "application/json"));
+                        responseString1 = await responseq.Content.ReadAsStringAsync();
+                    }
+                    catch (HttpRequestException)
+                    {
+                        MessageBox.Show("Not able to connect VTScada Server", "status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     // The count endpoint's body is a JSON string, not a number, so it is
                     // deserialized to string first and then parsed; a non-numeric body throws
                     // here.
@@ -163,8 +172,17 @@ namespace BelmeTor
         {
             
             string content = JsonConvert.SerializeObject((object)Request, Newtonsoft.Json.Formatting.Indented);
-            var response = await Client.PostAsync(TargetURL + "/test-vtscada-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
+            string responseString;
+            try
+            {
+                var response = await Client.PostAsync(TargetURL + "/test-vtscada-connection/", new StringContent(content, Encoding.UTF8, "application/json"));
+                responseString = await response.Content.ReadAsStringAsync();
+            }
+            catch (HttpRequestException)
+            {
+                MessageBox.Show("Not able to connect VTScada Server", "status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             // The reply is read as an integer: above 0 means saved, 0 means the details already
             // exist, below 0 means the server could not be reached.
             int index = JsonConvert.DeserializeObject<int>(responseString);
