@@ -219,9 +219,10 @@ namespace BelmeTor
                         this.comboBoxecipCollectionName.Items.Remove(old_name);                        
                     }
                     dict["old_name"] = old_name;
-                    this.RecipeDict[comboBoxecipCollectionName.Text] = dict;
-                    if (!this.comboBoxecipCollectionName.Items.Contains(comboBoxecipCollectionName.Text))
-                        this.comboBoxecipCollectionName.Items.Add(comboBoxecipCollectionName.Text);
+                    string new_name = dict["name"].ToString();
+                    this.RecipeDict[new_name] = dict;
+                    if (!this.comboBoxecipCollectionName.Items.Contains(new_name))
+                        this.comboBoxecipCollectionName.Items.Add(new_name);
                     MessageBox.Show("Wincc recipe details details saved!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     // Tracks the name just saved so a second edit without reselecting compares
                     // against it instead of the name from before the rename.
