@@ -462,7 +462,7 @@ namespace BelmeTor
             if (comboBoxMedatataType.SelectedIndex != -1)
             {
                 MetadataType = comboBoxMedatataType.SelectedItem.ToString();
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                textBoxCollectionName.Text = MetadataType + "-" + Convert.ToString(comboBoxSQLTables.SelectedItem);
             }
         }
         /// <summary>
