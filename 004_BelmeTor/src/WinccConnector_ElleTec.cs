@@ -121,9 +121,17 @@ namespace BelmeTor
                 SQLDBRequest["OperationType"] = operationType;
 
                 string content = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
-                var response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-                List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                List<Dictionary<string, string>> column_list = new List<Dictionary<string, string>>();
+                try
+                {
+                    var response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
+                    column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                }
+                catch (Exception)
+                {
+                    // An unreachable service leaves the list empty, which is reported below.
+                }
 
                 // Cleared before refilling so the search copy matches only the current table.
                 listView.Items.Clear();
@@ -183,9 +191,17 @@ namespace BelmeTor
 
             TargetURL = targetUrl();
             string content = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
-            var response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, Object>>>(responseString);
+            try
+            {
+                var response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, Object>>>(responseString);
+            }
+            catch (Exception)
+            {
+                // An unreachable service leaves the fields empty.
+                return;
+            }
 
             foreach (Dictionary<string, Object> metadata in ConnectorList)
             {
@@ -606,7 +622,7 @@ namespace BelmeTor
                 MetadataType = comboBoxMedatataType.SelectedItem.ToString();
                 // Builds the collection name as "<type>-<table>", for example "Archive-Tank1". The
                 // save handler and recipe_collection strip the prefix back off at the first '-'.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                textBoxCollectionName.Text = MetadataType + "-" + Convert.ToString(comboBoxSQLTables.SelectedItem);
             }
         }
 
@@ -716,10 +732,18 @@ namespace BelmeTor
             // instead.
             if(operationTypes != "UPDATE")
             {
+            List<string> table_list = new List<string>();
+            try
+            {
             string content = JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented);
             var response = await httpClient.PostAsync(TargetURL + "/get-wincc-tables/", new StringContent(content, Encoding.UTF8, "application/json"));
             var responseString = await response.Content.ReadAsStringAsync();
-            List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+            table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+            }
+            catch (Exception)
+            {
+                // An unreachable service leaves the list empty, which is reported below.
+            }
             
 
 
