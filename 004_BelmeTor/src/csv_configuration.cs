@@ -118,11 +118,20 @@ namespace BelmeTor
                     var contentUp = JsonConvert.SerializeObject(Request, Formatting.Indented);
                     // The server is asked how many entries already depend on this connector before
                     // it is overwritten.
-                    var responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
-                    var responseStringUp = await responseUp.Content.ReadAsStringAsync();
-                    // The body is a JSON string that holds a number, e.g. "\"3\"" gives 3, and any
-                    // count above 0 asks for confirmation.
-                    int output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                    int output;
+                    try
+                    {
+                        var responseUp = await Client.PostAsync(TargetURL + "/connector-count/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
+                        var responseStringUp = await responseUp.Content.ReadAsStringAsync();
+                        // The body is a JSON string that holds a number, e.g. "\"3\"" gives 3, and any
+                        // count above 0 asks for confirmation.
+                        output = int.Parse(JsonConvert.DeserializeObject<string>(responseStringUp));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     if (output > 0)
                     {
                         DialogResult dialogResult = MessageBox.Show("Information is present in metadata.\nDo you really wants to update project?\nIf you pressed yes information will get updated from metadata also. ", common.BRAND_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
@@ -161,30 +170,37 @@ namespace BelmeTor
                 RequestUri = new Uri(TargetURL + "/save-connector/"),
                 Content = new StringContent(content, Encoding.UTF8, "application/json")
             };
-            var response = await Client.SendAsync(request);
-            var responseString = await response.Content.ReadAsStringAsync();
-            Dictionary<string, object> result = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-            if (bool.Parse(result["success"].ToString()))
+            try
             {
-                // An index above 0 means saved, 0 means it already exists, and a negative index
-                // shows no message.
-                int index = JsonConvert.DeserializeObject<int>(result["index"].ToString());
-                if (index > 0)
+                var response = await Client.SendAsync(request);
+                var responseString = await response.Content.ReadAsStringAsync();
+                Dictionary<string, object> result = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                if (bool.Parse(result["success"].ToString()))
                 {
-                    MessageBox.Show("CSV Connector details saved!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    // Once saved, the current name becomes the old name, so a later update from
-                    // this dialog refers to the saved entry.
-                    Request["old_projectname"] = Request["projectname"].ToString();
-                    // The owning window reloads both lists so that they show the saved connector.
-                    ds.LoadConnectors();
-                    ds.LoadDataSources();
-                }
-                else if (index == 0)
-                    MessageBox.Show("csv connector are already saved!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // An index above 0 means saved, 0 means it already exists, and a negative index
+                    // shows no message.
+                    int index = JsonConvert.DeserializeObject<int>(result["index"].ToString());
+                    if (index > 0)
+                    {
+                        MessageBox.Show("CSV Connector details saved!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // Once saved, the current name becomes the old name, so a later update from
+                        // this dialog refers to the saved entry.
+                        Request["old_projectname"] = Request["projectname"].ToString();
+                        // The owning window reloads both lists so that they show the saved connector.
+                        ds.LoadConnectors();
+                        ds.LoadDataSources();
+                    }
+                    else if (index == 0)
+                        MessageBox.Show("csv connector are already saved!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
+                }
+                else
+                    MessageBox.Show("Error while saving csv connector", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else
-                MessageBox.Show("Error while saving csv connector", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
