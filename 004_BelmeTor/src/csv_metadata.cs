@@ -364,8 +364,8 @@ namespace BelmeTor
                     if (cnt == 1)
                     {
                         // Save is disabled while the request runs so a second click cannot post
-                        // again. Save is enabled again only after a reply is read. If an exception
-                        // is thrown, the catch shows the error but does not enable it again.
+                        // again. Save is enabled again after a reply is read. If an exception
+                        // is thrown, the catch shows the error and enables it again.
                         buttonSave.Enabled = false;
                         List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
                         foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
@@ -458,6 +458,7 @@ namespace BelmeTor
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                buttonSave.Enabled = true;
             }
         }
         private void comboBoxSQLTables_SelectedIndexChanged(object sender, EventArgs e)
@@ -841,7 +842,7 @@ namespace BelmeTor
             "%y/%m/%d > 19/12/31",
             "%y.%m.%d > 19.12.31",
             "%Y-%m-%d > 2019-12-31",
-            "%y/%m/%d > 2019/12/31",
+            "%Y/%m/%d > 2019/12/31",
             "%Y.%m.%d > 2019/12/31",
             "%y-%d-%m > 19-31-12",
             "%y/%d/%m > 19/31/12",
