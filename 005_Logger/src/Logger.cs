@@ -21,9 +21,8 @@ namespace Logger
             //Get log instanse 
             _AppLog = LogManager.GetLogger("Application");
            
-                // The file path is fixed here, so the logfilepath argument has no effect on where
-                // messages go.
-                GlobalContext.Properties["LogFile"] = "LOG/EvdeMexlogs.logs";                  
+                // The file path comes from the logfilepath argument and decides where messages go.
+                GlobalContext.Properties["LogFile"] = logfilepath;                  
             CultureInfo.CurrentCulture.ClearCachedData();                      
             // Date is captured once, on the constructing thread, so it stays at construction time
             // and other threads do not see it.
