@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -276,13 +277,13 @@ namespace BelmeTor
                     List<object> values = new List<object>();
                     // Values are converted to the column's declared type so they serialize as JSON
                     // numbers or booleans. For example, "12.5" on a "number" column becomes the
-                    // float 12.5f. Convert.ToSingle uses the current culture, so a comma or a
-                    // second separator in the text can throw here. Unknown types are kept as
-                    // strings.
+                    // float 12.5f. A comma is read as the decimal point and the invariant culture
+                    // is used, so a second separator in the text can throw here. Unknown types are
+                    // kept as strings.
                     foreach (object value in listBoxTriggerValue.Items.Cast<object>().ToList())
                     {
                         if (type == "number")
-                            values.Add(Convert.ToSingle(value));
+                            values.Add(Convert.ToSingle(value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture));
                         else if (type == "text")
                             values.Add(value.ToString());
                         else if (type == "bool")
