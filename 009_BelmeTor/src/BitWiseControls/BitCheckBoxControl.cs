@@ -179,6 +179,7 @@ namespace BitWiseControls
         public BitCheckBoxControl()
         {
             InitializeComponent();
+            UpdateDisplayRange();
             InitializeCheckBoxes();
         }
 
@@ -295,6 +296,7 @@ namespace BitWiseControls
                     break;
                 case BitDisplayMode.CustomRange:
                     // Keep existing startBit and displayBits values
+                    if (_startBit >= _numberOfBits) _startBit = 0;
                     if (_startBit + _displayBits > _numberOfBits)
                     {
                         _displayBits = _numberOfBits - _startBit;
@@ -315,7 +317,15 @@ namespace BitWiseControls
         private void InitializeCheckBoxes()
         {
             // Clear existing checkboxes
+            Control[] oldControls = new Control[this.Controls.Count];
+            this.Controls.CopyTo(oldControls, 0);
             this.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                Font ownFont = bitLabels.Contains(oldControl as Label) ? oldControl.Font : null;
+                oldControl.Dispose();
+                ownFont?.Dispose();
+            }
             bitCheckBoxes.Clear();
             bitLabels.Clear();
 
