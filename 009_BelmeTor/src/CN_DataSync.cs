@@ -76,6 +76,8 @@ namespace BelmeTor
                 string jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
                 HttpResponseMessage response = null;
                 HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
+                try
+                {
 
                 // "UPDATE" sends a PUT; any other OperationType, including the default empty
                 // string, sends a POST to the same URL.
@@ -83,8 +85,8 @@ namespace BelmeTor
                     response = await httpClient.PutAsync(DataSyncTargetURL + "/" + textboxIPAddress.Text + "/save_connection/", new StringContent(jsonString, Encoding.UTF8, "application/json"));
                 else
                     response = await httpClient.PostAsync(DataSyncTargetURL + "/" + textboxIPAddress.Text + "/save_connection/", new StringContent(jsonString, Encoding.UTF8, "application/json"));
-                // There is no try block here, so a network failure or a non-JSON error body
-                // escapes this async void handler unhandled.
+                // A network failure or a non-JSON error body is caught below and reported
+                // as a failed save.
                 string responseString = await response.Content.ReadAsStringAsync();
                 if (response.IsSuccessStatusCode)
                 {
@@ -101,11 +103,16 @@ namespace BelmeTor
                     Dictionary<string, object> data = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
                     var desc = "";
                     // The reason text is extracted but is not used in the message shown.
-                    if (data.ContainsKey("reason"))
+                    if (data != null && data.ContainsKey("reason"))
                     {
                         desc = data["reason"].ToString();
                     }
 
+                    MessageBox.Show("Unable to save/update connection details.", "Configuration Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                }
+                catch (Exception)
+                {
                     MessageBox.Show("Unable to save/update connection details.", "Configuration Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // This sleep blocks the UI thread for 100 ms before the form closes.
