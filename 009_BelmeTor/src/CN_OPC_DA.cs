@@ -338,15 +338,15 @@ namespace BelmeTor
                 Request = new Dictionary<String, object>();
 
                 Request["projectname"] = this.ProjectName;
-                Request["server_path"] = this.comboBoxHostname1.SelectedItem.ToString();
-                Request["opc_servername"] = this.comboBoxOPCServer1.SelectedItem.ToString();
+                Request["server_path"] = this.comboBoxHostname1.Text;
+                Request["opc_servername"] = this.comboBoxOPCServer1.Text;
 
                 // When no secondary is selected, an empty string is sent rather than leaving the
                 // key out. SetDefaults treats an empty "server_path_sec" as having no secondary.
-                if (comboBoxHostname2.SelectedIndex > -1) Request["server_path_sec"] = this.comboBoxHostname2.SelectedItem.ToString();
+                if (comboBoxHostname2.Text != "") Request["server_path_sec"] = this.comboBoxHostname2.Text;
                 else Request["server_path_sec"] = "";
 
-                if (comboBoxOPCServer2.SelectedIndex > -1) Request["opc_servername_sec"] = this.comboBoxOPCServer2.SelectedItem.ToString();
+                if (comboBoxOPCServer2.Text != "") Request["opc_servername_sec"] = this.comboBoxOPCServer2.Text;
                 else Request["opc_servername_sec"] = "";
 
                 Request["failover"] = comboBoxFailOver.Text;
@@ -370,7 +370,17 @@ namespace BelmeTor
                 Request["connection_name"] = ProjectName;
                 Request["ConnectorName"] = ConnectorName;
 
-                await save_update_connector();
+                try
+                {
+                    await save_update_connector();
+                }
+                catch (Exception ex)
+                {
+                    Cursor.Current = Cursors.Default;
+                    if (!spinner.IsDisposed) spinner.Close();
+                    panel1.Enabled = true;
+                    MessageBox.Show("Not able to save connection details.\n" + ex.Message, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
             }
 
@@ -456,9 +466,10 @@ namespace BelmeTor
                 }
                 else
                 {
-                    IDictionary<String, Object> respObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<String, Object>>(responseString);
+                    IDictionary<String, Object> respObj = null;
+                    try { respObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<String, Object>>(responseString); } catch (JsonException) { }
                     String reason = "";
-                    if (respObj.ContainsKey("reason")) reason = "\n" + (String)respObj["reason"];
+                    if (respObj != null && respObj.ContainsKey("reason")) reason = "\n" + (String)respObj["reason"];
                     MessageBox.Show("Not able to update connection details." + reason, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -522,9 +533,10 @@ namespace BelmeTor
                 }
                 else
                 {
-                    IDictionary<String, Object> respObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<String, Object>>(responseString);
+                    IDictionary<String, Object> respObj = null;
+                    try { respObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<String, Object>>(responseString); } catch (JsonException) { }
                     String reason = "";
-                    if (respObj.ContainsKey("reason")) reason = "\n" + (String)respObj["reason"];
+                    if (respObj != null && respObj.ContainsKey("reason")) reason = "\n" + (String)respObj["reason"];
                     MessageBox.Show("Not able to save connection details." + reason, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
