@@ -44,9 +44,11 @@ namespace BelmeTor
             bool retval = false;
             // Column names are unique keys, so a name already present is refused and the tooltip
             // points at the name box.
-            if (CommonVariables.NAMESPACE_COLUMN_DATA.Keys.Contains(textBox1.Text))
+            if (radioButtonValue.Checked
+                ? (comboBoxColumn.SelectedIndex > -1 && CommonVariables.NAMESPACE_COLUMN_DATA.Keys.Contains(comboBoxColumn.SelectedItem.ToString()))
+                : CommonVariables.NAMESPACE_COLUMN_DATA.Keys.Contains(textBox1.Text))
             {
-                toolTip1.Show("Column already exists.", textBox1);
+                toolTip1.Show("Column already exists.", radioButtonValue.Checked ? (Control)comboBoxColumn : textBox1);
                 retval = false;
             }
             else
@@ -117,7 +119,7 @@ namespace BelmeTor
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if(textBox1.Text.Length == 0) Close();
+            if(!radioButtonValue.Checked && textBox1.Text.Length == 0) Close();
             else if (AddColumn()) Close();
         }
 
