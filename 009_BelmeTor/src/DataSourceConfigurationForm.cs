@@ -861,9 +861,9 @@ namespace BelmeTor
                 if (service.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                 {
                     service.Start();
-                    // Without a timeout, WaitForStatus blocks the calling thread until the service
-                    // reports Running.
-                    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running);
+                    // WaitForStatus blocks the calling thread until the service reports Running
+                    // or the wait times out, which throws and is reported by the catch below.
+                    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     return "started";
                 }
                 else
