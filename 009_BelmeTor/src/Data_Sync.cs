@@ -141,8 +141,18 @@ namespace BelmeTor
             jsonObject.Add("bypass_session", true);
             jsonObject.Add("method", "GET");
            
-            HttpResponseMessage response = await httpClient.GetAsync(DataSyncTargetURL + "/get_datasources/");
-            string responseString = await response.Content.ReadAsStringAsync();
+            HttpResponseMessage response;
+            string responseString;
+            try
+            {
+                response = await httpClient.GetAsync(DataSyncTargetURL + "/get_datasources/");
+                responseString = await response.Content.ReadAsStringAsync();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Unable to read datasource names.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             var responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
             // Cleared before the status code is checked, so a failed request leaves the tree with
             // only the root node.
@@ -364,10 +374,18 @@ namespace BelmeTor
             Dictionary<string, int> CollList = new Dictionary<string, int>();
             jsonObject.Add("method", "GET");
 
-            HttpResponseMessage response = await httpClient.GetAsync(DataSyncTargetURL + "/get_datasources/");
-            string responseString = await response.Content.ReadAsStringAsync();
-            var responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-            if (response.IsSuccessStatusCode)
+            HttpResponseMessage response = null;
+            string responseString = null;
+            try
+            {
+                response = await httpClient.GetAsync(DataSyncTargetURL + "/get_datasources/");
+                responseString = await response.Content.ReadAsStringAsync();
+            }
+            catch (Exception)
+            {
+                response = null;
+            }
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var respObj = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
 
