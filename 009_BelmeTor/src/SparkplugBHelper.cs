@@ -56,10 +56,12 @@ namespace BelmeTor
                                 metricDict["value"] = null;
                                 break;
                         }
-                        // Only name and value reach the result; the other entries in metricDict
+                        // Only name and value reach the result, with the alias as the key when
+                        // the name is empty; the other entries in metricDict
                         // are dropped. A repeated metric name keeps the value of the last
                         // occurrence.
-                        payload[metricDict["name"].ToString()] = metricDict["value"];
+                        var key = string.IsNullOrEmpty(metric.Name) ? metric.Alias.ToString() : metric.Name;
+                        payload[key] = metricDict["value"];
                     }
                 }
             }
