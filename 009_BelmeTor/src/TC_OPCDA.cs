@@ -120,9 +120,9 @@ namespace BelmeTor
                         var memStrBox = new MemoryStream();
                         var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                         serializer2Box.WriteObject(memStrBox, box);
-                        // The response body is decoded as ASCII, so any non-ASCII characters in
-                        // tag names are turned into "?".
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                        // The response body is decoded as UTF-8, so non-ASCII characters in tag
+                        // names are kept.
+                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
                         foreach (var data in output)
                         {
@@ -338,7 +338,7 @@ namespace BelmeTor
                             var memStrBox = new MemoryStream();
                             var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                             serializer2Box.WriteObject(memStrBox, box);
-                            Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                            Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
      
                             JArray output = JArray.Parse(JsonObject["Items"].ToString());
                             foreach (var data in output)
@@ -394,9 +394,9 @@ namespace BelmeTor
                                                 if (data["type"].ToString() == "folder")
                                                 {
                                                     // The matching item is a folder, so the whole
-                                                    // subtree is collected instead. addToList can call
-                                                    // back into this method when a folder is empty, so
-                                                    // the two recurse into each other.
+                                                    // subtree is collected instead. addToList calls
+                                                    // back into this method only for nodes that are
+                                                    // not folders, so the two do not loop.
                                                     addToList(fullPath);
                                                 }
                                             }
@@ -439,7 +439,7 @@ namespace BelmeTor
                         var memStrBox = new MemoryStream();
                         var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                         serializer2Box.WriteObject(memStrBox, box);
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
  
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
                         if (output.Count() > 0)
@@ -506,7 +506,8 @@ namespace BelmeTor
                         {
                             try
                             {
-                                addToListLastnode(node);
+                                if (!"folder".Equals(node.Tag))
+                                    addToListLastnode(node);
                             }
                             catch (Exception e2)
                             {
@@ -767,14 +768,14 @@ namespace BelmeTor
                 if (success.ContainsKey("success") && (bool)success["success"])
                 {
                     List<Dictionary<string, object>> TagList = (List<Dictionary<string, object>>)tag_request["tags"];
+                    if (!(tag_request.ContainsKey("upload") && Boolean.Parse(tag_request["upload"].ToString())))
                     foreach (TreeNode NNode in checkedNodes)
                     {
                         foreach (Dictionary<string, object> tag in TagList)
                         {
-                            // Each checked node ends up with the last uploaded item's name,
-                            // because the inner loop overwrites it. NNode.Index is used against
-                            // the root collection, so for nested nodes it points at a root node.
-                            treeView1.Nodes[NNode.Index].Text = tag["itemName"].ToString();
+                            // Each checked node ends up with the last item's name, because the
+                            // inner loop overwrites it.
+                            NNode.Text = tag["itemName"].ToString();
                         }
                     }
                     treeView1.Refresh();
@@ -1070,7 +1071,7 @@ namespace BelmeTor
                         var memStrBox = new MemoryStream();
                         var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                         serializer2Box.WriteObject(memStrBox, box);
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));     
+                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));     
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
 
                         foreach (var data in output)
