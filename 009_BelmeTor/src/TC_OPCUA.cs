@@ -424,12 +424,19 @@ namespace BelmeTor
                 // The form is disabled for the call. Only the Load handler enables it again after
                 // this returns.
                 this.Enabled = false;
-                HttpResponseMessage response = await httpClient.GetAsync(TargetURL + "opc-ua/" + connectionName + "/root-nodes/");
-
-
-                string responseString = await response.Content.ReadAsStringAsync();
-
-                var responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                HttpResponseMessage response = null;
+                Dictionary<string, object> responseStr = null;
+                string errorMessage = null;
+                try
+                {
+                    response = await httpClient.GetAsync(TargetURL + "opc-ua/" + connectionName + "/root-nodes/");
+                    string responseString = await response.Content.ReadAsStringAsync();
+                    responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                }
+                catch (Exception ex)
+                {
+                    errorMessage = ex.Message;
+                }
 
                 try
                 {
@@ -451,6 +458,13 @@ namespace BelmeTor
                         spinner.Close();
                 }
                 bw.CancelAsync();
+
+                if (responseStr == null)
+                {
+                    if (errorMessage != null)
+                        MessageBox.Show(errorMessage, Common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 if (!response.IsSuccessStatusCode)
                 {
@@ -805,6 +819,8 @@ namespace BelmeTor
                 var _reqBody = new Dictionary<string, object>();
                 _reqBody["node_name"] = selectedNode;
                 string content = JsonConvert.SerializeObject(_reqBody, Formatting.Indented);
+                try
+                {
                 string url = TargetURL + "opc-ua/" + connectionName + "/child-nodes/";
                 HttpResponseMessage response = await httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
                 if (!response.IsSuccessStatusCode)
@@ -844,6 +860,11 @@ namespace BelmeTor
                         triStateTreeView1.ExpandAll();
 
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 try
