@@ -182,19 +182,30 @@ namespace BelmeTor
                 // The table request carries the whole SQLRequest as indented JSON. The response
                 // must be a JSON object: a string list under "data" on success, or strings,
                 // optionally with "reason", on failure.
-                var response = await httpClient.PostAsync(TargetURL + "get-sql-tables/", new StringContent(JSONString, Encoding.UTF8, "application/json"));
-                String responseString = await response.Content.ReadAsStringAsync();
-
+                HttpResponseMessage response = null;
                 Dictionary<string, List<string>> responseStrSuccess = null;
                 Dictionary<string, string> responseStrFailure = null;
 
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    responseStrSuccess = JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(responseString);
+                    response = await httpClient.PostAsync(TargetURL + "get-sql-tables/", new StringContent(JSONString, Encoding.UTF8, "application/json"));
+                    String responseString = await response.Content.ReadAsStringAsync();
+
+                    if (response.IsSuccessStatusCode)
+                    {
+                        responseStrSuccess = JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(responseString);
+                    }
+                    else
+                    {
+                        responseStrFailure = JsonConvert.DeserializeObject<Dictionary<string, string>>(responseString);
+                    }
                 }
-                else
+                catch (Exception)
                 {
-                    responseStrFailure = JsonConvert.DeserializeObject<Dictionary<string, string>>(responseString);
+                    response = null;
+                    responseStrSuccess = null;
+                    responseStrFailure = new Dictionary<string, string>();
+                    responseStrFailure["reason"] = "Not able to connect WinCC SQL Server";
                 }
                 try
                 {
@@ -214,10 +225,10 @@ namespace BelmeTor
                         spinner.Close();
                 }
 
-                if (!response.IsSuccessStatusCode)
+                if (response == null || !response.IsSuccessStatusCode)
                 {
                     // A failure without "reason" is passed over silently.
-                    if (responseStrFailure.ContainsKey("reason"))
+                    if (responseStrFailure != null && responseStrFailure.ContainsKey("reason"))
                     {
                         MessageBox.Show(responseStrFailure["reason"].ToString(), "Operation Failed",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -340,7 +351,7 @@ namespace BelmeTor
 
             if (comboBoxSQLTables.Enabled)
             {
-                CommonVariables.SELECTED_TABLE_NAME = this.comboBoxSQLTables.SelectedItem.ToString();
+                CommonVariables.SELECTED_TABLE_NAME = Convert.ToString(this.comboBoxSQLTables.SelectedItem);
             }
             else
             {
