@@ -118,8 +118,7 @@ namespace BelmeTor
             try
             {
                 // Attaches to a running zenon instance through COM. If none is running the message
-                // is shown, and prj stays null, so the archive loop below throws when not in
-                // update mode.
+                // is shown, and prj stays null, so the archive list below is not filled.
                 zenApp = ZenonHost.GetActiveObject("zenOn.Application") as zenOn.Application;
                 for (int i = 0; i < zenApp.Projects().Count; i++)
                 {
@@ -138,7 +137,7 @@ namespace BelmeTor
             }
 
             ///Archive List are added in combobox contents
-            if (operationTypes != "UPDATE")
+            if (operationTypes != "UPDATE" && prj != null)
             {
                 comboBoxArchiveNames.Items.Clear();
                 for (int i = 0; i < prj.Archives().Count; i++)
@@ -297,8 +296,7 @@ namespace BelmeTor
                 if (cnt == 1 && (cnt_batch <= 1) && (cnt_end <= 1) && (cnt_start <= 1) && SubBatch_flag == true)
                 {
                     // Save is disabled while the request is in flight so a second click cannot
-                    // post twice. It is re-enabled only on the normal path; an exception from the
-                    // HTTP call leaves it disabled.
+                    // post twice. It is re-enabled once the request has finished or failed.
                     buttonSave.Enabled = false;
                     List<Dictionary<string, string>> ColumnDetails = new List<Dictionary<string, string>>();
                     foreach (ListViewItem lvi in listViewUpdatedColumnInfoList.Items)
@@ -343,6 +341,8 @@ namespace BelmeTor
                     ZenonRequest["groupingupdate"] = GroupingUpdate;
                     ZenonRequest["groupingdelete"] = GroupingDelete;
 
+                    try
+                    {
                     string content = JsonConvert.SerializeObject(ZenonRequest, Newtonsoft.Json.Formatting.Indented);
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
                     string responseString = await response.Content.ReadAsStringAsync();
@@ -371,6 +371,11 @@ namespace BelmeTor
                     // The connector is restarted after every completed post, whatever the server
                     // answered, including EXIST and unknown replies.
                     KillProcess();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, Common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
                     buttonSave.Enabled = true;
                 }
                 else
@@ -424,7 +429,8 @@ namespace BelmeTor
                 // The collection name is built as type and source name joined by '-', for example
                 // "Alarm-Alarms". Saving later takes the part after the first '-' as the table.
                 // This needs an archive to be selected.
-                textBoxCollectionName.Text = MetadataType + "-" + comboBoxArchiveNames.SelectedItem.ToString();
+                if (comboBoxArchiveNames.SelectedItem != null)
+                    textBoxCollectionName.Text = MetadataType + "-" + comboBoxArchiveNames.SelectedItem.ToString();
             }
         }
 
@@ -606,6 +612,8 @@ namespace BelmeTor
         {
             listViewUpdatedColumnInfoList.Items.Clear();
             TargetURL = targetUrl();
+            try
+            {
 
             string content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
             HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
@@ -638,6 +646,11 @@ namespace BelmeTor
                     ListViewItem item = new ListViewItem(new string[] { name, type, property, format });
                     listViewUpdatedColumnInfoList.Items.Add(item);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
