@@ -695,10 +695,12 @@ namespace MongoDatabaseService
             catch (Exception ex)
             {
                 _Log.Exception("MongoDBService :: PushEventData :: Exception Occured in PushEventData", ex);
+                eventnode = null;
+                return false;
             }
 
             eventnode = null;
-            // Returns true even when the insert threw; failures are visible only in the log.
+            // Returns true only when the insert completed; failures are logged and return false.
             return true;
         }
 
