@@ -317,6 +317,7 @@ namespace OPCRedundancy
         public bool SaveConfiguration(Dictionary<string, Dictionary<string, OPCItem>> _DicOPCFormatItems)
         {
             ServerDefinitions _ServerDefinitions = new ServerDefinitions();
+            bool built = false;
             try
             {
                 foreach (string rpname in DicOPCRedundancyClassicAdaptor.Keys)
@@ -353,7 +354,7 @@ namespace OPCRedundancy
                             _MonitorNodeItem.ItemName = item;
                             _MonitorNodeItem.SubscriptionName = subscriptionname;
                             // This indexer throws if a subscription has items but no interval
-                            // entry, and the exception leads to the retry path.
+                            // entry, and the save is then abandoned.
                             _MonitorNodeItem.SubscriptionInterval =
                                 _OPCRedundancyClassicAdaptor.DicSubscribeNameInterval[subscriptionname];
 
@@ -374,18 +375,22 @@ namespace OPCRedundancy
                     }
                     _ServerDefinitions.LstServerDefinitions.Add(_ServerDefinition);
                 }
+                built = true;
                 Save(_ServerDefinitions);
                 return true;
             }
             catch (Exception exp)
             {
                 _Log.Error("Exception occured while performing save configuration..1st time " + exp);
+                if (!built)
+                {
+                    return false;
+                }
                
                 try
                 {
-                    // The retry saves whatever pairs had already been added to _ServerDefinitions
-                    // before the exception, so the file can hold a partial setup while the method
-                    // still returns true.
+                    // The retry runs only when the definitions were fully built and the first
+                    // write failed.
                     Save(_ServerDefinitions);
                     return true;
                 }
