@@ -215,9 +215,12 @@ namespace OPCRedundancy
             {
                 JalvinoOPCSecondaryClassicClientAdaptor.RemoveTriggers(triggerDefinition);
             }
-            // The tag is removed from the shared trigger subscription even if another remaining
+            // The tag is removed from the shared trigger subscription only when no remaining
             // trigger uses the same tagId.
-            RemoveItems("DAOPCMongoDBTrigger", new List<OPCItem>() { new OPCItem() { itemPath = triggerDefinition.tagId } });
+            if (!triggerDefinitions.Any(i => i.tagId == triggerDefinition.tagId))
+            {
+                RemoveItems("DAOPCMongoDBTrigger", new List<OPCItem>() { new OPCItem() { itemPath = triggerDefinition.tagId } });
+            }
         }
 
         /// <summary>
@@ -510,7 +513,7 @@ namespace OPCRedundancy
                     if (DicSubscribedOpcItems.Keys.Count > 0)
                     {
                         Thread.Sleep(IniSettings.DataSettings.SubscriptionWaitIntervalafterConnect * 1000);
-                        foreach (var subscriptionName in DicSubscribedOpcItems.Keys)
+                        foreach (var subscriptionName in DicSubscribedOpcItems.Keys.ToList())
                         {
                             var opcnames = DicSubscribedOpcItems[subscriptionName];
                             int interval = DicSubscribeNameInterval[subscriptionName];
@@ -591,7 +594,7 @@ namespace OPCRedundancy
                     {
                         _Log.Info("Waiting for" + IniSettings.DataSettings.SubscriptionWaitIntervalafterConnect.ToString() + "sec before Subscribe in Primary reconnection");
                         Thread.Sleep(IniSettings.DataSettings.SubscriptionWaitIntervalafterConnect * 1000);
-                        foreach (var subscriptionName in DicSubscribedOpcItems.Keys)
+                        foreach (var subscriptionName in DicSubscribedOpcItems.Keys.ToList())
                         {
                             var opcnames = DicSubscribedOpcItems[subscriptionName];
                             foreach (var opcname in opcnames)
@@ -679,7 +682,7 @@ namespace OPCRedundancy
                                 // This is a fixed 10 s wait before re-adding items in hot mode. It
                                 // is independent of SubscriptionWaitIntervalafterConnect.
                                 Thread.Sleep(10000);
-                                foreach (var subscriptionName in DicSubscribedOpcItems.Keys)
+                                foreach (var subscriptionName in DicSubscribedOpcItems.Keys.ToList())
                                 {
                                     var opcnames = DicSubscribedOpcItems[subscriptionName];
                                     int interval = DicSubscribeNameInterval[subscriptionName];
@@ -728,7 +731,7 @@ namespace OPCRedundancy
                             if (JalvinoOPCSecondaryClassicClientAdaptor.IsServerConnected(_addRedundantPair.SecondaryServer))
                             {
                                 Thread.Sleep(10000);
-                                foreach (var subscriptionName in DicSubscribedOpcItems.Keys)
+                                foreach (var subscriptionName in DicSubscribedOpcItems.Keys.ToList())
                                 {
                                     var opcnames = DicSubscribedOpcItems[subscriptionName];
                                     int interval = DicSubscribeNameInterval[subscriptionName];
