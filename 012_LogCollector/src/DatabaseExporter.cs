@@ -170,8 +170,7 @@ namespace LogCollector
                 logger.LogToFile("Exporting DB Table collections...");
 
                 // Checked again only after the collection list is built. The shell lookup in
-                // GetAllCollections uses this default path even when a fallback tool location is
-                // used below.
+                // GetAllCollections resolves the same fallback tool locations beforehand.
                 var mongoExportPath = $@"C:\Program Files\{AppConfig.BRAND_NAME}\dbsrv\bin\mongoexport.exe";
 
                 // Get configuration values from AppConfig
@@ -184,7 +183,19 @@ namespace LogCollector
                 var configuredCollections = AppConfig.MongoDbCollections;
 
                 // Get all collections from database
-                var allDatabaseCollections = GetAllCollections(mongoExportPath, dbName, username, password, portnumber);
+                var shellLookupPath = mongoExportPath;
+                if (!File.Exists(shellLookupPath))
+                {
+                    foreach (var path in AppConfig.Paths.MongoDbExportPossiblePaths)
+                    {
+                        if (File.Exists(path))
+                        {
+                            shellLookupPath = path;
+                            break;
+                        }
+                    }
+                }
+                var allDatabaseCollections = GetAllCollections(shellLookupPath, dbName, username, password, portnumber);
 
                 // Create enhanced collections dictionary: combine configured + all database collections
                 var enhancedCollections = new Dictionary<string, int?>();
@@ -284,8 +295,9 @@ namespace LogCollector
                             process.StartInfo.RedirectStandardError = true;
 
                             process.Start();
+                            var errorTask = process.StandardError.ReadToEndAsync();
                             string output = process.StandardOutput.ReadToEnd();
-                            string error = process.StandardError.ReadToEnd();
+                            string error = errorTask.Result;
 
                             process.WaitForExit();
 
