@@ -355,7 +355,7 @@ namespace LogCollector
                     // Only the first 100 events from the last day (86,400,000 ms) are scanned. A
                     // provider that logged nothing in that window is not found. Names are taken
                     // from the Provider Name attribute and reduced to unique values.
-                    process.StartInfo.Arguments = $"-Command \"& {{wevtutil qe '{escapedLogName}' /q:'*[System[TimeCreated[timediff(@SystemTime) <= 86400000]]]' /f:XML /c:100 | Select-String -Pattern '<Provider Name=\"([^\"]*)\"' -AllMatches | ForEach-Object {{ $_.Matches }} | ForEach-Object {{ $_.Groups[1].Value }} | Sort-Object -Unique}}\"";
+                    process.StartInfo.Arguments = $"-Command \"& {{wevtutil qe '{escapedLogName}' /q:'*[System[TimeCreated[timediff(@SystemTime) <= 86400000]]]' /f:XML /c:100 | Select-String -Pattern '<Provider Name=''([^'']*)''' -AllMatches | ForEach-Object {{ $_.Matches }} | ForEach-Object {{ $_.Groups[1].Value }} | Sort-Object -Unique}}\"";
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.RedirectStandardOutput = true;
