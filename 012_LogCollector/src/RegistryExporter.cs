@@ -145,7 +145,7 @@ namespace LogCollector
                 {
                     try
                     {
-                        var value = key.GetValue(valueName);
+                        var value = key.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                         var valueKind = key.GetValueKind(valueName);
                         var valueAsString = ConvertRegistryValueToString(value, valueKind);
                         
@@ -221,10 +221,10 @@ namespace LogCollector
                 case RegistryValueKind.DWord:
                     // Shows the value as hex and as decimal, for example 255 gives "0x000000FF
                     // (255)". A QWord is shown the same way with 16 hex digits.
-                    return $"0x{Convert.ToUInt32(value):X8} ({Convert.ToUInt32(value)})";
+                    return $"0x{unchecked((uint)Convert.ToInt32(value)):X8} ({unchecked((uint)Convert.ToInt32(value))})";
                     
                 case RegistryValueKind.QWord:
-                    return $"0x{Convert.ToUInt64(value):X16} ({Convert.ToUInt64(value)})";
+                    return $"0x{unchecked((ulong)Convert.ToInt64(value)):X16} ({unchecked((ulong)Convert.ToInt64(value))})";
                     
                 case RegistryValueKind.MultiString:
                     if (value is string[] strings)
@@ -332,12 +332,12 @@ namespace LogCollector
                     
                 case RegistryValueKind.DWord:
                     // A .reg dword holds exactly 8 hex digits without a 0x prefix.
-                    return $"dword:{Convert.ToUInt32(value):X8}";
+                    return $"dword:{unchecked((uint)Convert.ToInt32(value)):X8}";
                     
                 case RegistryValueKind.QWord:
                     // BitConverter uses the machine's byte order. On little-endian Windows, 1
                     // gives hex(b):01,00,00,00,00,00,00,00.
-                    return "hex(b):" + string.Join(",", BitConverter.GetBytes(Convert.ToUInt64(value)).Select(b => b.ToString("X2")));
+                    return "hex(b):" + string.Join(",", BitConverter.GetBytes(Convert.ToInt64(value)).Select(b => b.ToString("X2")));
                     
                 case RegistryValueKind.MultiString:
                     if (value is string[] strings)
