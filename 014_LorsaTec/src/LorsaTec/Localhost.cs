@@ -26,7 +26,7 @@ namespace LorsaTec
         static public void Initialize()
         {
             _HostList = new System.Collections.ObjectModel.ObservableCollection<string>();
-            // The list must exist before the search runs, because line 73 reads it outside the
+            // The list must exist before the search runs, because the return reads it outside the
             // try.
             InitializeIpAdressFromLocalNetwork();
         }
@@ -34,7 +34,7 @@ namespace LorsaTec
         static public string[] InitializeIpAdressFromLocalNetwork()
         {
             DirectoryEntry entry = new DirectoryEntry();
-            // Any failure ends the search silently, so the list keeps whatever was found up to
+            // Any failure ends the current search silently, so the list keeps whatever was found up to
             // that point.
             try
             {
@@ -54,8 +54,14 @@ namespace LorsaTec
                         _HostList.Add(directoryEntry.Name.Replace("CN=", String.Empty));
                     }
                 }
+            }
+            catch (Exception)
+            {
+                //Do Nothing
+            }
 
-
+            try
+            {
                 //take some time but will find all computer on the network
                 entry = new DirectoryEntry("WinNT:");
                 foreach (DirectoryEntry computers in entry.Children)
