@@ -334,6 +334,7 @@ namespace LorsaTec
                     opcitem.FirstBoolTag = monitorNode.FirstBoolTag;
                     opcitem.SecondBoolTag = monitorNode.SecondBoolTag;
                     opcitem.Condition = monitorNode.condition;
+                    opcitem.subscriptionName = monitorNode.SubscriptionName;
 
 
 
@@ -679,6 +680,8 @@ namespace LorsaTec
 
         private void UpdateOPCItemsValueFormat(string redundancyPairName, List<OPCItem> listOPCItems, string firstBoolTag, string secondBoolTag,bool condition, string subscription)
         {
+            lock (_lock)
+            {
             Dictionary<string, OPCItem> DicRedundancytag = null;
             if (_DicOPCFormatItems.ContainsKey(redundancyPairName))
             {
@@ -700,6 +703,7 @@ namespace LorsaTec
                     item.Condition = condition;
                     DicRedundancytag[item.itemPath + "." + subscription] = item;
                 }
+            }
             }
 
 
@@ -779,9 +783,9 @@ namespace LorsaTec
                         }
                         else
                         {
-                            if (hTask != null && !String.IsNullOrWhiteSpace(hTask.Result))
+                            bool IsRunApplicationActive;
+                            if (hTask != null && !String.IsNullOrWhiteSpace(hTask.Result) && bool.TryParse(hTask.Result, out IsRunApplicationActive))
                             {
-                                bool IsRunApplicationActive = Convert.ToBoolean(hTask.Result);
                                 if ((!isDataPushing) && !IsRunApplicationActive)
                                 {
                                     _Logger.Info("Data was pushing and in remote. It shall start pushing from local from now on");
@@ -1342,6 +1346,7 @@ namespace LorsaTec
                                 {
                                     try
                                     {
+                                        endTime = m_CurrentDT;
                                         Dictionary<string, object> dt = DicSubscriptionvalues[module];
                                         int SubscriptionInterval = DicSubcriptionIntervalMapping[RedundancyPairName + "." + module];
 
@@ -1356,7 +1361,7 @@ namespace LorsaTec
                                                 break;
                                             default:
                                                 int nseond3 = DateTime.Now.Second;
-                                                int n = nseond3 % (SubscriptionInterval / 1000);
+                                                int n = nseond3 % Math.Max(1, SubscriptionInterval / 1000);
                                                 nseond3 -= n;
                                                 if (SubscriptionInterval >= 60000)
                                                 {
