@@ -35,6 +35,12 @@ namespace RabbitMQ_JalvinoOPC_Classic_Client
             }
             catch (Exception)
             {
+                if (_ServiceHost != null)
+                {
+                    _ServiceHost.Abort();
+                    _ServiceHost = null;
+                }
+                throw;
             }
         }
 
