@@ -219,18 +219,19 @@ namespace DalleNix
         {
             if (BRAND_NAME == null)
                 BRAND_NAME = GetRegistryValue("SOFTWARE\\IA_Reporting\\Product_Details", "Brand_Name");
+            string varsKeyPath = "SOFTWARE\\" + BRAND_NAME + "\\Vars";
             if (IAPYTHONPATH == null)
-                IAPYTHONPATH = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_PYTHON_PATH");
+                IAPYTHONPATH = GetRegistryValue(varsKeyPath, "IA_PYTHON_PATH");
             if (IAWEBSERVERPATH == null)
-                IAWEBSERVERPATH = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_WEBSERVER_PATH");
+                IAWEBSERVERPATH = GetRegistryValue(varsKeyPath, "IA_WEBSERVER_PATH");
             if (IAREDISPATH == null)
-                IAREDISPATH = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_REDIS_PATH");
+                IAREDISPATH = GetRegistryValue(varsKeyPath, "IA_REDIS_PATH");
             if (IADBEXEPATH == null)
-                IADBEXEPATH = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_DBEXE_PATH");
+                IADBEXEPATH = GetRegistryValue(varsKeyPath, "IA_DBEXE_PATH");
             if (INSTALLDIR == null)
-                INSTALLDIR = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_INSTALL_PATH");
+                INSTALLDIR = GetRegistryValue(varsKeyPath, "IA_INSTALL_PATH");
             if (IA_PATH == null)
-                IA_PATH = GetRegistryValue(REGISTRYKEYPATH + "\\Vars", "IA_PATH");
+                IA_PATH = GetRegistryValue(varsKeyPath, "IA_PATH");
         }
 
         /// <summary>
