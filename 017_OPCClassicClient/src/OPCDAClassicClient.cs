@@ -74,6 +74,7 @@ namespace OPCClassicClient
                     monitorLocalethread.Start();
                     IsConnected = true;
                     IsConnectedOnce = true;
+                    isDisConnected = false;
                     OnConnectionStatusChanged(true);
                 }
                 catch (Exception ex)
@@ -117,8 +118,8 @@ namespace OPCClassicClient
         public void ReConnectServer()
         {
             // This flag keeps a second shutdown event or monitor failure from starting another
-            // reconnect loop while one is already running. It is cleared only after a successful
-            // connect, so after an isDisConnected exit it stays set.
+            // reconnect loop while one is already running. It is cleared after a successful
+            // connect or an isDisConnected exit.
             if (isReConnectServerProgress)
             {
                 return;
@@ -137,7 +138,10 @@ namespace OPCClassicClient
                 // An explicit DisconnectServer sets this flag, which is the only way to leave the
                 // loop without connecting.
                 if (isDisConnected)
+                {
+                    isReConnectServerProgress = false;
                     return;
+                }
                 try
                 {
 
@@ -197,7 +201,7 @@ namespace OPCClassicClient
                                 OPCServer.ServerShutdown += OPCServer_ServerShutdown;
 
 
-                                if (monitorLocalethread != null)
+                                if (monitorLocalethread != null && monitorLocalethread != Thread.CurrentThread)
                                 {
 
                                     try
@@ -440,7 +444,7 @@ namespace OPCClassicClient
                         opcItem.itemPath = element.ItemName;
 
 
-                        foreach (var prop in element.Properties)
+                        foreach (var prop in element.Properties ?? new ItemProperty[0])
                         {
 
                             if (prop.ID.Code == 1)
@@ -450,7 +454,7 @@ namespace OPCClassicClient
                                 if (prop.Value == null)
                                 {
 
-                                    sType = prop.DataType.FullName;
+                                    sType = prop.DataType != null ? prop.DataType.FullName : string.Empty;
                                     smessage = prop.ItemName;
                                 }
                                 else
@@ -1486,6 +1490,9 @@ namespace OPCClassicClient
                     }
                     catch (Exception ex)
                     {
+                        _Log.Error("OPCDAClassicClient :: ReSubscribeItems :: Failed to add items " + ex.Message);
+                        Task t = new Task(() => ReSubscribeItems(subscriptionName, subscriptionInterval, items));
+                        t.Start();
                     }
 
 
