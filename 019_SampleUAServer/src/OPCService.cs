@@ -65,8 +65,8 @@ namespace SampleUAServer
         #region Service Methods
 
         /// <summary>
-        /// A new OPCService is created on every start. Errors from StartRestService are swallowed,
-        /// so the service still reports as running if the REST service fails to start.
+        /// A new OPCService is created on every start. Errors from StartRestService are logged and
+        /// rethrown, so the service fails to start if the REST service fails to start.
         /// </summary>
         protected override void OnStart(string[] args)
         {
@@ -78,6 +78,8 @@ namespace SampleUAServer
             }
             catch (Exception ex)
             {
+                logger.Error("Failed to start the REST service:", ex);
+                throw;
             }
         }
 

@@ -20,7 +20,8 @@ namespace OPC.UA.SOServer
         public LineEndpoint(MasterNodeManager nodeManager, Uri baseAddress)
         {
             m_nodeManager = nodeManager;
-            m_listener = new TcpListener(IPAddress.Loopback, baseAddress.Port);
+            // Port 0 asks for a free port; Mono's Uri gives -1 for it in an opc.tcp address.
+            m_listener = new TcpListener(IPAddress.Loopback, Math.Max(0, baseAddress.Port));
             Url = baseAddress;
         }
 
