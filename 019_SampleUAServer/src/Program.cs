@@ -36,8 +36,10 @@ namespace SampleUAServer
             }
             catch (Exception ex)
             {
-                // Errors are only surfaced through Debug.Assert, so in a release build a failure
-                // at startup ends silently.
+                // Errors are logged, reported through Debug.Assert, and end the process with a
+                // non-zero exit code.
+                logger.Error("Service startup failed:", ex);
+                Environment.ExitCode = 1;
                 System.Diagnostics.Debug.Assert(false, ex.Message);
             }
         }
