@@ -58,7 +58,7 @@ namespace setup
                     // BRAND_NAME_DIR is quoted because the Program Files path contains a space.
                     // Each run writes a separate verbose log whose name carries a day-month-year
                     // hour-minute-second stamp, so repeated runs do not overwrite each other.
-                    string strCommand = @"/i " + MSI + " /qn ALLUSERS=1 BRAND_NAME_DIR=\"C:\\Program Files\\" + Install.BRAND_NAME2 + "\" REBOOT=ReallySuppress" + " /l*v " + Common.LOG_DIR + @"ia_i_" + DateTime.Now.ToString("dd-MM-yyyy_HH-mm-ss") + ".log";
+                    string strCommand = @"/i """ + MSI + "\" /qn ALLUSERS=1 BRAND_NAME_DIR=\"C:\\Program Files\\" + Install.BRAND_NAME2 + "\" REBOOT=ReallySuppress" + " /l*v " + Common.LOG_DIR + @"ia_i_" + DateTime.Now.ToString("dd-MM-yyyy_HH-mm-ss") + ".log";
                     Common.WriteToLog("Installing files.");
                     Common.WriteToLog("Source : " + strExePath);
                     ProcessStartInfo objProcessInfo = new ProcessStartInfo
@@ -350,7 +350,7 @@ namespace setup
                         sbArgs.Append("create " + svcName + " ");
                         // binPath is quoted so an install path containing spaces still resolves to
                         // a single executable.
-                        sbArgs.Append("binPath=\"" + src + "\" start=auto");
+                        sbArgs.Append("binPath= \"" + src + "\" start= auto");
                         Common.WriteToLog(sbArgs.ToString());
                         Common.RunExecutable(exePath, sbArgs.ToString());
                         Thread.Sleep(10000);
