@@ -13,6 +13,8 @@ namespace setup
 {
     public class RabbitMQSetup
     {  
+        private static bool mqttUserReady;
+
         /// <summary>
         /// Runs once per machine. The registry default value "true" under
         /// SOFTWARE\&lt;brand&gt;\rabbit_setup marks completion, and any other value, a missing key
@@ -106,11 +108,16 @@ namespace setup
                 // Step 3: Create MQTT user and permissions via API
 
                 Common.WriteToLog("About to call CreateMqttUserViaApi...");
-                // CreateMqttUserViaApi logs its own failures and never throws. Because of this,
-                // the registry mark below is written even when the user or its permissions were
-                // not created.
+                // CreateMqttUserViaApi logs its own failures and never throws. It records whether
+                // the user and its permissions were created, and the registry mark below is
+                // written only when they were.
                 await CreateMqttUserViaApi();
                 Common.WriteToLog("Returned from CreateMqttUserViaApi.");
+                if (!mqttUserReady)
+                {
+                    Common.WriteToLog("MQTT user or permissions were not created. Exiting setup.");
+                    return;
+                }
 
                 // Step 4: Create registry key and mark as configured
                 Common.WriteToLog("Creating registry key to mark RabbitMQ as configured...");
@@ -145,6 +152,7 @@ namespace setup
 
             // Log method start
             Common.WriteToLog("[START] CreateMqttUserViaApi method started");
+            mqttUserReady = false;
             
             using (HttpClient httpClient = new HttpClient())
             {
@@ -211,6 +219,7 @@ namespace setup
                     if (permissionsResponse.IsSuccessStatusCode)
                     {
                         Common.WriteToLog("[STEP] MQTT user permissions set successfully.");
+                        mqttUserReady = true;
                     }
                     else
                     {
