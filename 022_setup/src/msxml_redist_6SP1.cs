@@ -37,9 +37,8 @@ namespace setup
                 }
                 try
                 {
-                    // The MSI is given by file name only, not by the full path that was checked
-                    // above.
-                    string[] values = new string[] { "msxml.msi", @"/qn" };
+                    // The MSI is given by the full path that was checked above.
+                    string[] values = new string[] { @"/i", "\"" + path + "\"", @"/qn" };
                     ProcessStartInfo info1 = Common.StartProcess("msiexec.exe", values);
                     // Success is judged by checking again after msiexec, not by its exit result.
                     flag = CheckIfMSXMLInstalled(true);
