@@ -34,7 +34,7 @@ namespace RabbitMessageQueueService
             tmpTimestamp = tmpTimestamp.ToLocalTime();
             // Key is prefixed by the subscription name, so it differs per collection. Epoch
             // seconds keep fractional milliseconds, unlike the truncated local timestamp.
-            data[eventnode.subscriptionName + "_TIMESTAMP_EP"] = Convert.ToDouble((eventnode.Time.ToUniversalTime() - epoch).TotalSeconds);
+            data[eventnode.subscriptionName + "_TIMESTAMP_EP"] = Convert.ToDouble(((eventnode.Time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(eventnode.Time, DateTimeKind.Utc) : eventnode.Time.ToUniversalTime()) - epoch).TotalSeconds);
             data[eventnode.subscriptionName + "_TIMESTAMP"] = tmpTimestamp;
             data["ActiveTime_EP"]=eventnode.ActiveTime_EP;
         }
