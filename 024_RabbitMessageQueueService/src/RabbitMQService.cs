@@ -107,10 +107,33 @@ namespace RabbitMessageQueueService
                 {
                     _Log.Error("Failed to re-connect RabbitMQ: " + ex.Message);
                     _IsInitialize = false;
+                    CloseFailedConnection();
                 }
 
                 Thread.Sleep(10000);
             }
+        }
+
+        private void CloseFailedConnection()
+        {
+            if (connection == null)
+            {
+                return;
+            }
+
+            try
+            {
+                connection.ConnectionShutdown -= Connection_ConnectionShutdown;
+                connection.ConnectionBlocked -= Connection_ConnectionBlocked;
+                connection.ConnectionUnblocked -= Connection_ConnectionUnblocked;
+                connection.Dispose();
+            }
+            catch (Exception ex)
+            {
+                _Log.Error("Failed to close RabbitMQ connection: " + ex.Message);
+            }
+
+            connection = null;
         }
 
         public bool InitializeMongoDB(string dbName, string userName, string password, string ipAddress)
@@ -243,6 +266,7 @@ namespace RabbitMessageQueueService
             catch (Exception ex)
             {
                 _Log.Error("Failed to connect RabbitMQ: " + ex.Message);
+                CloseFailedConnection();
                 // A failed first connect starts the background retry loop and returns false. The
                 // service then becomes usable later, without a new call.
                 Task reconnectTask = new Task(ReInitialize);
