@@ -58,6 +58,13 @@ public class MongoDBServiceTests : IDisposable
     }
 
     [Fact]
+    public void PushEventDataReportsAnEventThatWasNotStored()
+    {
+        var unconnected = new MongoDBService(new Logger.Logger("unused", "no-log-config.xml"));
+        Assert.False(unconnected.PushEventData(new EventNode { subscriptionName = "Alarms", ActiveTime = DateTime.UtcNow, Time = DateTime.UtcNow, Message = "Tank1 level high" }, DateTime.Now));
+    }
+
+    [Fact]
     public void GetmetaDataGroupsTheOpcDocumentsByChannel()
     {
         var metadatas = db.GetCollection<BsonDocument>("metadatas");
