@@ -90,6 +90,30 @@ public class OPCRedundancyTests
     }
 
     [Fact]
+    public void TriggerStillFiresAfterAnotherTriggerOnItsTagIsRemoved()
+    {
+        var pair = AddPair("Shared", Host + ".OpcSim.DA.1", Host + ".OpcSim.DA.2", "warm");
+        try
+        {
+            Assert.True(adaptor.ConnectServer("Shared"));
+            adaptor.AddTriggers(new TriggerDefinition { redundancypairName = "Shared", tagId = "Static.Int1", triggerType = 1, condition = 2, thresholdValue = "50" });
+            var other = new TriggerDefinition { redundancypairName = "Shared", tagId = "Static.Int1", triggerType = 1, condition = 3, thresholdValue = "100" };
+            adaptor.AddTriggers(other);
+            adaptor.RemoveTriggers(other);
+            Thread.Sleep(1500);
+
+            SimulatedHost.DaServer1.Write("Static.Int1", 60);
+
+            WaitFor(() => ActiveServer(pair).EndsWith("OpcSim.DA.2"));
+        }
+        finally
+        {
+            SimulatedHost.DaServer1.Write("Static.Int1", 0);
+            adaptor.DisconnectAll();
+        }
+    }
+
+    [Fact]
     public void AlarmEventsReachThePairOnceWithTheirActiveTime()
     {
         AddPair("Alarms", Host + ".OpcSim.AE.1", "", "hot");
