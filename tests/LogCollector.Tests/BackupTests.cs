@@ -128,6 +128,30 @@ namespace LogCollector.Tests
         }
 
         [Fact]
+        public void RegistryExport_KeepsHighBitDWordsAndUnexpandedStrings()
+        {
+            var keyPath = @"SOFTWARE\lc_" + Run;
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyPath))
+            {
+                key.SetValue("Mask", unchecked((int)0xFFFFFFFF), Microsoft.Win32.RegistryValueKind.DWord);
+                key.SetValue("Data", "%HOME%/data", Microsoft.Win32.RegistryValueKind.ExpandString);
+            }
+            var dir = NewDir();
+            try
+            {
+                new RegistryExporter(new[] { keyPath }).ExportRegistry(dir);
+                var json = File.ReadAllText(Path.Combine(dir, "SOFTWARE_lc_" + Run + ".json"));
+                Assert.Contains("0xFFFFFFFF (4294967295)", json);
+                Assert.Contains("%HOME%/data", json);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(keyPath, false);
+            }
+        }
+
+        [Fact]
         public void UnreachableServers_LeaveReportsInsteadOfData()
         {
             var dir = NewDir();
