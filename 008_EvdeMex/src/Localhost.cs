@@ -67,7 +67,13 @@ namespace EvdeMex
                         }
                         _HostList.Add(entry.Name.Replace("CN=", string.Empty));
                     }
+            }
+            catch(Exception)
+            {
 
+            }
+            try
+            {
                 // The WinNT provider lists domains or workgroups, each holding computers, so two
                 // levels are walked.
                 LocalNetDirEntry = new DirectoryEntry("WinNT:"); 
