@@ -253,13 +253,13 @@ namespace OPCClassicClient
                             // is created again under the stored _subscriptionName.
                             this.CreateEventSubscription();
 
-                            if (this.monitorLocalethread != null)
+                            if (this.monitorLocalethread != null && this.monitorLocalethread != Thread.CurrentThread)
                             {
                                 try
                                 {
                                     // Stops the previous monitor thread before starting a new one.
-                                    // When this loop itself runs on that thread, the abort ends it
-                                    // here and the new thread below never starts.
+                                    // When this loop itself runs on that thread, it is left to end
+                                    // on its own once the new thread below has started.
                                     this.monitorLocalethread.Abort();
                                 }
                                 catch (Exception)
