@@ -32,6 +32,8 @@ namespace RabbitMQ_JalvinoOPC_Classic_Client
             catch (Exception ex)
             {
                 var Innerex = ex.InnerException;
+                Console.WriteLine(Innerex ?? ex);
+                Environment.ExitCode = 1;
             }
         }
 
