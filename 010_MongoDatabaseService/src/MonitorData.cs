@@ -41,10 +41,10 @@ namespace MongoDatabaseService
                                               eventnode.Time.Minute, eventnode.Time.Second, DateTimeKind.Utc);
             d = d.ToLocalTime();
 
-            // Epoch seconds come from Time converted to UTC and subtracted from an
-            // Unspecified-kind 1970-01-01, so the result depends on Time's Kind: a Local time is
-            // shifted by the machine offset first. Example: 1970-01-01 00:01:40 UTC gives 100.
-            EventDataDic[eventnode.subscriptionName + "_TIMESTAMP_EP"] = Convert.ToDouble((eventnode.Time.ToUniversalTime() - epoch)
+            // Epoch seconds come from Time in UTC subtracted from an Unspecified-kind 1970-01-01.
+            // A Local time is shifted by the machine offset first; an Unspecified one is taken as
+            // UTC, as for the "_TIMESTAMP" entry. Example: 1970-01-01 00:01:40 UTC gives 100.
+            EventDataDic[eventnode.subscriptionName + "_TIMESTAMP_EP"] = Convert.ToDouble(((eventnode.Time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(eventnode.Time, DateTimeKind.Utc) : eventnode.Time.ToUniversalTime()) - epoch)
                   .TotalSeconds);
             EventDataDic[eventnode.subscriptionName + "_TIMESTAMP"] = d;
             EventDataDic["ActiveTime_EP"] = eventnode.ActiveTime_EP;
