@@ -71,6 +71,15 @@ public class RestApiTests
     }
 
     [Fact]
+    public void ItemsOfAHalfSecondSubscriptionArriveOnTheQueue()
+    {
+        service.AddPair("HalfPair", host + ".OpcSim.DA.1");
+        Assert.Equal("true", service.Post(ServiceFixture.Rest + "AddOPCItems", "{\"redundancyPairName\":\"HalfPair\",\"SubscriptionName\":\"HalfLine\",\"subscriptionInterval\":500,\"Items\":[{\"name\":\"Ramp\",\"itemPath\":\"Simulation.Ramp\",\"type\":\"number\"}],\"FirstBoolTag\":\"\",\"SecondBoolTag\":\"\",\"Condition\":false}"));
+
+        Assert.NotNull(service.WaitForMessage("HalfLine"));
+    }
+
+    [Fact]
     public void FirstBoolTagLetsOneRowOutWhenItTurnsTrue()
     {
         service.AddPair("GatePair", host + ".OpcSim.DA.2");
