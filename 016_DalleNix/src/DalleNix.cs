@@ -970,6 +970,11 @@ namespace DalleNix
                     LogMessage("About to call CreateMqttUserViaApi...");
                     await CreateMqttUserViaApi();
                     LogMessage("Returned from CreateMqttUserViaApi.");
+                    if (!mqttUserReady)
+                    {
+                        LogMessage("MQTT user or permissions were not created. RabbitMQ is not marked as configured.");
+                        return;
+                    }
                     // Create a registry key to mark that RabbitMQ has been configured
                     LogMessage("Creating registry key to mark RabbitMQ as configured...");
                     using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Jalvino\rabbit_setup"))
@@ -1036,8 +1041,11 @@ namespace DalleNix
             }
         }
 
+        private bool mqttUserReady;
+
         private async Task CreateMqttUserViaApi()
         {
+            mqttUserReady = false;
             // RabbitMQ Management API settings
             string baseUrl = $"http://localhost:{VariableManager.RABBIT_MGMT_PORT}/api";
 
@@ -1114,6 +1122,7 @@ namespace DalleNix
                     if (permissionsResponse.IsSuccessStatusCode)
                     {
                         LogMessage("[STEP] MQTT user permissions set successfully.");
+                        mqttUserReady = true;
                     }
                     else
                     {
