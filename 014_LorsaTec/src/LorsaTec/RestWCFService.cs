@@ -408,7 +408,8 @@ namespace LorsaTec
             try
             {
                 _Logger.Info("Starting to save configuration using REST API");
-                _OPCRedundancyAdaptor.SaveConfiguration(_DicOPCFormatItems);
+                if (!_OPCRedundancyAdaptor.SaveConfiguration(_DicOPCFormatItems))
+                    return false;
                 _Logger.Info("Completed to save configuration using REST API");
             }
             catch (Exception ex)
