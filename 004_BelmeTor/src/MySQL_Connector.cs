@@ -459,12 +459,21 @@ namespace BelmeTor
                     SQLDBRequest["groupingupdate"] = GroupingUpdate;
                     SQLDBRequest["groupingdelete"] = GroupingDelete;
                     string json = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
-                    var response = await httpClient.PostAsync(TargetURL + "/create-metadata/",
-                                                    new StringContent(json, Encoding.UTF8, "application/json"));
-                    string responseString = await response.Content.ReadAsStringAsync();
-                    // The service replies with a JSON string. SUCCESS and UPDATED refresh the data
-                    // source list; EXIST leaves it unchanged.
-                    var output = JsonConvert.DeserializeObject<String>(responseString);
+                    string output;
+                    try
+                    {
+                        var response = await httpClient.PostAsync(TargetURL + "/create-metadata/",
+                                                        new StringContent(json, Encoding.UTF8, "application/json"));
+                        string responseString = await response.Content.ReadAsStringAsync();
+                        // The service replies with a JSON string. SUCCESS and UPDATED refresh the data
+                        // source list; EXIST leaves it unchanged.
+                        output = JsonConvert.DeserializeObject<String>(responseString);
+                    }
+                    catch (HttpRequestException)
+                    {
+                        output = "";
+                        MessageBox.Show("Not able to connect SQL Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                     if (output == "SUCCESS")
                     {
                         ds.LoadDataSources();
@@ -551,8 +560,9 @@ namespace BelmeTor
             {
                 this.MetadataType = comboBoxMedatataType.SelectedItem.ToString();
                 // The collection name is built from the table type and the table, for example
-                // "Batch-orders". It needs a table to be selected when the type changes.
-                textBoxCollectionName.Text = this.MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
+                // "Batch-orders". It is only built once a table is selected.
+                if (comboBoxSQLTables.SelectedItem != null)
+                    textBoxCollectionName.Text = this.MetadataType + "-" + comboBoxSQLTables.SelectedItem.ToString();
             }
         }
         
@@ -648,10 +658,18 @@ namespace BelmeTor
             if (this.operationTypes != "UPDATE")
             {
                 string json = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
-                var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/",
-                                                new StringContent(json, Encoding.UTF8, "application/json"));
-                string responseString = await response.Content.ReadAsStringAsync();
-                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                List<string> table_list;
+                try
+                {
+                    var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/",
+                                                    new StringContent(json, Encoding.UTF8, "application/json"));
+                    string responseString = await response.Content.ReadAsStringAsync();
+                    table_list = JsonConvert.DeserializeObject<List<string>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    table_list = new List<string>();
+                }
                 // An empty list is treated as a failed connection to the database.
                 if (table_list.Count > 0)
                 {
