@@ -122,9 +122,17 @@ namespace BelmeTor
                 DBRequest["OperationType"] = operationType;
                 String content = JsonConvert.SerializeObject(DBRequest, Formatting.Indented);
 
-                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
-                String responseString = await response.Content.ReadAsStringAsync();
-                List<Dictionary<String, String>> column_list = JsonConvert.DeserializeObject<List<Dictionary<String, String>>>(responseString);
+                List<Dictionary<String, String>> column_list;
+                try
+                {
+                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    String responseString = await response.Content.ReadAsStringAsync();
+                    column_list = JsonConvert.DeserializeObject<List<Dictionary<String, String>>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    column_list = new List<Dictionary<String, String>>();
+                }
                 // An empty column list is taken as a failed connection to the source server.
                 if(column_list.Count > 0)
                 {
@@ -156,9 +164,16 @@ namespace BelmeTor
             TargetURL = targetUrl();
             String content = JsonConvert.SerializeObject(DBRequest, Formatting.Indented);
             
-            HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            String responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<String, Object>>>(responseString);
+            try
+            {
+                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                String responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<String, Object>>>(responseString);
+            }
+            catch (HttpRequestException)
+            {
+                return;
+            }
             foreach (Dictionary<String, Object> metadata in ConnectorList)
             {
                 textBoxClientIP.Text = metadata["clientip"].ToString();
@@ -371,9 +386,18 @@ namespace BelmeTor
                     DBRequest["groupingdelete"] = GroupingDelete;
                     String content = JsonConvert.SerializeObject(DBRequest, Formatting.Indented);
 
-                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-                    String responseString = await response.Content.ReadAsStringAsync();
-                    String output = JsonConvert.DeserializeObject<String>(responseString);
+                    String output;
+                    try
+                    {
+                        HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                        String responseString = await response.Content.ReadAsStringAsync();
+                        output = JsonConvert.DeserializeObject<String>(responseString);
+                    }
+                    catch (HttpRequestException)
+                    {
+                        output = "";
+                        MessageBox.Show("Not able to connect VTScada Server", "Status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                     if (output == "SUCCESS")
                     {
                         ds.LoadDataSources();
@@ -557,9 +581,17 @@ namespace BelmeTor
             if(operationTypes != "UPDATE")
             {
                 String content = JsonConvert.SerializeObject(DBRequest, Formatting.Indented);
-                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-vtscada-tables/", new StringContent(content, Encoding.UTF8, "application/json"));
-                String responseString = await response.Content.ReadAsStringAsync();
-                List<String> table_list = JsonConvert.DeserializeObject<List<String>>(responseString);
+                List<String> table_list;
+                try
+                {
+                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-vtscada-tables/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    String responseString = await response.Content.ReadAsStringAsync();
+                    table_list = JsonConvert.DeserializeObject<List<String>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    table_list = new List<String>();
+                }
                 if(table_list.Count > 0)
                 {
                     List<String> data_source = new List<String>();
