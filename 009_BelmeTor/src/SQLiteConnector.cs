@@ -129,9 +129,17 @@ namespace BelmeTor
                 // operation type to the column-details call.
                 SQLiteDBRequest["OperationType"] = operationType;
                 string content = JsonConvert.SerializeObject(SQLiteDBRequest, Newtonsoft.Json.Formatting.Indented);
-                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-                List<Dictionary<string, string>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                List<Dictionary<string, string>> column_list;
+                try
+                {
+                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-column-details/", new StringContent(content, Encoding.UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
+                    column_list = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    column_list = new List<Dictionary<string, string>>();
+                }
                 listView.Items.Clear();
                 // A reply with no columns is reported as a connection failure. Every entry must
                 // contain name, type, property, format and subname, or the indexer throws.
@@ -179,9 +187,16 @@ namespace BelmeTor
         {
             TargetURL = targetUrl();
             string content = JsonConvert.SerializeObject(SQLiteDBRequest, Newtonsoft.Json.Formatting.Indented);
-            HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+            try
+            {
+                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+            }
+            catch (HttpRequestException)
+            {
+                return;
+            }
             foreach (var metadata in this.ConnectorList)
             {
                 textBoxClientIP.Text = metadata["clientip"].ToString();
@@ -359,9 +374,18 @@ namespace BelmeTor
                     SQLiteDBRequest["groupingdelete"] = GroupingDelete;
 
                     string content = JsonConvert.SerializeObject(SQLiteDBRequest, Newtonsoft.Json.Formatting.Indented);
-                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-                    var responseString = await response.Content.ReadAsStringAsync();
-                    string output = JsonConvert.DeserializeObject<string>(responseString);
+                    string output;
+                    try
+                    {
+                        HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/create-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                        var responseString = await response.Content.ReadAsStringAsync();
+                        output = JsonConvert.DeserializeObject<string>(responseString);
+                    }
+                    catch (HttpRequestException)
+                    {
+                        output = "";
+                        MessageBox.Show("Not able to connect SQL Server", Common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                     if (output == "SUCCESS")
                     {
                         ds.LoadDataSources();
@@ -569,10 +593,18 @@ namespace BelmeTor
             if (this.operationTypes != "UPDATE")
             {
                 string content = JsonConvert.SerializeObject(this.SQLiteDBRequest, Newtonsoft.Json.Formatting.Indented);
-                HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-sqlite-tables/", new StringContent(content, Encoding.
-                    UTF8, "application/json"));
-                var responseString = await response.Content.ReadAsStringAsync();
-                List<String> table_list = JsonConvert.DeserializeObject<List<String>>(responseString);
+                List<String> table_list;
+                try
+                {
+                    HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/get-sqlite-tables/", new StringContent(content, Encoding.
+                        UTF8, "application/json"));
+                    var responseString = await response.Content.ReadAsStringAsync();
+                    table_list = JsonConvert.DeserializeObject<List<String>>(responseString);
+                }
+                catch (HttpRequestException)
+                {
+                    table_list = new List<String>();
+                }
 
                 if (table_list.Count > 0)
                 {
