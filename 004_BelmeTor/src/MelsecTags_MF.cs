@@ -675,6 +675,7 @@ namespace BelmeTor
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                buttonSave.Enabled = true;
             }
 
         }
