@@ -505,9 +505,17 @@ namespace BelmeTor
                         ModbusRequest["collection"] = Collection;
                         ModbusRequest["dstype"] = "Modbus";
                         var content = JsonConvert.SerializeObject(ModbusRequest, Formatting.Indented);
-                        var response = await httpClient.PostAsync(TargetURL + "/modbus-create-metadata/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
-                        var responseString = await response.Content.ReadAsStringAsync();
-                        string output = JsonConvert.DeserializeObject<string>(responseString);
+                        string output;
+                        try
+                        {
+                            var response = await httpClient.PostAsync(TargetURL + "/modbus-create-metadata/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));
+                            var responseString = await response.Content.ReadAsStringAsync();
+                            output = JsonConvert.DeserializeObject<string>(responseString);
+                        }
+                        catch (HttpRequestException)
+                        {
+                            output = "";
+                        }
                         // The service returns a JSON string. "SUCCESS" and "UPDATED" reload the
                         // owner's data source list, while "EXIST" and any other reply leave it
                         // unchanged.
