@@ -251,6 +251,15 @@ namespace BelmeTor.Tests
             window.Dispose();
         }
 
+        [Fact]
+        public void ScadavantageFilterGetsTheTagsOfALoadedConfigurationWithoutLevels()
+        {
+            SCADAvantage_FilterConfiguration filter = new SCADAvantage_FilterConfiguration();
+            filter.LoadConfig(new System.Collections.Generic.Dictionary<string, object> { ["name"] = "tag", ["values"] = "['Area.Unit.Temp']", ["delimiter"] = ".", ["index_mapping"] = "[]", ["additional_levels"] = "[]" });
+            Call(filter, "buttonGetTags_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Area.Unit.Temp" }, Ui.Field<CheckedListBox>(filter, "checkedListBoxTargetColumns").Items.Cast<string>());
+        }
+
         /// <summary>
         /// The MongoDB exports: the collections of the saved data sources are offered, a collection's columns
         /// are those saved for it, and the export is saved (with its connector's name), edited and deleted.
@@ -372,6 +381,27 @@ namespace BelmeTor.Tests
             Assert.NotNull(Saved(source, "SQL"));
             Assert.DoesNotContain(Ui.Closed, text => text.Contains("Error") || text.Contains("Exception") || text.Contains("Not able"));
             window.Dispose();
+        }
+
+        [Fact]
+        public void GettingTheColumnsOfAnEditedMongoDbToSqlExportAgainListsItsSavedColumnsOnce()
+        {
+            JArray columns = new JArray(new JObject { ["name"] = "ts", ["type"] = "datetime", ["property"] = "sort", ["format"] = "none" }, new JObject { ["name"] = "temp", ["type"] = "number", ["property"] = "none", ["format"] = "none" });
+            store.Collection("datasources").Add(new JObject { ["id"] = "71", ["dstype"] = "SQL", ["conf"] = new JObject { ["collection"] = "Archive-twice", ["columninfo"] = columns } });
+            store.Collection("datasources").Add(new JObject { ["id"] = "72", ["dstype"] = "MONGODB-SQL", ["clientip"] = "127.0.0.1", ["frequency"] = "10", ["conf"] = new JObject { ["collection"] = "Export-twice", ["db_table"] = "Archive-twice", ["columninfo"] = columns } });
+            MongoDBToSQL_Connector export = new MongoDBToSQL_Connector(new BelmeTor());
+            export.SQLDBRequest = new System.Collections.Generic.Dictionary<string, object> { ["server_path"] = "SRV1", ["database"] = "twice", ["collection"] = "Export-twice" };
+            ListView chosen = Ui.Field<ListView>(export, "listViewUpdatedColumnInfoList");
+            using (Drive(typeof(MongoDBToSQL_Connector)))
+            {
+                export.Get_Column_Info("Archive-twice", "UPDATE");
+                export.Show();
+                That(Ui.Pump(() => chosen.Items.Count == 2), "saved columns shown");
+                Call(export, "linkLabelGetColumns_LinkClicked", null, null);
+                Assert.False(Ui.Pump(() => chosen.Items.Count != 2, 3000));
+                Assert.Equal(new[] { "Archive-twice" }, Ui.Field<ComboBox>(export, "comboBoxSQLTables").Items.Cast<string>());
+                export.Close();
+            }
         }
 
         [Fact]
