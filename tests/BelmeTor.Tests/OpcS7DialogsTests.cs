@@ -384,6 +384,20 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaMetadataAddsATagWhoseNameBeginsAnotherRowsText()
+        {
+            OPC_UA_Metadata dialog = new OPC_UA_Metadata(window);
+            dialog.Show();
+            ListView source = Ui.Field<ListView>(dialog, "listViewSourceTagList"), chosen = Ui.Field<ListView>(dialog, "listViewUpdatedTagList");
+            source.Items.Add(new ListViewItem(new[] { "ns=2;s=Date", "Date", "ns=2;s=Date", "number" })).Selected = true;
+            Ui.Field<Button>(dialog, "buttonAdd").PerformClick();
+            source.Items.Add(new ListViewItem(new[] { "ns=2;s=Dat", "Dat", "ns=2;s=Dat", "number" }));
+            Ui.Field<Button>(dialog, "buttonAddAll").PerformClick();
+            Assert.Equal(new[] { "Date_Time", "Date", "Dat" }, chosen.Items.Cast<ListViewItem>().Select(i => i.Text));
+            dialog.Close();
+        }
+
+        [Fact]
         public void OpcUaServerPublishesAStoredCollectionWithItsSortColumnAndKeepsItsNestedTagsOnEdit()
         {
             store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '7', 'dstype': 'OPC-UA', 'type': 'Archive', 'conf': { 'table': 'line', 'dbname': '" + UaUrl + @"', 'path': 'line',
