@@ -1156,7 +1156,7 @@ namespace BelmeTor
                 if (service.Status != ServiceControllerStatus.Running)
                 {
                     service.Start();
-                    service.WaitForStatus(ServiceControllerStatus.Running);
+                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     return "started";
                 }
                 return "false";
