@@ -320,7 +320,7 @@ namespace BelmeTor
                     var ser = new DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                     ser.WriteObject(ms, g);
 
-                    var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST", ms.ToArray())));
+                    var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST", ms.ToArray())));
                     JArray array = JArray.Parse(resultBrowse["Items"].ToString());
 
 
@@ -380,7 +380,7 @@ namespace BelmeTor
                     ser.WriteObject(ms, h);
 
                     Thread.Sleep(1000);
-                    var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.ASCII.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST", ms.ToArray())));
+                    var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST", ms.ToArray())));
                     JArray array = JArray.Parse(resultBrowse["Items"].ToString());
 
 
@@ -539,7 +539,7 @@ namespace BelmeTor
                     var ser = new DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                     ser.WriteObject(ms, itempathRequest);
                     var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(
-                        Encoding.ASCII.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST",
+                        Encoding.UTF8.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST",
                         ms.ToArray()))
                         );
                     JArray Items = JArray.Parse(resultBrowse["Items"].ToString());
@@ -682,7 +682,7 @@ namespace BelmeTor
                     ser.WriteObject(ms, itempathRequest);
 
                     var resultBrowse = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(
-                        Encoding.ASCII.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST",
+                        Encoding.UTF8.GetString(c.UploadData("http://localhost:" + port + "/EvdeMexService/Browse", "POST",
                         ms.ToArray()))
                         );
 
