@@ -103,6 +103,25 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void SaveIsEnabledAgainWhenTheConnectorServiceCannotBeReached()
+        {
+            ZenonVariables screen = OpenDataSourceScreen();
+            Ui.Field<ComboBox>(screen, "comboBoxArchiveNames").SelectedItem = "PumpData";
+            screen.linkLabelGetVariables_LinkClicked(null, null);
+            Ui.Field<Button>(screen, "buttonAddAll").PerformClick();
+            Ui.Field<ComboBox>(screen, "comboBoxMedatataType").SelectedItem = "Archive";
+            screen.Frequency = "10";
+            screen.ClientIP = "127.0.0.1";
+            screen.TargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector/zenon";
+            Ui.CloseDialogsExcept(screen, window);
+            Button save = Ui.Field<Button>(screen, "buttonSave");
+            save.PerformClick();
+
+            Assert.True(Ui.Pump(() => save.Enabled && Ui.Closed.Count > 0));
+            screen.Close();
+        }
+
+        [Fact]
         public void EditingAnAlarmDataSourceListsTheAlarmColumnsAndItsSavedColumns()
         {
             standIn.Service.Store.Collection("datasources").Add(new JObject { ["id"] = "1", ["dstype"] = "Zenon", ["type"] = "Alarm", ["clientip"] = "127.0.0.1", ["frequency"] = "10",
