@@ -431,6 +431,24 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void TheStatusCheckEndsWhenThePlatformCannotBeReached()
+        {
+            Open("buttonDataSync");
+            string url = Data_Sync.DataSyncTargetURL;
+            Data_Sync.DataSyncTargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/data_sync";
+            try
+            {
+                Button check = Find<Button>(home.dataSync.panelDataSyncHome, "buttonCheckStatus");
+                check.PerformClick();
+                Assert.True(Ui.Pump(() => check.Enabled && !Application.OpenForms.OfType<Spinner>().Any()));
+            }
+            finally
+            {
+                Data_Sync.DataSyncTargetURL = url;
+            }
+        }
+
+        [Fact]
         public void TheDataSourcesOfAGatewayAreConfiguredAndDeleted()
         {
             store.Collection("data_sync_connections").Add("127.0.0.4");
