@@ -71,6 +71,10 @@ namespace PortManagementUtility
                 // "truncated" and the buffer is doubled: 500, 1000, 2000 and so on.
                 if (charsReturned < size - 2)
                 {
+                    if (charsReturned == 0)
+                    {
+                        return new string[0];
+                    }
                     //Convert the char array to strings...
                     string returnValue = Encoding.ASCII.GetString(returnString, 0, charsReturned - (charsReturned > 0 ? 1 : 0));
                     return returnValue.Split('\0');
