@@ -298,6 +298,17 @@ namespace BelmeTor.Tests
             }
         }
 
+        [Fact]
+        public void LogoutWhileThePlatformIsUnreachableStillShowsTheLoginPanelAgain()
+        {
+            Open();
+            typeof(BelmeTor).GetField("PlatformURL", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, "http://127.0.0.1:" + Ui.FreePort());
+            Fill(window, "textBoxUsername", "admin");
+            Yes.Add("Are you sure you want to logout?");
+            Press(window, "button1");
+            Assert.True(Ui.Pump(() => Ui.Field<TextBox>(window, "textBoxUsername").Text == ""), string.Join(" / ", Ui.Closed));
+        }
+
         /// <summary>Fills every box of a connector dialog with its own value and saves it.</summary>
         static void FillAndSave(Form dialog, string nameBox, string name)
         {
@@ -480,6 +491,27 @@ namespace BelmeTor.Tests
                 }, export => Ui.Field<ListView>(export, "listViewBackupKeys").Items.Count > 0));
             Assert.Equal(new[] { "SQL-plant-tags,ts_backup,6,2,/backup,copy" }, rows);
             Assert.Equal("NEW", (string)store.Collection("backupkeys").Single()["operationtype"]);
+        }
+
+        [Fact]
+        public void EditOpensABackupSettingOfMoreThanAHundredHours()
+        {
+            store.Collection("backupkeys").Add(new JObject { ["collection"] = "SQL-plant-tags", ["timekey"] = "ts_backup", ["backupfrequency"] = "120", ["attempts"] = "2", ["backuppath"] = "/backup", ["backuptype"] = "copy" });
+            Open();
+            decimal frequency = 0;
+            Drive(() => typeof(BelmeTor).GetMethod("buttonExport_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { null, EventArgs.Empty }),
+                On<ExportImport>(export =>
+                {
+                    Ui.Field<ListView>(export, "listViewBackupKeys").Items[0].Selected = true;
+                    Press(export, "buttonEdit");
+                }, export => Ui.Field<ListView>(export, "listViewBackupKeys").Items.Count > 0),
+                On<ExportImport_DataBackup>(backup =>
+                {
+                    frequency = Ui.Field<NumericUpDown>(backup, "numericUpDownFrequncy").Value;
+                    backup.Close();
+                }),
+                On<ExportImport>(export => export.Close()));
+            Assert.Equal(120, frequency);
         }
 
         [Fact]

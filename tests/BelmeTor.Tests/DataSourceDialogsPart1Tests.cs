@@ -628,6 +628,29 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AWindowsEventsDataSourceIsSavedOnASecondTryAfterTheConnectorFailed()
+        {
+            Connector("EV2", "MS-Events", "MS-Events", new JObject { ["projectname"] = "EV2", ["server_path"] = "C:\\logs\\sys.evtx", ["file_name"] = "C:\\logs\\sys.evtx" });
+            screens.On<File_Event_Datasource>(events =>
+            {
+                Select(Find<ListView>(events, "listViewSourceColumnInfoList"), "time", "EventID");
+                Click(events, "buttonAdd");
+                Set(events, "comboBoxMedatataType", "CEL", "textBoxCollectionName", "SysEvents", "textBoxFrequency", "60");
+                string connector = events.TargetURL;
+                events.TargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector/event_connector";
+                Click(events, "buttonSave");
+                screens.Said("Save File Event Datasource");
+                events.TargetURL = connector;
+                Click(events, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                events.Close();
+            });
+            New("MS-Events", "C:\\logs\\sys.evtx - EV2");
+            screens.Check();
+            Stored("CEL-SysEvents");
+        }
+
+        [Fact]
         public void AGroupingDataSourceOfAnotherOnesColumnsWithAFilterIsSavedEditedAndDeleted()
         {
             store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '901', 'dstype': 'SQL', 'type': 'Archive', 'connectorname': 'SQL Server',
@@ -677,6 +700,61 @@ namespace BelmeTor.Tests
             screens.Check();
             Assert.Equal(120, (int)Saved("Archive-Grp1")["frequency"]);
             Delete("Archive-Grp1", "Metadata deleted successfully");
+        }
+
+        [Fact]
+        public void AGroupingDataSourcesColumnsComeAfterAGetColumnsWithNoTableAndAreAddedOnce()
+        {
+            store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '902', 'dstype': 'SQL', 'type': 'Archive', 'connectorname': 'SQL Server',
+                'conf': { 'collection': 'Archive-plantB', 'dbname': 'B', 'table': 'plantB', 'columninfo': [
+                    { 'name': 'ts', 'type': 'time', 'property': 'sort', 'format': 'none' }, { 'name': 'flow', 'type': 'number', 'property': 'none', 'format': 'none' } ] } }"));
+            store.Save();
+            screens.On<GroupingConnector>(grouping =>
+            {
+                ClickLabel(grouping, "linkLabelGetColumns_LinkClicked");
+                Set(grouping, "comboBoxSQLTables", "Archive-plantB");
+                ClickLabel(grouping, "linkLabelGetColumns_LinkClicked");
+                ListView source = Find<ListView>(grouping, "listViewSourceColumnInfoList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Select(source, "flow");
+                Click(grouping, "buttonAdd");
+                Click(grouping, "buttonAdd");
+                Assert.Single(Find<ListView>(grouping, "listViewUpdatedColumnInfoList").Items.Cast<ListViewItem>(), i => i.Text == "plantB_flow");
+                grouping.Close();
+            });
+            New("GROUPING", null);
+            screens.Check();
+        }
+
+        [Fact]
+        public void AGroupingDataSourceWithADecimalFrequencyIsRefusedAndItsSaveIsRetriedAfterTheConnectorFailed()
+        {
+            store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '903', 'dstype': 'SQL', 'type': 'Archive', 'connectorname': 'SQL Server',
+                'conf': { 'collection': 'Archive-plantC', 'dbname': 'C', 'table': 'plantC', 'columninfo': [
+                    { 'name': 'ts', 'type': 'time', 'property': 'sort', 'format': 'none' }, { 'name': 'flow', 'type': 'number', 'property': 'none', 'format': 'none' } ] } }"));
+            store.Save();
+            screens.On<GroupingConnector>(grouping =>
+            {
+                Set(grouping, "comboBoxSQLTables", "Archive-plantC");
+                ClickLabel(grouping, "linkLabelGetColumns_LinkClicked");
+                ListView source = Find<ListView>(grouping, "listViewSourceColumnInfoList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 2));
+                Select(source, "flow");
+                Click(grouping, "buttonAdd");
+                Set(grouping, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Archive-Grp3", "textBoxFrequency", "1.5", "textBoxTolerance", "0", "textBoxInterval", "60");
+                Click(grouping, "buttonSave");
+                screens.Said("must be whole numbers");
+                Set(grouping, "textBoxFrequency", "60");
+                grouping.TargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector/grouping";
+                Click(grouping, "buttonSave");
+                grouping.targetUrl();
+                Click(grouping, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                grouping.Close();
+            });
+            New("GROUPING", null);
+            screens.Check();
+            Delete("Archive-Grp3", "Metadata deleted successfully");
         }
 
         [Fact]
