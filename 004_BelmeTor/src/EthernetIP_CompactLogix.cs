@@ -1366,7 +1366,7 @@ namespace BelmeTor
 
         private void comboBoxTrigger1_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger1);
         }
 
         private void comboBoxTrigger2_DrawItem(object sender, DrawItemEventArgs e)
@@ -1402,7 +1402,7 @@ namespace BelmeTor
 
         private void comboBoxTrigger2_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger2);
         }
 
         private void linkLabelEvacuate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
