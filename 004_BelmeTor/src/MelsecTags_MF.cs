@@ -1415,7 +1415,7 @@ namespace BelmeTor
         {
             // The tooltip is shown while items are drawn and would stay up after the list closes,
             // so it is hidden here.
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxStepNumber);
         }
 
         private void comboBoxStepNumber_DrawItem(object sender, DrawItemEventArgs e)
@@ -1482,7 +1482,7 @@ namespace BelmeTor
 
         private void comboBoxSequenceumber_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxSequenceumber);
         }
 
         protected override void Dispose(bool disposing)
