@@ -467,8 +467,15 @@ namespace BelmeTor
                         slaveInfo["stepNumber"] = step;
                         // The interval is parsed as a whole number and used for both
                         // polling_interval and interval.
-                        slaveInfo["polling_interval"] = int.Parse(Frequency);
-                        slaveInfo["interval"] = int.Parse(Frequency);
+                        int interval;
+                        if (!int.TryParse(Frequency, out interval))
+                        {
+                            MessageBox.Show("Interval must be a whole number of seconds", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            this.buttonSave.Enabled = true;
+                            return;
+                        }
+                        slaveInfo["polling_interval"] = interval;
+                        slaveInfo["interval"] = interval;
                         slaveInfo["type"] = "machinefabrik";
                         SlaveTriggerInfo["name"] = ModbusRequest["slave_name"].ToString();
                         // The slave id is used as both index and slave_id.
