@@ -434,6 +434,7 @@ namespace BelmeTor
                                                                         tags["m_t2"].ToString(),
                                                                         tags["m_o2"].ToString(),
                                                                         mode });
+                    lvi.Name = name;
                     lvi.Font = new Font("Ebrima", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
 
                     // A row is matched by its name in column 0 and replaced at the same index, so
