@@ -397,6 +397,31 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMelsecFxSaveRefusedForADecimalFrequencyCanBeMadeAgain()
+        {
+            Connector("FX2", "Melsec FX", "Melsec FX", new JObject { ["projectname"] = "FX2", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            store.Collection("melsec_tags").Add(new JObject { ["driver"] = "melsec", ["projectname"] = "FX2", ["index"] = 1, ["tagname"] = "Temp", ["tagaddress"] = "D200", ["type"] = "number", ["tagsize"] = 2 });
+            store.Save();
+            screens.On<MelsecTagsGeneric>(melsec =>
+            {
+                ListView source = Find<ListView>(melsec, "listViewSourceTagList");
+                Assert.True(Ui.Pump(() => source.Items.Count == 1));
+                Select(source, 1, "Temp");
+                Click(melsec, "buttonAdd");
+                Set(melsec, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line3", "textBoxClientIP", "127.0.0.1", "radioButtonRefreshRate", true, "textBoxFrequency", "1.5");
+                Click(melsec, "buttonSave");
+                screens.Said("correct format");
+                Set(melsec, "textBoxFrequency", "5");
+                Click(melsec, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                melsec.Close();
+            });
+            New("Melsec FX", "FX2");
+            screens.Check();
+            Assert.Equal(5, (int)Stored("Batch-Line3")["frequency"]);
+        }
+
+        [Fact]
         public void AModbusDeviceTypeGetsTagsByCsvAddEditAndDeleteAndAModbusDataSourceIsSavedEditedAndDeleted()
         {
             JObject gateway = new JObject { ["gateway_name"] = "GW1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
@@ -797,6 +822,32 @@ namespace BelmeTor.Tests
             Assert.Null(Saved("Archive-Line1MQ"));
             Assert.Equal("plant/line1", (string)Stored("Archive-Line1MQ2")["conf"]["path"]);
             Delete("Archive-Line1MQ2", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void AnMqttTopicPickedAfterAnotherAddsOnlyItsOwnCheckedTags()
+        {
+            Connector("MQ2", "MQTT", "MQTT", new JObject { ["projectname"] = "MQ2", ["host"] = "127.0.0.1", ["port"] = "1884", ["username"] = "", ["password"] = "" });
+            foreach (string line in new[] { "line2", "line3" })
+                store.Collection("mqtt_topics").Add(JObject.Parse("{ 'host': '127.0.0.1', 'port': '1884', 'topic': 'plant/" + line + "', 'tags': [ { 'name': '" + line + @"\\temp', 'data_type': 'number', 'address': 'temp' } ] }"));
+            store.Save();
+            screens.On<MQTT_Connector>(mqtt =>
+            {
+                ComboBox topics = Find<ComboBox>(mqtt, "comboBoxMQTTTopics");
+                TreeView tree = Find<TreeView>(mqtt, "treeViewColumns");
+                Assert.True(Ui.Pump(() => topics.Items.Count == 2));
+                foreach (string line in new[] { "line2", "line3" })
+                {
+                    topics.SelectedItem = "plant/" + line;
+                    Assert.True(Ui.Pump(() => tree.Nodes.Count == 1 && tree.Nodes[0].Text == line));
+                    tree.Nodes[0].Checked = true;
+                }
+                Click(mqtt, "buttonAdd");
+                Assert.Equal(new[] { "line3_temp" }, Find<ListView>(mqtt, "listViewUpdatedColumnInfoList").Items.Cast<ListViewItem>().Select(i => i.Text));
+                mqtt.Close();
+            });
+            New("MQTT", "MQ2");
+            screens.Check();
         }
 
         [Fact]
@@ -1204,6 +1255,37 @@ namespace BelmeTor.Tests
             screens.Check();
             Assert.Equal(30, (int)Saved("Archive-Drives")["trigger_data"]["interval"]);
             Delete("Archive-Drives", "Collection Deleted successfully");
+        }
+
+        [Fact]
+        public void AnAbbModbusRowEditedInTheListKeepsItsDecimalScaleAndIsNotAddedTwice()
+        {
+            Connector("ABB2", "ABB-Modbus", "ABB-Modbus", new JObject { ["gateway_name"] = "ABB2", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" });
+            store.Collection("modbus_abb_devices").Add(JObject.Parse(@"{ 'device_name': 'Drive2', 'tags': [ { 'name': 'Torque', 'register_address': 12, 'datatype': 'int16', 'endian': 'big',
+                'byteswap': 'big', 'size': 1, 'function_call': 3, 'm_c': 1, 'signal_Min': 0, 'signal_Max': 10.5, 'Measuring_Min': 0, 'Measuring_Max': 100,
+                'm_t1': 'none', 'm_o': 'none', 'm_t2': 'none', 'm_o2': 'none', 'mode': 'r' } ] }"));
+            store.Save();
+            screens.On<Modbus_ABB_datasource>(modbus =>
+            {
+                ComboBox devices = Find<ComboBox>(modbus, "comboBoxDeviceName");
+                Assert.True(Ui.Pump(() => devices.Items.Contains("Drive2")));
+                devices.SelectedItem = "Drive2";
+                Assert.True(Ui.Pump(() => Find<ListView>(modbus, "listViewSourceTagList").Items.Count == 1));
+                Click(modbus, "buttonAddAll");
+                Select(Find<ListView>(modbus, "listViewUpdatedTagList"), "Torque");
+                Click(modbus, "buttonUpdateColumnDetails");
+                Click(modbus, "buttonAddAll");
+                Set(modbus, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "Drives2", "textBoxDeviceName", "D2", "textBoxStart_address", "0", "textBoxFrequency", "2.5");
+                Click(modbus, "buttonSave");
+                screens.Said("whole number");
+                Set(modbus, "textBoxFrequency", "5");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                modbus.Close();
+            });
+            New("ABB-Modbus", "ABB2");
+            screens.Check();
+            Assert.Equal(new[] { 0m, 10.5m, 0m, 100m }, Stored("Archive-Drives2")["tags"].Single()["s"].Select(s => (decimal)s));
         }
     }
 }
