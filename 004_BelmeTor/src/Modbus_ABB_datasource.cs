@@ -1472,7 +1472,7 @@ namespace BelmeTor
         private void comboBoxTrigger1_DropDownClosed(object sender, EventArgs e)
         {
             //close the tool tip box
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger1);
         }
 
         private void comboBoxTrigger2_Click(object sender, EventArgs e)
@@ -1513,7 +1513,7 @@ namespace BelmeTor
 
         private void comboBoxTrigger2_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger2);
         }
     }
 }

@@ -1496,7 +1496,7 @@ namespace BelmeTor
         private void comboBoxTrigger1_DropDownClosed(object sender, EventArgs e)
         {
             // Hides the tooltip left from the highlighted item once the list closes.
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger1);
         }
 
         private void comboBoxTrigger2_Click(object sender, EventArgs e)
@@ -1531,7 +1531,7 @@ namespace BelmeTor
 
         private void comboBoxTrigger2_DropDownClosed(object sender, EventArgs e)
         {
-            toolTip1.Hide(this);
+            toolTip1.Hide(comboBoxTrigger2);
         }
 
         protected override void Dispose(bool disposing)
