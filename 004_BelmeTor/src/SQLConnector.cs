@@ -121,8 +121,16 @@ namespace BelmeTor
             comboBoxTimeFormat.SelectedIndex = -1;
             if (operationTypes != "UPDATE")
             {
-                var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
-                List<string> table_list = JsonConvert.DeserializeObject<List<string>>(await response.Content.ReadAsStringAsync());
+                List<string> table_list;
+                try
+                {
+                    var response = await httpClient.PostAsync(TargetURL + "/get-sql-tables/", new StringContent(JsonConvert.SerializeObject(SQLDBRequest, Formatting.Indented), Encoding.UTF8, "application/json"));
+                    table_list = JsonConvert.DeserializeObject<List<string>>(await response.Content.ReadAsStringAsync());
+                }
+                catch (Exception)
+                {
+                    table_list = new List<string>();
+                }
                 foreach (string table in table_list)
                     comboBoxSQLTables.Items.Add(table);
                 comboBoxSQLTables.DropDownStyle = ComboBoxStyle.DropDownList;
