@@ -253,7 +253,7 @@ namespace BelmeTor
                         if (Request["dstype"].ToString() == "OPC-DA")
                             restart();
                         else restart_new_Service();
-                        Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                        closeLoader();
 
                         bw.CancelAsync();
 
@@ -275,7 +275,7 @@ namespace BelmeTor
                         if (Request["dstype"].ToString() == "OPC-DA")
                             restart();
                         else restart_new_Service();
-                        Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                        closeLoader();
 
                         bw.CancelAsync();
                         Request["old_collection"] = Request["SubscriptionName"].ToString();
@@ -459,7 +459,7 @@ namespace BelmeTor
 
             catch (Exception ex)
             {
-                Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
                 MessageBox.Show(ex.Message, Definition.common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -473,7 +473,7 @@ namespace BelmeTor
                 bw.RunWorkerAsync();
             Thread.Sleep(1000);
             ItempathBrowseResult(treeView1.SelectedNode.Name, treeView1.SelectedNode.Level, treeView1.SelectedNode, treeView1.SelectedNode.Index);
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -482,9 +482,18 @@ namespace BelmeTor
             try
             {
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
+        }
+
+        //Close loader on the thread that owns it
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(() => l.Close()));
         }
         private void buttonExpand_Click(object sender, EventArgs e)
         {
@@ -509,10 +518,10 @@ namespace BelmeTor
             }
             catch
             {
-                Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
             }
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -812,7 +821,7 @@ namespace BelmeTor
                 }
 
             }
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -902,7 +911,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[i].Checked = !flag;
             }
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -1047,7 +1056,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[i].Checked = !flag;
             }
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -1117,7 +1126,7 @@ namespace BelmeTor
             }
             catch
             {
-                Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -1135,7 +1144,7 @@ namespace BelmeTor
             }
             catch
             {
-                Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -1381,7 +1390,7 @@ namespace BelmeTor
             {
                 treeView1.Nodes[i].Checked = !flag1;
             }
-            Invoke(new MethodInvoker(() => { if (!(loader.IsDisposed)) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
