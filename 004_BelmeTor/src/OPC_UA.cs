@@ -100,23 +100,34 @@ namespace BelmeTor
 
             get_child_node(treeView1.SelectedNode.Name,"false", treeView1.SelectedNode);
 
-            this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
         /// <summary>
         /// Runs on a worker thread and shows the loader modally there. Handlers close it through
-        /// Invoke and then cancel the worker. Closing ends ShowDialog, which finishes the work.
+        /// closeLoader. Closing ends ShowDialog, which finishes the work.
         /// </summary>
         public void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
                 this.loader = new loader();
+                this.loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 this.loader.ShowDialog();
             }
             catch
             {
             }
+        }
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = this.loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(() => l.Close()));
         }
         private void buttonExpand_Click(object sender, EventArgs e)
         {
@@ -141,7 +152,7 @@ namespace BelmeTor
                 }
             }
 
-            this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
         private void buttonCollapse_Click(object sender, EventArgs e)
@@ -270,7 +281,7 @@ namespace BelmeTor
                     }
                     catch (Exception ex)
                     {
-                        this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                        closeLoader();
                         bw.CancelAsync();
                         System.Windows.Forms.MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -278,7 +289,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
-                this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
                 System.Windows.Forms.MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -322,7 +333,7 @@ namespace BelmeTor
                     }
                     catch (Exception ex)
                     {
-                        this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                        closeLoader();
                         bw.CancelAsync();
                         System.Windows.Forms.MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -331,7 +342,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
-                this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
                 System.Windows.Forms.MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -444,12 +455,12 @@ namespace BelmeTor
                         }
                     }
                 }
-                this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
             }
             catch
             {
-                this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -527,7 +538,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[index].Checked = !flag;
             }
-            this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
         private void OPC_UA_Load(object sender, EventArgs e)
@@ -839,7 +850,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[index].Checked = !flag;
             }
-            this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -905,7 +916,7 @@ namespace BelmeTor
             {
                 treeView1.Nodes[index].Checked = !flag1;
             }
-            this.Invoke(new MethodInvoker(() => { if (!loader.IsDisposed) loader.Close(); }));
+            closeLoader();
             bw.CancelAsync();
         }
 
