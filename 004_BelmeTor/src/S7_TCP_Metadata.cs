@@ -173,7 +173,7 @@ namespace BelmeTor
             if (httpClient.Timeout != TimeSpan.FromMinutes(30))
                 httpClient.Timeout = TimeSpan.FromMinutes(30);
             // The worker only shows the modal loader on its own thread. Callers close the loader
-            // through Invoke and then request cancellation.
+            // through closeLoader, which requests cancellation first.
             bw.WorkerSupportsCancellation = true;
             bw.DoWork += new System.ComponentModel.DoWorkEventHandler(bw_DoWork);
         }
@@ -186,10 +186,21 @@ namespace BelmeTor
             try
             {
                 this.loader = new loader();
+                this.loader.Shown += (s, a) => { if (this.bw.CancellationPending) ((Form)s).Close(); };
                 this.loader.ShowDialog();
             }
             catch
             { }
+        }
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            this.bw.CancelAsync();
+            loader l = this.loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(() => l.Close()));
         }
         /// <summary>
         /// The connector address is fixed to the local machine. The result is also cached in
@@ -283,13 +294,9 @@ namespace BelmeTor
                     this.lblcount.Text = cnt.ToString();
                     this.Refresh();
                 }
-                // The loader was shown on the worker thread, so it is closed through Invoke rather
+                // The loader was shown on the worker thread, so it is closed on that thread rather
                 // than directly.
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                this.closeLoader();
                 this.bw.CancelAsync();
             }
             catch (Exception ex)
@@ -450,11 +457,7 @@ namespace BelmeTor
             {
                 this.listViewUpdatedTagInfoList.Items[i].Checked = !flag;
             }
-            this.Invoke(new MethodInvoker(() =>
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            this.closeLoader();
             this.bw.CancelAsync();
         }
         /// <summary>
@@ -1191,20 +1194,12 @@ namespace BelmeTor
                     metadata();
                 }
                 load_tags();
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                this.closeLoader();
                 this.bw.CancelAsync();
             }
             catch (Exception ex)
             {
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                this.closeLoader();
                 this.bw.CancelAsync();
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1330,11 +1325,7 @@ namespace BelmeTor
                 this.lblcount.Text = cnt.ToString();
                 this.Refresh();
             }
-            this.Invoke(new MethodInvoker(() =>
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            this.closeLoader();
             this.bw.CancelAsync();
         }
 
