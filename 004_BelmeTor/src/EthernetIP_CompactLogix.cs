@@ -53,7 +53,7 @@ namespace BelmeTor
         private ToolTip toolTip1 = new ToolTip();
         /// <summary>
         /// Runs on the worker thread and opens the loader as a modal dialog there. It returns only
-        /// when the UI thread closes it, and exceptions, including cross-thread ones, are
+        /// when closeLoader closes it, and exceptions, including cross-thread ones, are
         /// swallowed.
         /// </summary>
         public void bw_DoWork(object sender, DoWorkEventArgs e)
@@ -61,25 +61,31 @@ namespace BelmeTor
             try
             {
                 this.loader = new loader();
+                this.loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 this.loader.ShowDialog();
             }
             catch
             { }
+        }
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = this.loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(() => l.Close()));
         }
         private void buttonExpand_Click(object sender, EventArgs e)
         {
             if (!bw.IsBusy)
                 bw.RunWorkerAsync();
             // The fixed 1 s pause gives the worker time to create and show the loader before the
-            // blocking work starts. If it has not appeared by then, Close finds a loader that is
-            // already disposed or not yet shown.
+            // blocking work starts. If it has not appeared by then, it closes itself once shown.
             Thread.Sleep(1000);
             treeViewTags.ExpandAll();
-            this.Invoke(new MethodInvoker(delegate ()
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            closeLoader();
             bw.CancelAsync();
         }
         private void buttonCollapse_Click(object sender, EventArgs e)
@@ -116,20 +122,12 @@ namespace BelmeTor
                         if (node.Checked)
                             add_nodes(node);
                 }
-                this.Invoke(new MethodInvoker(delegate ()
-                {                    
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                closeLoader();
                 bw.CancelAsync();
             }
             catch
             {
-                this.Invoke(new MethodInvoker(delegate ()
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -248,11 +246,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[i].Checked = !flag;
             }
-            this.Invoke(new MethodInvoker(delegate ()
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -388,11 +382,7 @@ namespace BelmeTor
             {
                 listViewUpdatedTagInfoList.Items[i].Checked = !flag;
             }
-            this.Invoke(new MethodInvoker(delegate ()
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            closeLoader();
             bw.CancelAsync();
         }
         private void SelectAllTags_Click(object sender, EventArgs e)
@@ -407,11 +397,7 @@ namespace BelmeTor
                 // still picks up the leaves of a checked folder.
                 treeViewTags.Nodes[i].Checked = !flag1;
             }
-            this.Invoke(new MethodInvoker(delegate ()
-            {
-                if (!this.loader.IsDisposed)
-                    this.loader.Close();
-            }));
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -1258,22 +1244,14 @@ namespace BelmeTor
 
                 // Shared ending for long UI work: a BackgroundWorker shows the modal loader, the
                 // UI thread sleeps 1 s so it can appear, and the loader is closed afterwards
-                // through Invoke. The catch repeats the close so the loader never stays open after
-                // an error.
-                this.Invoke(new MethodInvoker(delegate ()
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                // through closeLoader. The catch repeats the close so the loader never stays open
+                // after an error.
+                closeLoader();
                 bw.CancelAsync();
             }
             catch (Exception ex)
             {
-                this.Invoke(new MethodInvoker(delegate ()
-                {
-                    if (!this.loader.IsDisposed)
-                        this.loader.Close();
-                }));
+                closeLoader();
                 bw.CancelAsync();
                 MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
