@@ -72,7 +72,7 @@ namespace BelmeTor
 
         /// <summary>
         /// Runs on the worker thread and blocks there in ShowDialog until the loader is closed.
-        /// Closing comes from the handlers through Invoke.
+        /// Closing comes from the handlers through closeLoader.
         /// </summary>
         public void bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -80,9 +80,21 @@ namespace BelmeTor
             try
             {
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke((MethodInvoker)delegate { l.Close(); });
         }
 
        
@@ -147,22 +159,12 @@ namespace BelmeTor
                         flag = false;
                     }
                 }
-                this.Invoke((MethodInvoker)delegate
-                {
-                    // Running on the UI thread
-                    if (!loader.IsDisposed) loader.Close();
-
-                });
+                closeLoader();
                 bw.CancelAsync();
             }
             catch
             {
-                this.Invoke((MethodInvoker)delegate
-                {
-                    // Running on the UI thread
-                    if (!loader.IsDisposed) loader.Close();
-
-                });
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -290,12 +292,7 @@ namespace BelmeTor
 
                 
             }
-            this.Invoke((MethodInvoker)delegate
-            {
-                // Running on the UI thread
-                if (!loader.IsDisposed) loader.Close();
-
-            });
+            closeLoader();
             bw.CancelAsync();
         }
 
@@ -445,12 +442,7 @@ namespace BelmeTor
                 
             }
 
-            this.Invoke((MethodInvoker)delegate
-            {
-                // Running on the UI thread
-                if (!loader.IsDisposed) loader.Close();
-
-            });
+            closeLoader();
             bw.CancelAsync();
            
 
@@ -1261,23 +1253,13 @@ namespace BelmeTor
                 // returns.
                 load_tags();
 
-                this.Invoke((MethodInvoker)delegate
-                {
-                    // Running on the UI thread
-                    if (!loader.IsDisposed) loader.Close();
-
-                });
+                closeLoader();
                 bw.CancelAsync();
              
             }
             catch (Exception ee)
             {
-                this.Invoke((MethodInvoker)delegate
-                {
-                    // Running on the UI thread
-                    if (!loader.IsDisposed) loader.Close();
-
-                });
+                closeLoader();
                 bw.CancelAsync();
                 MessageBox.Show(ee.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
