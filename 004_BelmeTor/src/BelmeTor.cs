@@ -67,7 +67,7 @@ namespace BelmeTor
 
         /// <summary>
         /// The worker only shows the loader dialog on its own thread; each long operation starts
-        /// it, then closes the loader through Invoke.
+        /// it, then closes the loader through closeLoader.
         /// </summary>
         public BackgroundWorker bw = new BackgroundWorker();
         loader loader = new loader();
@@ -107,9 +107,18 @@ namespace BelmeTor
                 // A new loader is created for every run, because a closed form cannot be shown
                 // again.
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
+        }
+
+        //Close loader on the thread that owns it
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(delegate { l.Close(); }));
         }
 
         //Loading the smart datasource manager
@@ -553,14 +562,10 @@ namespace BelmeTor
                         {
                             Label_license.Text = "";
                         }
-                        // The loader was shown from the background worker. Closing it through
-                        // Invoke runs the close on this form's thread, and the IsDisposed check
-                        // skips a loader that an earlier path already closed.
-                        this.Invoke(new MethodInvoker(delegate
-                        {
-                            if(!loader.IsDisposed)
-                                loader.Close();
-                        }));
+                        // The loader was shown from the background worker. closeLoader runs the
+                        // close on the loader's own thread and skips a loader that an earlier path
+                        // already closed.
+                        closeLoader();
                         // A limit of 1 stands for unlimited, so it is never treated as exceeded.
                         // For example, (100, 250) turns the label red and shows the warning; (1,
                         // 250) and (300, 250) reset it to black on white.
@@ -580,8 +585,8 @@ namespace BelmeTor
                             Label_license.BackColor = Color.White;
                             Label_license.ForeColor = Color.Black;
                         }
-                        // CancelAsync only sets the cancellation flag; bw_DoWork never reads it,
-                        // so the worker ends only when the loader dialog closes.
+                        // CancelAsync only sets the cancellation flag; the worker ends only when
+                        // the loader dialog closes.
                         bw.CancelAsync();
                         break;
                     }
@@ -636,11 +641,7 @@ namespace BelmeTor
                 System.Threading.Thread.Sleep(1000);
                 //Checking the connection of datasource manager
                 bool run_datasource_methods = await TestConnection();
-                this.Invoke(new MethodInvoker(delegate
-                {
-                    if (!loader.IsDisposed)
-                        loader.Close();
-                }));
+                closeLoader();
                 bw.CancelAsync();
 
                 if (!run_datasource_methods)
@@ -652,11 +653,7 @@ namespace BelmeTor
             catch (Exception er)
             {
                 MessageBox.Show("Function : RunServer\nTask : Start BelmeTor flask server\nError: " + er.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.Invoke(new MethodInvoker(delegate
-                {
-                    if (!loader.IsDisposed)
-                        loader.Close();
-                }));
+                closeLoader();
                 bw.CancelAsync();
             }
         }
@@ -1100,11 +1097,7 @@ namespace BelmeTor
                         // The same data source id is sent under both "id" and "i". Either key is
                         // read by the services below.
                         DeleteRequest["id"] = DeleteRequest["i"] = listViewSavedDataSources.SelectedItems[j].SubItems[8].Text.ToString();
-                        this.Invoke(new MethodInvoker(delegate
-                        {
-                            if (!loader.IsDisposed)
-                                loader.Close();
-                        }));
+                        closeLoader();
                         bw.CancelAsync();
                         //For Deleting OPCUA Server configuration
                         if (dstype == "OPCUAServer")
@@ -1552,11 +1545,7 @@ namespace BelmeTor
                                     System.Threading.Thread.Sleep(2000);
                                     OPC_DA opc_da = new OPC_DA(this);
                                     opc_da.restart_new_Service();
-                                    this.Invoke(new MethodInvoker(delegate
-                                    {
-                                        if (!loader.IsDisposed)
-                                            loader.Close();
-                                    }));
+                                    closeLoader();
                                     bw.CancelAsync();
                                 }
                                 if (dstype == "OPC-DA")
@@ -1566,11 +1555,7 @@ namespace BelmeTor
                                     System.Threading.Thread.Sleep(2000);
                                     OPC_DA opc_da = new OPC_DA(this);
                                     opc_da.restart();
-                                    this.Invoke(new MethodInvoker(delegate
-                                    {
-                                        if (!loader.IsDisposed)
-                                            loader.Close();
-                                    }));
+                                    closeLoader();
                                     bw.CancelAsync();
                                 }
                                 if (dstype == "Melsec FX")
