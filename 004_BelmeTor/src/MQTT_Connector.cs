@@ -91,9 +91,21 @@ namespace BelmeTor
             try
             {
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke((MethodInvoker)delegate { l.Close(); });
         }
         #endregion
 
@@ -122,8 +134,8 @@ namespace BelmeTor
             try
             {
                 // The loader dialog runs modally on the worker thread, so it has to be shown by
-                // the worker. Every exit path below closes it through Invoke and then cancels the
-                // worker.
+                // the worker. Every exit path below closes it through closeLoader and then cancels
+                // the worker.
                 if(!bw.IsBusy) bw.RunWorkerAsync();
                 // This blocks the UI thread for one second after the worker starts, before the
                 // requests go out.
@@ -191,12 +203,12 @@ namespace BelmeTor
                             }
                         }
                         treeViewColumns.Refresh();
-                        this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                        closeLoader();
                         bw.CancelAsync();
                     }
                     else if (responseString.ContainsKey("topic_data") && responseString["topic_data"].ToString().ToLower() == "false")
                     {
-                        this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                        closeLoader();
                         bw.CancelAsync();
                         DialogResult retry_result = MessageBox.Show(responseString["message"].ToString(), common.BRAND_NAME, MessageBoxButtons.RetryCancel);
                         // Retry calls this method again with the same operation type. The loader
@@ -217,7 +229,7 @@ namespace BelmeTor
                     }
                     else
                     {
-                        this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                        closeLoader();
                         bw.CancelAsync();
                         MessageBox.Show("Not able to connect MQTT Server", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
@@ -225,7 +237,7 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
-                this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                closeLoader();
                 bw.CancelAsync();
                 MessageBox.Show("Function : Discover Topic \nTask : Finding topics of MQTT \nError: " + ex.Message, BelmeTor.BRAND_NAME_REG, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -668,19 +680,19 @@ namespace BelmeTor
                                 comboBoxMQTTTopics.Items.Add(table);
                             comboBoxMQTTTopics.DropDownStyle = ComboBoxStyle.DropDownList;
                         }
-                    this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                    closeLoader();
                     bw.CancelAsync();
                 }
                 else
                 {
-                    this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                    closeLoader();
                     bw.CancelAsync();
                     MessageBox.Show("Function : Find Topic \nTask : Finding topic names of MQTT \nError: Not able to connect MQTT Server", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
             {
-                this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+                closeLoader();
                 bw.CancelAsync();
                 MessageBox.Show("Function : Find Topic \nTask : Finding topic names of MQTT \nError: " + ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -851,7 +863,7 @@ namespace BelmeTor
             {
                 treeViewColumns.Nodes[i].Checked = !flag1;
             }
-            this.Invoke((MethodInvoker)delegate { if (!loader.IsDisposed) loader.Close(); });
+            closeLoader();
             bw.CancelAsync();
         }
         #endregion
