@@ -196,16 +196,27 @@ namespace BelmeTor
         /// <summary>
         /// Runs on the worker thread. It shows the loader as a modal dialog there, so the loader
         /// has its own message loop while the UI thread is blocked in the synchronous upload. The
-        /// save handler closes it through Invoke.
+        /// save handler closes it through closeLoader.
         /// </summary>
         public void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch { }
+        }
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke((MethodInvoker)(delegate () { l.Close(); }));
         }
         /// <summary>
         /// Only control keys, digits and '.' reach the interval box. Pasted text is not filtered
@@ -811,13 +822,9 @@ namespace BelmeTor
                             else if (ModbusRequest["OperationType"].ToString() == "UPDATE")
                                 Result = JsonConvert.DeserializeObject<Dictionary<string, object>>(client.UploadString(ModbusTargetURL + "/create_metadata", "PUT", postData));
 
-                            // The loader belongs to the worker's thread. Invoke runs the close
-                            // through this form, and IsDisposed guards against a loader that is
-                            // already gone.
-                            this.Invoke((MethodInvoker)(delegate () {
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-                            }));
+                            // The loader belongs to the worker's thread. closeLoader runs the
+                            // close on that thread and skips a loader that is already gone.
+                            closeLoader();
                             bw.CancelAsync();
                             // The reply must contain "s". The text "true" in any letter case
                             // counts as success, which reloads the parent's data-source list.
@@ -837,10 +844,7 @@ namespace BelmeTor
                         }
                         catch (Exception es)
                         {
-                            this.Invoke((MethodInvoker)(delegate () {
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-                            }));
+                            closeLoader();
                             bw.CancelAsync();
                             MessageBox.Show(es.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
