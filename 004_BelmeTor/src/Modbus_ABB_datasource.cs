@@ -103,7 +103,7 @@ namespace BelmeTor
 
         /// <summary>
         /// Runs on the worker thread and shows the loader as a modal dialog. The call blocks until
-        /// the loader is closed from the save path through Invoke.
+        /// the loader is closed from the save path through closeLoader.
         /// </summary>
         public void bw_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -112,12 +112,24 @@ namespace BelmeTor
                 // A new loader is made on each run so that a disposed one from the last save is
                 // never shown again.
                 loader = new loader();
+                loader.Shown += (s, a) => { if (bw.CancellationPending) ((Form)s).Close(); };
                 loader.ShowDialog();
             }
             catch(Exception ex)
             {
 
             }
+        }
+
+        /// <summary>
+        /// Cancels the worker and closes the current loader on its own thread. A loader not shown
+        /// yet closes itself when shown.
+        /// </summary>
+        private void closeLoader()
+        {
+            bw.CancelAsync();
+            loader l = loader;
+            if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke((MethodInvoker)(() => l.Close()));
         }
 
         /// <summary>
@@ -728,14 +740,9 @@ namespace BelmeTor
                             else if (ModbusRequest["OperationType"].ToString() == "UPDATE")
                                 jobject = JsonConvert.DeserializeObject<Dictionary<string, object>>(wb.UploadString(ModbusTargetURL + "/create_metadata", "PUT", data));
 
-                            // The loader is closed through the form's Invoke. IsDisposed guards
-                            // against closing it a second time.
-                            this.Invoke((MethodInvoker)(() =>
-                            {
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-
-                            }));
+                            // The loader is closed on its own thread through closeLoader, which
+                            // skips one that is already closed.
+                            closeLoader();
 
                             bw.CancelAsync();
                             // The reply must contain an "s" field; "true", in any letter case,
@@ -755,12 +762,7 @@ namespace BelmeTor
                         }
                         catch (Exception ex)
                         {
-                            this.Invoke((MethodInvoker)(() =>
-                            {
-                                if (!loader.IsDisposed)
-                                    loader.Close();
-                                
-                            }));
+                            closeLoader();
 
                             bw.CancelAsync();
                             MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
