@@ -44,9 +44,9 @@ namespace setup
                     flag = CheckIfMSXMLInstalled(true);
                     return flag;
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    errMsg = exception1.Message + Environment.NewLine + "Detailed error: " + Environment.NewLine + exception1.ToString();
+                    errMsg = exception.Message + Environment.NewLine + "Detailed error: " + Environment.NewLine + exception.ToString();
                     return flag;
                 }
             }

@@ -32,10 +32,10 @@ namespace setup
             }
             else
             {
-                Process[] processArray2 = Process.GetProcessesByName(@"vc_redist.x86");
-                for (int j = 0; j < processArray2.Length; j++)
+                Process[] processesByName = Process.GetProcessesByName(@"vc_redist.x86");
+                for (int j = 0; j < processesByName.Length; j++)
                 {
-                    processArray2[j].Kill();
+                    processesByName[j].Kill();
                 }
             }
             // Returns true before the installer file is even looked for, so a machine that already

@@ -93,9 +93,9 @@ namespace LorsaTec
                         _Logger.Error("StartRestService :: Failed to initialize the Database service, Connection string or the DB name could be incorrect");
                     }
                 }
-                catch (Exception ex22)
+                catch (Exception ex)
                 {
-                    _Logger.Exception("Exception Occured on initialize", ex22);
+                    _Logger.Exception("Exception Occured on initialize", ex);
                 }
                 try
                 {
@@ -106,9 +106,9 @@ namespace LorsaTec
 
                     _DBService.Initialize(host, user, password, queueName);
                 }
-                catch (Exception ex22)
+                catch (Exception ex)
                 {
-                    _Logger.Exception("Exception Occured on RabbitMQ initialize", ex22);
+                    _Logger.Exception("Exception Occured on RabbitMQ initialize", ex);
                 }
                 IgnoreCountCheck = Convert.ToBoolean(ConfigurationManager.AppSettings["IgnoreCountCheck"]);
                 //Load client configuration 

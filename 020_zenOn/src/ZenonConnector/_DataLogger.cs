@@ -24,7 +24,7 @@ namespace ZenonConnector
 
         // Archive modification to read multiple Archive.
         [Obsolete]
-        public int LogData(List<object> arg, IProject Prj, int num3)
+        public int LogData(List<object> arg, IProject Prj, int lastInsertedTime)
         {
             try
             {
@@ -121,14 +121,14 @@ namespace ZenonConnector
                                         string tag = IsBatchArchive(zenonArvFilterVariables.Item((object)(zenonArvFilterVariables.Count - 1)));
 
                                         // Nothing is written when no selected column produced a
-                                        // value. num3 then keeps its incoming value, and that
+                                        // value. lastInsertedTime then keeps its incoming value, and that
                                         // value is saved below.
                                         if (document.ElementCount > 0)
-                                            num3 = archiveItem.Value.ToString() != archive.Name ? MongoData(document, tag + "-" + archive.Name) : MongoData(document, archiveItem.Key.ToString());
+                                            lastInsertedTime = archiveItem.Value.ToString() != archive.Name ? MongoData(document, tag + "-" + archive.Name) : MongoData(document, archiveItem.Key.ToString());
 
                                         // MongoData returns 0 on failure. Saving 0 makes the next
                                         // run fall back to the last 30 seconds.
-                                        SetLastInsertedValue(num3.ToString(), archiveItem.Key.ToString());
+                                        SetLastInsertedValue(lastInsertedTime.ToString(), archiveItem.Key.ToString());
                                     }
                                 }
                                 catch (Exception ex)
@@ -167,7 +167,7 @@ namespace ZenonConnector
                 // time.
                 return 0;
             }
-            return num3;
+            return lastInsertedTime;
         }
         public int GetLastInsertedValue(string tablename)
         {
