@@ -1144,7 +1144,7 @@ namespace BelmeTor
                                     var response = await Client.SendAsync(request);
                                     var responseString = await response.Content.ReadAsStringAsync();
                                     Dictionary<string, object> success = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-                                    string result = ((Dictionary<string, object>)success)["success"].ToString();
+                                    string result = success["success"].ToString();
                                     if (result.ToLower() == "true")
                                     {
                                         LoadDataSources();

@@ -65,7 +65,7 @@ namespace BelmeTor
                         SQLLoginPage s = new SQLLoginPage(ds);
                         // The object cast only matches the Request indexer's value type. Other
                         // cases pass the string directly with the same effect.
-                        s.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        s.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         s.Request["ConnectorType"] = connectorType;
                         s.ShowDialog();
                         break;
@@ -74,7 +74,7 @@ namespace BelmeTor
 
                         SQLLoginPage t;
                         t = new SQLLoginPage(ds);
-                        t.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        t.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         t.Request["ConnectorType"] = connectorType;
                         t.ShowDialog();
 
@@ -84,7 +84,7 @@ namespace BelmeTor
 
                         SQLLoginPage w;
                         w = new SQLLoginPage(ds);
-                        w.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        w.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         w.Request["ConnectorType"] = connectorType;
                         w.ShowDialog();
 
@@ -94,7 +94,7 @@ namespace BelmeTor
 
                         SQLLoginPage abb;
                         abb = new SQLLoginPage(ds);
-                        abb.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        abb.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         abb.Request["ConnectorType"] = connectorType;
                         abb.ShowDialog();
 
@@ -142,8 +142,8 @@ namespace BelmeTor
                         {
                             Modbus_connector m;
                             m = new Modbus_connector(ds);
-                            m.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
-                            m.Request["ConnectorType"] = (object)connectorType;
+                            m.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
+                            m.Request["ConnectorType"] = connectorType;
                             m.ShowDialog();
                         }
                         else if (treeViewConnectorList.SelectedNode.Text.ToLower() == "modbus custom")
@@ -161,8 +161,8 @@ namespace BelmeTor
 
                         Modbus_ABB_connector ma;
                         ma = new Modbus_ABB_connector(ds);
-                        ma.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
-                        ma.Request["ConnectorType"] = (object)connectorType;
+                        ma.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
+                        ma.Request["ConnectorType"] = connectorType;
                         ma.ShowDialog();
                         break;
 
@@ -180,7 +180,7 @@ namespace BelmeTor
                     case "Melsec FX":
                         Melsec m1;
                         m1 = new Melsec(ds);
-                        m1.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        m1.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         m1.ShowDialog();
                         break;
 
@@ -188,7 +188,7 @@ namespace BelmeTor
 
                         OPC_Configuration opdac;
                         opdac = new OPC_Configuration(ds);
-                        opdac.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        opdac.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         // The dialog is shown only when GetPCName returns a token. On null the
                         // selection is silently dropped.
                         JToken pcname = opdac.GetPCName();
@@ -202,7 +202,7 @@ namespace BelmeTor
 
                         OPC_Configuration opcacNew;
                         opcacNew = new OPC_Configuration(ds);
-                        opcacNew.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        opcacNew.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         // This follows the same rule as the OPC-DA case: no PC name, no dialog.
                         JToken pcnameNew = opcacNew.GetPCName();
                         if (pcnameNew != null)
@@ -215,7 +215,7 @@ namespace BelmeTor
 
                         OPC_UA_Configuration opuac;
                         opuac = new OPC_UA_Configuration(ds);
-                        opuac.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        opuac.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         opuac.ShowDialog();
                         break;
 
@@ -230,7 +230,7 @@ namespace BelmeTor
                         {
                             MQTT_Configuration_Crones m2t;
                             m2t = new MQTT_Configuration_Crones(ds);
-                            m2t.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                            m2t.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                             m2t.ShowDialog();
                             break;
                         }
@@ -243,21 +243,21 @@ namespace BelmeTor
                         {
                             Ethernet_IP_connector ethip;
                             ethip = new Ethernet_IP_connector(ds);
-                            ethip.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                            ethip.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                             ethip.ShowDialog();
                         }
                         else if(treeViewConnectorList.SelectedNode.Text.ToLower().Contains("controllogix"))
                         {
                             Ethernet_IP_ControlLogix ethip;
                             ethip = new Ethernet_IP_ControlLogix(ds);
-                            ethip.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                            ethip.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                             ethip.ShowDialog();
                         }
                         else if(treeViewConnectorList.SelectedNode.Text.ToLower().Contains("micrologix"))
                         {
                             Ethernet_IP_MicroLogix ethip;
                             ethip = new Ethernet_IP_MicroLogix(ds);
-                            ethip.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                            ethip.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                             ethip.ShowDialog();
                         }
                         
@@ -268,7 +268,7 @@ namespace BelmeTor
 
                         File_Excel ex;
                         ex = new File_Excel(ds);
-                        ex.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        ex.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         ex.ShowDialog();
                         break;
 
@@ -276,7 +276,7 @@ namespace BelmeTor
 
                         SQLLoginPage s1;
                         s1 = new SQLLoginPage(ds);
-                        s1.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        s1.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         s1.Request["ConnectorType"] = connectorType;
                         s1.ShowDialog();
 
@@ -293,7 +293,7 @@ namespace BelmeTor
                     case "VTSCADA_REST":
                         VTScada_ConnectionSettings_Rest vrest;
                         vrest = new VTScada_ConnectionSettings_Rest(ds);
-                        vrest.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        vrest.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         vrest.ShowDialog();
                         break;
 
@@ -329,7 +329,7 @@ namespace BelmeTor
 
                         File_Event_connector fe;
                         fe = new File_Event_connector(ds);
-                        fe.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
+                        fe.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
                         fe.ShowDialog();
                         break;
 
@@ -337,8 +337,8 @@ namespace BelmeTor
 
                         MySQL_LoginPage sm;
                         sm = new MySQL_LoginPage(ds);
-                        sm.Request["ConnectorName"] = (object)treeViewConnectorList.SelectedNode.Text;
-                        sm.Request["ConnectorType"] = (object)connectorType;
+                        sm.Request["ConnectorName"] = treeViewConnectorList.SelectedNode.Text;
+                        sm.Request["ConnectorType"] = connectorType;
                         sm.ShowDialog();
 
                         break;

@@ -125,7 +125,7 @@ namespace BelmeTor
                 TargetURL = targetUrl();
                 if(OperationType == "UPDATE")
                 {
-                    string content1 = JsonConvert.SerializeObject((object)Request, Newtonsoft.Json.Formatting.Indented);
+                    string content1 = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
                     string responseString1;
                     try
                     {
@@ -171,7 +171,7 @@ namespace BelmeTor
         public async void save_update_connector()
         {
             
-            string content = JsonConvert.SerializeObject((object)Request, Newtonsoft.Json.Formatting.Indented);
+            string content = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
             string responseString;
             try
             {
@@ -212,7 +212,7 @@ namespace BelmeTor
             ORequest["type"] = type;
             ORequest["name"] = name;
             TargetURL = targetUrl();
-            var content = JsonConvert.SerializeObject((object)ORequest, Newtonsoft.Json.Formatting.Indented);
+            var content = JsonConvert.SerializeObject(ORequest, Newtonsoft.Json.Formatting.Indented);
             var response = await Client.PostAsync(TargetURL + "/get-connector/", new StringContent(content, Encoding.UTF8, "application/json"));
             var responseString = await response.Content.ReadAsStringAsync();
             List<Dictionary<string, Object>> column_list = JsonConvert.DeserializeObject<List<Dictionary<string, Object>>>(responseString);

@@ -143,10 +143,10 @@ namespace BelmeTor
                 {
                     foreach (Dictionary<string, String> columnInfo in column_list)
                     {
-                        string name = (String)columnInfo["name"];
-                        string type = (String)columnInfo["type"];
-                        string property = (String)columnInfo["property"];
-                        string format = (String)columnInfo["format"];
+                        string name = columnInfo["name"];
+                        string type = columnInfo["type"];
+                        string property = columnInfo["property"];
+                        string format = columnInfo["format"];
                         ListViewItem item = new ListViewItem(new[] { name, type, property, format });
                         listViewSourceColumnInfoList.Items.Add(item);
                     }

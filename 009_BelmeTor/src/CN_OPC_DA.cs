@@ -236,7 +236,7 @@ namespace BelmeTor
                 // On any failure the user is told and null is returned, and SetDefaults then
                 // leaves both host lists empty.
                 MessageBox.Show("Not able to connect OPC Client", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return (JToken)null;
+                return null;
             }
 
         }

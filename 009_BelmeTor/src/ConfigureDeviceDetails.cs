@@ -720,7 +720,7 @@ namespace BelmeTor
                         }
                         else if( byte_type == "L")
                         {
-                            currentvalue.Text = ((UInt16)Convert.ToUInt16(current_value) & (UInt16)255).ToString(); ;
+                            currentvalue.Text = (Convert.ToUInt16(current_value) & (UInt16)255).ToString(); ;
                         }
                             
                     }

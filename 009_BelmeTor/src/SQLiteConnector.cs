@@ -296,7 +296,7 @@ namespace BelmeTor
                             // list is changed during enumeration.
                             foreach (var dict2 in GroupingUpdate)
                             {
-                                if ((string)(dict2["name"]) == Items.SubItems[0].Text)
+                                if (dict2["name"] == Items.SubItems[0].Text)
                                 {
                                     GroupingUpdate.Remove(dict2);
                                     break;
@@ -318,7 +318,7 @@ namespace BelmeTor
                 foreach (ListViewItem item in listViewUpdatedColumnInfoList.Items)
                 {
 
-                    if ((string)(item.SubItems[2].Text) == "sort")
+                    if (item.SubItems[2].Text == "sort")
                     {
                         cnt++;
                     }

@@ -82,7 +82,7 @@ namespace BelmeTor
             }
             bw.CancelAsync();
             groupBox1.Enabled = true;
-            Dictionary<string, object> respObj = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+            Dictionary<string, object> respObj = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
             // The "success" value must be a JSON boolean, since the cast from object throws on a
             // string.
             if (respObj.ContainsKey("success") && (bool)respObj["success"])
@@ -122,7 +122,7 @@ namespace BelmeTor
                         serializer2Box.WriteObject(memStrBox, box);
                         // The response body is decoded as UTF-8, so non-ASCII characters in tag
                         // names are kept.
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                        Dictionary<string, object> JsonObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
                         foreach (var data in output)
                         {
@@ -338,7 +338,7 @@ namespace BelmeTor
                             var memStrBox = new MemoryStream();
                             var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                             serializer2Box.WriteObject(memStrBox, box);
-                            Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                            Dictionary<string, object> JsonObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
      
                             JArray output = JArray.Parse(JsonObject["Items"].ToString());
                             foreach (var data in output)
@@ -363,12 +363,12 @@ namespace BelmeTor
                                                 List<string> listSplit = new List<string>();
                                                 listSplit.Add(paths);
                                                 Dictionary<string, object> split_req = new Dictionary<string, object>();
-                                                split_req["redundancyPairName"] = (object)Request["projectname"].ToString();
-                                                split_req["itemPath"] = (object)listSplit;
-                                                split_req["browseType"] = (object)1;
+                                                split_req["redundancyPairName"] = Request["projectname"].ToString();
+                                                split_req["itemPath"] = listSplit;
+                                                split_req["browseType"] = 1;
                                                 webEl.Headers["Content-type"] = "application/json";
                                                 string json3 = JsonConvert.SerializeObject(split_req, Formatting.Indented);
-                                                Dictionary<string, object> JsonObjects = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(webEl.UploadString("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse_Tags", "POST", json3));
+                                                Dictionary<string, object> JsonObjects = JsonConvert.DeserializeObject<Dictionary<string, object>>(webEl.UploadString("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse_Tags", "POST", json3));
                                                 JArray outputs = JArray.Parse(JsonObjects["Items"].ToString());
                                                 // Only the type of the last item returned is kept.
                                                 // When nothing is returned, type stays "".
@@ -439,7 +439,7 @@ namespace BelmeTor
                         var memStrBox = new MemoryStream();
                         var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                         serializer2Box.WriteObject(memStrBox, box);
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
+                        Dictionary<string, object> JsonObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));
  
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
                         if (output.Count() > 0)
@@ -463,12 +463,12 @@ namespace BelmeTor
                                             List<string> listSplit = new List<string>();
                                             listSplit.Add(path);
                                             Dictionary<string, object> split_req = new Dictionary<string, object>();
-                                            split_req["redundancyPairName"] = (object)Request["projectname"].ToString();
-                                            split_req["itemPath"] = (object)listSplit;
-                                            split_req["browseType"] = (object)1;
+                                            split_req["redundancyPairName"] = Request["projectname"].ToString();
+                                            split_req["itemPath"] = listSplit;
+                                            split_req["browseType"] = 1;
                                             webEl.Headers["Content-type"] = "application/json";
                                             string json3 = JsonConvert.SerializeObject(split_req, Formatting.Indented);
-                                            Dictionary<string, object> JsonObjects = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(webEl.UploadString("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse_Tags", "POST", json3));
+                                            Dictionary<string, object> JsonObjects = JsonConvert.DeserializeObject<Dictionary<string, object>>(webEl.UploadString("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse_Tags", "POST", json3));
                                             JArray outputs = JArray.Parse(JsonObjects["Items"].ToString());
                                             foreach (var datakv in outputs)
                                                 type = datakv["type"].Value<string>().ToString();
@@ -1071,7 +1071,7 @@ namespace BelmeTor
                         var memStrBox = new MemoryStream();
                         var serializer2Box = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(DataContractDefinition.BrowseNode));
                         serializer2Box.WriteObject(memStrBox, box);
-                        Dictionary<string, object> JsonObject = (Dictionary<string, object>)JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));     
+                        Dictionary<string, object> JsonObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(Encoding.UTF8.GetString(webEl.UploadData("http://localhost:" + Common.opc_da_new_port_number + "/EvdeMexService/Browse", "POST", memStrBox.ToArray())));     
                         JArray output = JArray.Parse(JsonObject["Items"].ToString());
 
                         foreach (var data in output)

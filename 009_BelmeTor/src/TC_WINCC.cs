@@ -34,7 +34,7 @@ namespace BelmeTor
 
         public List<Dictionary<string, object>> devices = new List<Dictionary<string, object>>();
 
-        public string TargetURL = (string)CommonVariables.TARGETURL + "wincc/";
+        public string TargetURL = CommonVariables.TARGETURL + "wincc/";
 
         public BackgroundWorker bw = new BackgroundWorker();
         Spinner spinner = new Spinner();
@@ -238,7 +238,7 @@ namespace BelmeTor
                 {
                     if (responseStrSuccess.ContainsKey("data"))
                     {
-                        List<string> table_list = (List<string>)responseStrSuccess["data"];
+                        List<string> table_list = responseStrSuccess["data"];
                         // An empty table list is taken to mean the SQL server could not be
                         // reached.
                         if (table_list.Count > 0)
@@ -398,10 +398,10 @@ namespace BelmeTor
                     }
                     else
                     {
-                        tag["format"] = (string)CommonVariables.DEFAULT_FORMAT;
+                        tag["format"] = CommonVariables.DEFAULT_FORMAT;
                     }
                     tag["nature"] = CommonVariables.DEFAULT_NATURE;
-                    tag["mode"] = (string)CommonVariables.DEFAULT_MODE;
+                    tag["mode"] = CommonVariables.DEFAULT_MODE;
                     // Keyed by column name, so a name ticked twice keeps only its last tag. The
                     // dictionary lives as long as the form, so tags from earlier Add presses stay
                     // in it.
@@ -484,7 +484,7 @@ namespace BelmeTor
                         // A success response must hold a "data" list of string dictionaries, each
                         // with name, type, property, format and sample keys. Otherwise the outer
                         // catch shows the generic error.
-                        List<Dictionary<string, string>> column_list = (List<Dictionary<string, string>>)responseStr["data"];
+                        List<Dictionary<string, string>> column_list = responseStr["data"];
 
                         listView.Items.Clear();
 

@@ -402,7 +402,7 @@ namespace MongoDBDriver
 
                   if (confAttr.Value != null)
                   {
-                    var conf = ((BsonValue)confAttr.Value).ToBsonDocument();
+                    var conf = confAttr.Value.ToBsonDocument();
                     var subscriptionNameAttr = conf.Elements.Where(i => i.Name == "collection").FirstOrDefault();
 
                     // A document without "collection" or "columninfo" is skipped without being
@@ -429,13 +429,13 @@ namespace MongoDBDriver
                       {
                         MonitorNodeItem mm = new MonitorNodeItem();
 
-                        var itemnameValue = ((BsonValue)columnsval[index]).ToBsonDocument().Elements.Where(ii => ii.Name == "name").FirstOrDefault();
-                        var itemtypeValue = ((BsonValue)columnsval[index]).ToBsonDocument().Elements.Where(ii => ii.Name == "type").FirstOrDefault();
+                        var itemnameValue = columnsval[index].ToBsonDocument().Elements.Where(ii => ii.Name == "name").FirstOrDefault();
+                        var itemtypeValue = columnsval[index].ToBsonDocument().Elements.Where(ii => ii.Name == "type").FirstOrDefault();
 
                         if (itemnameValue.Value == null)
                           continue;
 
-                        mm.ItemName = ((BsonValue)itemnameValue.Value).ToString();
+                        mm.ItemName = itemnameValue.Value.ToString();
 
                         // The "_id" column is never added as a monitored item, whatever its case.
                         if (mm.ItemName.ToLower() == "_id")
@@ -443,7 +443,7 @@ namespace MongoDBDriver
 
                         // A column without "type" throws here; the column is logged and skipped,
                         // and the remaining columns are still read.
-                        mm.Type = ((BsonValue)itemtypeValue.Value).ToString();
+                        mm.Type = itemtypeValue.Value.ToString();
 
                         metaDatum.LstMonitorNode.Add(mm);
                       }

@@ -815,7 +815,7 @@ namespace ZenonConnector
                         BsonDocument document = BsonDocument.Parse(comesBuffer.ToString());
                         var wcollection = database.GetCollection<BsonDocument>(Project_AlarmCollection[((BsonValue)document)["Project"].ToString()].ToString());
 
-                        wcollection.InsertOne((BsonDocument)document);
+                        wcollection.InsertOne(document);
 
                     }
                     #endregion
