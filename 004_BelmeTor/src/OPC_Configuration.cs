@@ -274,8 +274,7 @@ namespace BelmeTor
                     var reader = new StreamReader(responseStream, Encoding.UTF8);
                     json = reader.ReadToEnd();
                 };
-                JToken opc_data = JToken.Parse(json);
-                return opc_data;
+                return JToken.Parse(json);
             }
             catch
             {

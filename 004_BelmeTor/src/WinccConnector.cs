@@ -617,8 +617,7 @@ namespace BelmeTor
         {
             string BURL = "127.0.0.1";
             string BPort = "60011";
-            string URL = "http://" + BURL + ":" + BPort + "/connector/wincc";
-            return TargetURL = URL;
+            return TargetURL = "http://" + BURL + ":" + BPort + "/connector/wincc";
         }
         /// <summary>
         /// Opens the evacuation dialog. Only columns of type "time" are offered as time keys. The

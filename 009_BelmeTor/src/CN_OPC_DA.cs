@@ -227,9 +227,7 @@ namespace BelmeTor
 
                 // The response is parsed as raw JSON. SetDefaults expects a "GetComputersResult"
                 // array of host name strings in it.
-                var arr = JToken.Parse(temp);
-
-                return arr;
+                return JToken.Parse(temp);
             }
             catch (Exception ex)
             {

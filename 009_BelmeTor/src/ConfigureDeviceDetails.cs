@@ -2065,9 +2065,7 @@ namespace BelmeTor
                 throw new ArgumentOutOfRangeException(nameof(value), "Value must be between 0 and 65535 (0xFFFF)");
 
             // Convert the integer value to a string in hex format
-            string hexString = String.Format("0x{0:X4}", intValue);
-
-            return hexString;
+            return String.Format("0x{0:X4}", intValue);
         }
 
 

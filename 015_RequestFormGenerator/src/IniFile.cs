@@ -83,8 +83,7 @@ class IniFile
             // it fits.
             if (sectionResultLenght < bufferSize - 1)
             {
-                string result = temp.ToString();
-                return result;
+                return temp.ToString();
             }
 
             bufferSize *= 2;

@@ -374,8 +374,7 @@ namespace OPCClassicClient
             }
             else if (browseType == 1)
             {
-                List<OPCItem> result = Browse(ItemPath);
-                return result;
+                return Browse(ItemPath);
 
             }
 

@@ -61,8 +61,7 @@ namespace setup
                 }
                 // Second attempt with an empty argument. The result is read again from the DLL
                 // check, so a run that exits without installing still returns false.
-                string[] strArray2 = new string[] { "" };
-                Common.StartProcess(path, strArray2);
+                Common.StartProcess(path, new string[] { "" });
                 flag = CheckIfDirectXInstalled();
             }
             catch (Exception exception)

@@ -39,7 +39,7 @@ namespace setup
                 {
                     // The MSI is given by the full path that was checked above.
                     string[] values = new string[] { @"/i", "\"" + path + "\"", @"/qn" };
-                    ProcessStartInfo info1 = Common.StartProcess("msiexec.exe", values);
+                    Common.StartProcess("msiexec.exe", values);
                     // Success is judged by checking again after msiexec, not by its exit result.
                     flag = CheckIfMSXMLInstalled(true);
                     return flag;

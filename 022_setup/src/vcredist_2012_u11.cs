@@ -44,8 +44,7 @@ namespace setup
             {
                 return true;
             }
-            string text1 = X64 ? (redistFolder + @"/" + "vc_redist.x64.exe") : (redistFolder + @"/" + "vc_redist.x86.exe");
-            string path = text1;
+            string path = X64 ? (redistFolder + @"/" + "vc_redist.x64.exe") : (redistFolder + @"/" + "vc_redist.x86.exe");
             if (!File.Exists(path))
             {
                 errMsg = "File: " + Path.GetFileName(path) + " is not found. Please help to search it and select the path to continue...\r\n\r\nSearched sub-folders for file- " + redistFolder;
@@ -54,8 +53,7 @@ namespace setup
             try
             {
                 // Quiet run with no restart. Success is then judged by checking again.
-                string[] strArray2 = new string[] { @"/q", @"/norestart" };
-                Common.StartProcess(path, strArray2);
+                Common.StartProcess(path, new string[] { @"/q", @"/norestart" });
                 flag = CheckIfInstalled();
             }
             catch (Exception exception)

@@ -50,8 +50,7 @@ namespace SOOPCServer
         {
             // An empty DataValue is returned for every source id, so alarm reads never carry a
             // database value.
-            DataValue dataValue = new DataValue();
-            return dataValue;
+            return new DataValue();
         }
 
         /// <summary>
