@@ -446,13 +446,13 @@ namespace LogCollector
                 // Create analyzer with your configuration
                 var analyzer = new RabbitMqAnalyzer(
                     host: "localhost",
-                    port: 36275,
-                    apiPort: 36276,
+                    port: AppConfig.RabbitMqAnalysis.Port,
+                    apiPort: AppConfig.RabbitMqAnalysis.ApiPort,
                     username: "guest",
                     password: "guest",
                     useSsl: false,  // Use HTTP API (recommended)
-                    messageLimit: 10,
-                    queueLimit: 100
+                    messageLimit: AppConfig.RabbitMqAnalysis.MessageSampleLimit,
+                    queueLimit: AppConfig.RabbitMqAnalysis.QueueLimit
                 );
 
                 // Export analysis to JSON

@@ -73,7 +73,7 @@ namespace ConnectorService
                     .Where(s => (string)s["ip"] == url.Host && (int)s["port"] == url.Port)
                     .Select(s => new JObject { ["ip"] = s["ip"], ["port"] = s["port"], ["path"] = s["name"] }));
                 return new Response(new JObject { ["success"] = servers.Count > 0, ["servers"] = servers });
-            }, 60015);
+            }, OpcUaRoutes.PORT);
 
             foreach (string method in new[] { "POST", "PUT" })
                 service.Map(method, Kind + "(?<action>test-[a-z]+-connection|opcda-connection|opcua-connection|modbus-connection|save-connector)/", request =>

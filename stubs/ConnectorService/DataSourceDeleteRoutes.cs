@@ -41,8 +41,8 @@ namespace ConnectorService
 
             foreach (var route in new[]
             {
-                new { Port = 60015, Path = "opcua/create_metadata", Type = "OPC-UA" },
-                new { Port = 60015, Path = "opcua/create_alarm_metadata", Type = "OPC-UA" },
+                new { Port = OpcUaRoutes.PORT, Path = "opcua/create_metadata", Type = "OPC-UA" },
+                new { Port = OpcUaRoutes.PORT, Path = "opcua/create_alarm_metadata", Type = "OPC-UA" },
                 new { Port = 60014, Path = "mqtt/create_metadata", Type = "MQTT" },
                 new { Port = 60021, Path = "ethernet_ip/create_metadata", Type = "ETHERNET-IP" },
                 new { Port = 60030, Path = "micrologix/create_metadata", Type = "MICROLOGIX" },
@@ -54,7 +54,7 @@ namespace ConnectorService
                 new Response(new JObject { ["success"] = Delete(store, "MONGODB-MQTT", ByTable(request.Body["collection"])) > 0 }), 60027);
 
             service.Map("DELETE", "/connector/s7-tcp/create_metadata", request =>
-                new Response(new JObject { ["success"] = Delete(store, "S7-TCP", ById(request.Body["id"])) > 0 }), 60023);
+                new Response(new JObject { ["success"] = Delete(store, "S7-TCP", ById(request.Body["id"])) > 0 }), S7TcpRoutes.PORT);
 
             service.Map("DELETE", "/connector/event_connector/create_metadata", request =>
             {
