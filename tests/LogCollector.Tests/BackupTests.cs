@@ -13,7 +13,7 @@ using Xunit;
 namespace LogCollector.Tests
 {
     // Needs redis-server on 127.0.0.1:36937 and RabbitMQ (management API on 127.0.0.1:36276),
-    // as 012_LogCollector/services/start.sh starts them.
+    // as LogCollector/services/start.sh starts them.
     public class BackupTests
     {
         static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 8);
