@@ -8,7 +8,7 @@ namespace BelmeTor
     /// <summary>
     /// The main window after login. Its menu hosts the connectors home, device management and
     /// data sync screens in panelHost (each shows its own home panel and loads its list), and
-    /// opens the backup import and the Data-Source Manager window (004's BelmeTor) as dialogs.
+    /// opens the backup import and the Data-Source Manager window (the BelmeTor form) as dialogs.
     /// While an add or edit screen is open (IS_EDIT_MODE_ON) the menu refuses to switch.
     /// </summary>
     public partial class HomeScreen : Form

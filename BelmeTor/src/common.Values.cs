@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace BelmeTor
 {
     /// <summary>
-    /// 004's name for the shared values of the Data-Source Manager (009's Common), with the
+    /// The older window's name for the shared values of the Data-Source Manager (Common), with the
     /// logged-in user, the column lists of the data-source dialogs, the tag counts and the
     /// service restart.
     /// </summary>

@@ -1,2 +1,2 @@
-// BrandingReferences is 022's copy (namespace setup), compiled in by the project.
+// BrandingReferences is setup's copy (namespace setup), compiled in by the project.
 global using setup;

@@ -5,7 +5,7 @@ namespace IniSettings
 {
     /// <summary>
     /// Reads and writes one INI file through the Windows profile API, like the IniFile classes of
-    /// the other parts.
+    /// the other projects.
     /// </summary>
     public class IniFile
     {

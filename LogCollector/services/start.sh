@@ -1,5 +1,5 @@
 #!/bin/sh
-# Starts, on this machine, the Redis and RabbitMQ servers that the Log Collector (012) exports:
+# Starts, on this machine, the Redis and RabbitMQ servers that the Log Collector exports:
 # Redis on 127.0.0.1:36937; RabbitMQ node logcollector@localhost, AMQP 127.0.0.1:36275, management API 127.0.0.1:36276.
 # Needs Debian's redis-server, redis-tools and rabbitmq-server. Stop with services/stop.sh.
 set -e

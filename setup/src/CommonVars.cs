@@ -1,8 +1,8 @@
 namespace setup
 {
     /// <summary>
-    /// Folders the redistributable helpers use. Inside namespace setup this class's name hides 001's
-    /// namespace CommonVars, so VariableManager passes 001's values through under the same name.
+    /// Folders the redistributable helpers use. Inside namespace setup this class's name hides the
+    /// namespace CommonVars, so VariableManager passes its values through under the same name.
     /// </summary>
     static class CommonVars
     {

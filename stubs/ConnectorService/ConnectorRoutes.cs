@@ -1,4 +1,4 @@
-// Stand-in for the local connector service of the Data-Source Manager window (004): 127.0.0.1:60005,
+// Stand-in for the local connector service of the Data-Source Manager window (the BelmeTor form): 127.0.0.1:60005,
 // paths under /connector/. It answers its status and lists the connectors and data sources it holds.
 using Newtonsoft.Json.Linq;
 

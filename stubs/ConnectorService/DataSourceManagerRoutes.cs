@@ -1,4 +1,4 @@
-// Stand-in for the connector service of the Data-Source Manager window (004's BelmeTor, 127.0.0.1:60005,
+// Stand-in for the connector service of the Data-Source Manager window (the BelmeTor form, 127.0.0.1:60005,
 // /connector/): removing a connector with its data sources, deleting a data source, the connectors of a type
 // (data-source type picker), the backup (evacuation) setting, the data backup keys per collection and their
 // time keys, restoring a dump of the store, and the purge of the stored data. All from what the Store holds.

@@ -1,4 +1,4 @@
-// Stand-in for the OPC Classic client service's REST API (part 014, at
+// Stand-in for the OPC Classic client service's REST API (LorsaTec, at
 // localhost:<Common.opc_da_new_port_number>/EvdeMexService/) as the OPC DA connector screen calls
 // it: the computers that hold OPC DA servers, and the servers of one computer, from the
 // "opc_da_servers" ({host, server}) that the store holds.

@@ -1,4 +1,4 @@
-// Stands in for the Windows Script Host Object Model (COM library IWshRuntimeLibrary): the members 022's
+// Stands in for the Windows Script Host Object Model (COM library IWshRuntimeLibrary): the members setup's
 // shortcut step calls. Where the host's WScript.Shell COM class is registered (Windows) the calls go to it;
 // elsewhere creating the shell fails as the COM class would, with REGDB_E_CLASSNOTREG.
 using System;

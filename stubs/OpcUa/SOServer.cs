@@ -1,4 +1,4 @@
-// Stands in for the OPC.UA.SOServer server library that 013 builds on: OPCServer (loads the server configuration),
+// Stands in for the OPC.UA.SOServer server library that SampleUAServer builds on: OPCServer (loads the server configuration),
 // ApplicationInstance (starts a server), UAOPCServer (a server whose master node manager the subclass creates),
 // DataAccessNodeManager (a node manager keeping its nodes in a table by node id) and SystemEventManager.
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Management Objects (Microsoft.SqlServer.Management.Smo), whose NuGet
 // package cannot be restored here (its dependencies are not served). Only the member that the
-// Data-Source Manager calls (004 SQLLoginPage.cs): the list of SQL Server instances on the network.
+// Data-Source Manager calls (BelmeTor's SQLLoginPage.cs): the list of SQL Server instances on the network.
 using System;
 using System.Data;
 using System.Data.Sql;

@@ -1,6 +1,6 @@
 /* Stand-in for the Windows DLL entry points that the project P/Invokes and Mono lacks on Linux:
- * kernel32's GetPrivateProfileString and WritePrivateProfileString (the IniFile classes of 004, 015,
- * 018 and 025) and advapi32's SetServiceStatus (016). Mapped by <dllmap ... target="libwinapi.so"/>
+ * kernel32's GetPrivateProfileString and WritePrivateProfileString (the IniFile classes of BelmeTor, RequestFormGenerator,
+ * IniSettings and PortManagementUtility) and advapi32's SetServiceStatus (DalleNix). Mapped by <dllmap ... target="libwinapi.so"/>
  * in the .config of the assembly that declares the DllImport. Only the forms the callers use. */
 #include <ctype.h>
 #include <stdint.h>

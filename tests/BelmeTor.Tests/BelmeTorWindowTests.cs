@@ -11,7 +11,7 @@ using Xunit;
 namespace BelmeTor.Tests
 {
     /// <summary>
-    /// The Data-Source Manager window (004's BelmeTor) against the connector service stand-in: its
+    /// The Data-Source Manager window (the BelmeTor form) against the connector service stand-in: its
     /// lists, its connector dialogs, deleting data sources, backup and export.
     /// </summary>
     [Collection("ui")]

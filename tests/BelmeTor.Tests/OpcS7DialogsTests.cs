@@ -86,7 +86,7 @@ namespace BelmeTor.Tests
     /// <summary>
     /// The OPC DA, OPC UA (with its filter and alarms), OPC UA server and S7-TCP data-source dialogs, each created from
     /// the data-source type picker of the Data-Source Manager window, then edited and deleted from its list, against the
-    /// connector service stand-in (stubs/ConnectorService) and, for OPC DA, the OPC Classic client service (014) hosted
+    /// connector service stand-in (stubs/ConnectorService) and, for OPC DA, the OPC Classic client service (LorsaTec) hosted
     /// here over the simulated OPC DA servers.
     /// </summary>
     [Collection("ui")]

@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 using OpcNetApi.Simulation;
 using Xunit;
 
-// The REST API of 014 through its running service, against the simulated OPC servers and RabbitMQ.
+// The REST API of LorsaTec through its running service, against the simulated OPC servers and RabbitMQ.
 [Collection("service")]
 public class RestApiTests
 {

@@ -14,7 +14,7 @@ using RabbitMQ_JalvinoOPC_Classic_Client;
 using Xunit;
 
 /// <summary>
-/// 014's service started in this process as its console mode starts it (OnStart), with the test App.config:
+/// LorsaTec's service started in this process as its console mode starts it (OnStart), with the test App.config:
 /// REST on localhost:19999, data to the RabbitMQ queue LorsaTecTests on 127.0.0.1:5672, pairs from
 /// ClientConfiguration.xml. Collects what reaches the queue.
 /// </summary>

@@ -9,7 +9,7 @@ using MongoDatabaseService;
 using MonitorNodeDefinition;
 using Xunit;
 
-// 010 against the MongoDB stand-in: a login user, the port from DB_PORT as the service reads it.
+// MongoDatabaseService against the MongoDB stand-in: a login user, the port from DB_PORT as the service reads it.
 public class MongoDBServiceTests : IDisposable
 {
     private readonly global::MongoServer.Server mongo = new global::MongoServer.Server(0);

@@ -8,7 +8,7 @@ using OPCClassicClient;
 using OpcNetApi.Simulation;
 using Xunit;
 
-// 017's client of one OPC server, found through the server list of this machine (stubs/OpcNetApi).
+// OPCClassicClient's client of one OPC server, found through the server list of this machine (stubs/OpcNetApi).
 public class OPCClassicClientTests
 {
     private readonly JalvinoOPCClassicClientAdaptor client = new JalvinoOPCClassicClientAdaptor(new Logger.Logger("unused", "no-log-config.xml"));

@@ -9,7 +9,7 @@ using OPCRedundancy;
 using OpcNetApi.Simulation;
 using Xunit;
 
-// 011's pairs over 017's clients, against the simulated OPC servers of stubs/OpcNetApi on this machine.
+// OPCRedundancy's pairs over OPCClassicClient's clients, against the simulated OPC servers of stubs/OpcNetApi on this machine.
 public class OPCRedundancyTests
 {
     private static readonly string Host = Environment.MachineName;

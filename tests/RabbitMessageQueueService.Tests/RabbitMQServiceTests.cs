@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 using RabbitMessageQueueService;
 using Xunit;
 
-// 024 against the RabbitMQ broker on 127.0.0.1:5672 (guest) and the MongoDB stand-in on 127.0.0.1:27017.
+// RabbitMessageQueueService against the RabbitMQ broker on 127.0.0.1:5672 (guest) and the MongoDB stand-in on 127.0.0.1:27017.
 public class RabbitMQServiceTests
 {
     private readonly Logger.ILogger log = new Logger.Logger("unused", "no-log-config.xml");

@@ -12,7 +12,7 @@ using RedundancyServerConfigurationTool;
 using Xunit;
 
 /// <summary>
-/// The OPC Classic client service (014) started in this process as its console mode starts it, on 127.0.0.1:29999
+/// The OPC Classic client service (LorsaTec) started in this process as its console mode starts it, on 127.0.0.1:29999
 /// (App.config), over the simulated OPC servers (stubs/OpcNetApi); the tool's HttpConnection talks to it.
 /// </summary>
 public class ServiceFixture : IDisposable

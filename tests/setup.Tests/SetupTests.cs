@@ -31,7 +31,7 @@ public class SetupTests : IClassFixture<SetupTests.Machine>
                 Directory.CreateDirectory(Path.Combine(Root, folder));
                 Environment.SetEnvironmentVariable(name, Path.Combine(Root, folder));
             }
-            // The product's ports, chosen free on this machine (001 reads them from here).
+            // The product's ports, chosen free on this machine (CommonVars reads them from here).
             using (RegistryKey vars = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Jalvino\Vars"))
                 foreach (string port in new[] { "DB_PORT", "REDIS_PORT", "RABBIT_PORT", "RABBIT_MGMT_PORT", "ERL_EPMD_PORT", "MQTT_PORT" })
                     vars.SetValue(port, FreePort().ToString());

@@ -58,7 +58,7 @@ namespace BelmeTor.Properties
             }
         }
 
-        /// <summary>The port of the OPC Classic client service (014), whose REST API is at localhost:port/EvdeMexService/.</summary>
+        /// <summary>The port of the OPC Classic client service (LorsaTec), whose REST API is at localhost:port/EvdeMexService/.</summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("9999")]
         public string opc_da_new_port_number

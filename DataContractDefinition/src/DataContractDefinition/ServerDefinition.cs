@@ -272,7 +272,7 @@ namespace DataContractDefinition
         public bool Condition { get; set; }
 
         public int DocumentEntryCount { get; set; }
-        // Set by the Data-Source Manager's OPC DA dialog (004 OPC_DA.cs) on its local item list.
+        // Set by the Data-Source Manager's OPC DA dialog (BelmeTor's OPC_DA.cs) on its local item list.
         public string property { get; set; }
         public bool isMatchColumn { get; set; }
         public bool isenddate { get; set; }

@@ -1,5 +1,5 @@
-// Stands in for the members of the zenon type library's coclasses that 023's slices of AlarmClass, AlarmItemClass
-// and OnlineVariableClass (023 Interop.zenOn.2.cs, .8.cs) lack: their events and properties, which the interfaces
+// Stands in for the members of the zenon type library's coclasses that the zenOn/src/TypeLibrary slices of AlarmClass, AlarmItemClass
+// and OnlineVariableClass (Interop.zenOn.2.cs, .8.cs) lack: their events and properties, which the interfaces
 // these classes implement carry (see ObjectModel.cs). Like the rest of those classes they are runtime-provided (extern).
 using System;
 using System.Runtime.CompilerServices;

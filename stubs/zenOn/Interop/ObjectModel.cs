@@ -1,7 +1,7 @@
-// Stands in for the zenon runtime's object-model interfaces (type library "zenOn") that the connector (020
-// ZenonConnector) and the Data-Source Manager (004 DataSourceType.cs, 009 ZenonVariables.cs, ZenonOnlineVariables.cs)
-// call, but that neither 020 nor 023 defines: the coclass interfaces (Application, Project, Alarm, ...), the
-// collections, and the members 023's method-only slices lack. Only the members those callers use are declared.
+// Stands in for the zenon runtime's object-model interfaces (type library "zenOn") that the connector
+// (ZenonConnector) and the Data-Source Manager (BelmeTor's DataSourceType.cs, ZenonVariables.cs, ZenonOnlineVariables.cs)
+// call, but that neither zenOn/src nor zenOn/src/TypeLibrary defines: the coclass interfaces (Application, Project, Alarm, ...), the
+// collections, and the members the method-only type-library slices lack. Only the members those callers use are declared.
 // A VARIANT that callers assign to a typed variable is `dynamic`, as with embedded interop types.
 // No DispIds are known for the added members, so these serve managed implementations (stubs/zenOn's runtime);
 // for a real zenon on Windows the vendor's interop assembly is the one to build against.

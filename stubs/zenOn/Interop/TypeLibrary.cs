@@ -1,12 +1,12 @@
-// Stands in for the rest of the zenon type library ("zenOn", the runtime's COM interop) that 023's slices name but
+// Stands in for the rest of the zenon type library ("zenOn", the runtime's COM interop) that the zenOn/src/TypeLibrary slices name but
 // that no part of the repository defines: coclass interfaces, outgoing event interfaces, interfaces, enums and the
-// Passwords event sink. Declared from 023's own lines with only what those lines need: no caller uses any of them,
+// Passwords event sink. Declared from those slices' own lines with only what those lines need: no caller uses any of them,
 // so they carry no members (an enum no members, a delegate no parameters, since no line raises or handles it).
 // A coclass interface inherits the interface its *Class lists first, as a type library's coclass does.
 using System;
 using System.Runtime.InteropServices;
 
-// 023's Interop.zenOn.5.cs has "using stdole;" (the OLE Automation library); nothing in it uses a stdole type.
+// zenOn/src/TypeLibrary/Interop.zenOn.5.cs has "using stdole;" (the OLE Automation library); nothing in it uses a stdole type.
 namespace stdole { }
 
 namespace zenOn
@@ -148,7 +148,7 @@ namespace zenOn
     public enum tpDebugPrintStyle { }
     public enum tpFunctionTypes { }
 
-    // The Passwords events: DPasswordsEvents_EventProvider (023 Interop.zenOn.cs) keeps one sink helper per handler.
+    // The Passwords events: DPasswordsEvents_EventProvider (zenOn/src/TypeLibrary/Interop.zenOn.cs) keeps one sink helper per handler.
     public delegate void DPasswordsEvents_UserChangeEventHandler();
     public delegate void DPasswordsEvents_ValidatePasswordEventHandler();
 
