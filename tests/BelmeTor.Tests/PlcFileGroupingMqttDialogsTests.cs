@@ -12,18 +12,18 @@ using Xunit;
 namespace BelmeTor.Tests
 {
     /// <summary>
-    /// The data-source dialogs of the Data-Source Manager window (004), part one: EtherNet/IP, files, grouping,
-    /// MQTT, Melsec and Modbus, opened as the data-source type list (new) and the window's list (edit) open them,
+    /// The EtherNet/IP, file, grouping, MQTT, Melsec and Modbus data-source dialogs of the Data-Source Manager window
+    /// (the BelmeTor form), opened as the data-source type list (new) and the window's list (edit) open them,
     /// against the connector services' stand-in (stubs/ConnectorService).
     /// </summary>
     [Collection("ui")]
-    public class DataSourceDialogsPart1Tests : IDisposable
+    public class PlcFileGroupingMqttDialogsTests : IDisposable
     {
         readonly ConnectorService.Store store;
         readonly BelmeTor window;
         readonly Screens screens = new Screens();
 
-        public DataSourceDialogsPart1Tests(StandIn standIn)
+        public PlcFileGroupingMqttDialogsTests(StandIn standIn)
         {
             store = standIn.Service.Store;
             // A dialog closer that an earlier test left running would close these dialogs too.
