@@ -402,6 +402,9 @@ namespace BelmeTor.Tests
                 Assert.Equal(new[] { "Archive-twice" }, Ui.Field<ComboBox>(export, "comboBoxSQLTables").Items.Cast<string>());
                 export.Close();
             }
+            // Later tests of the collection compare the window's list with the store's data sources.
+            store.Find("datasources", "id", "71").Remove();
+            store.Find("datasources", "id", "72").Remove();
         }
 
         [Fact]
