@@ -110,16 +110,18 @@ namespace BelmeTor
             {
                 labelTagCount.Text = "Tags added : "+CommonVariables.NAMESPACE_COLUMN_DATA.Keys.Count().ToString();
                 textBox1.Text = "";
+                comboBoxColumn.SelectedIndex = -1;
             }
         }
 
         /// <summary>
-        /// Save with an empty name closes without adding. Otherwise it closes only after a
-        /// successful add, so a refused entry stays open with its tooltip.
+        /// Save with an empty name, or in Match Value mode with no tag picked, closes without
+        /// adding. Otherwise it closes only after a successful add, so a refused entry stays open
+        /// with its tooltip.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if(!radioButtonValue.Checked && textBox1.Text.Length == 0) Close();
+            if(radioButtonValue.Checked ? comboBoxColumn.SelectedIndex == -1 : textBox1.Text.Length == 0) Close();
             else if (AddColumn()) Close();
         }
 
