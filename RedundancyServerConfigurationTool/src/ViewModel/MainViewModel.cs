@@ -395,7 +395,7 @@ namespace RedundancyServerConfigurationTool.ViewModel
                 return;
             }
             BrowseProperties prop = new BrowseProperties();
-            prop.redundancyPairName = tabdata.RedundantServer.Name;
+            prop.redundancyPairName = tabdata.RedundantServer?.Name;
             prop.itemPath = new List<String>();
             // Folders have no properties, so only leaf tags are sent. A tag whose Type is null
             // throws here.
