@@ -443,6 +443,7 @@ namespace BelmeTor
                         SQLDBRequest["old_collection"] = Collection;
                     SQLDBRequest["UpdateColumn"] = UpdateColumn;
                     SQLDBRequest["AddColumn"] = AddColumn;
+                    SQLDBRequest["DeleteColumn"] = DeleteColumn;
                     
                     String content = JsonConvert.SerializeObject(SQLDBRequest, Newtonsoft.Json.Formatting.Indented);
                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/metadata/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));

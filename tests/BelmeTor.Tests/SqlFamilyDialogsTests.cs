@@ -425,6 +425,32 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void RemovingASavedColumnOfAnEditedMongoDbToSqlExportTellsTheServiceOnSave()
+        {
+            JArray columns = new JArray(new JObject { ["name"] = "ts", ["type"] = "datetime", ["property"] = "sort", ["format"] = "none" }, new JObject { ["name"] = "temp", ["type"] = "number", ["property"] = "none", ["format"] = "none" });
+            store.Collection("datasources").Add(new JObject { ["id"] = "73", ["dstype"] = "SQL", ["conf"] = new JObject { ["collection"] = "Archive-drop", ["columninfo"] = columns } });
+            store.Collection("datasources").Add(new JObject { ["id"] = "74", ["dstype"] = "MONGODB-SQL", ["clientip"] = "127.0.0.1", ["frequency"] = "10", ["conf"] = new JObject { ["collection"] = "Export-drop", ["db_table"] = "Archive-drop", ["columninfo"] = columns } });
+            MongoDBToSQL_Connector export = new MongoDBToSQL_Connector(new BelmeTor());
+            export.SQLDBRequest = new System.Collections.Generic.Dictionary<string, object> { ["server_path"] = "SRV1", ["database"] = "drop", ["collection"] = "Export-drop" };
+            ListView chosen = Ui.Field<ListView>(export, "listViewUpdatedColumnInfoList");
+            int saves = store.Collection("metadata_requests").Count;
+            using (Drive(typeof(MongoDBToSQL_Connector)))
+            {
+                export.Get_Column_Info("Archive-drop", "UPDATE");
+                export.Show();
+                That(Ui.Pump(() => chosen.Items.Count == 2), "saved columns shown");
+                chosen.Items.Cast<ListViewItem>().Single(i => i.Text == "temp").Selected = true;
+                Call(export, "buttonRemove_Click", null, EventArgs.Empty);
+                export.buttonNext__Click(null, EventArgs.Empty);
+                That(Ui.Pump(() => store.Collection("metadata_requests").Count > saves), "saved");
+                export.Close();
+            }
+            Assert.Equal(new[] { "temp" }, store.Collection("metadata_requests").Last()["DeleteColumn"]?.Select(c => (string)c));
+            store.Find("datasources", "id", "73").Remove();
+            store.Find("datasources", "id", "74").Remove();
+        }
+
+        [Fact]
         public void MqttGetColumnsWithNoCollectionDoesNotBlockTheNextOne()
         {
             store.Collection("datasources").Add(new JObject
