@@ -157,10 +157,11 @@ namespace BelmeTor
                 {
                     bool getMetadata = false;
                     SQLDBRequest["db_table"] = SQLTableName;
-                    // In UPDATE mode the saved metadata is loaded only while cnt is 0 or 1. cnt
-                    // counts pivot checkbox changes, and metadata() itself may tick that box, so
-                    // later "Get Columns" clicks do not reload or re-add the table.
-                    if (operationType == "UPDATE" && cnt <= 1)
+                    // In UPDATE mode the saved metadata is loaded once, when the edited table is
+                    // put in the locked list, and only while cnt is 0 or 1. cnt counts pivot
+                    // checkbox changes, and metadata() itself may tick that box; later "Get
+                    // Columns" clicks find the table listed and do not reload or re-add it.
+                    if (operationType == "UPDATE" && cnt <= 1 && !comboBoxSQLTables.Items.Contains(SQLTableName))
                     {
                         // In UPDATE mode the table list is never fetched on load, so the edited
                         // table is added here as the only entry and then locked.

@@ -451,6 +451,33 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void GettingTheColumnsOfAnEditedMySqlDataSourceAgainListsItsSavedColumnsOnce()
+        {
+            store.Collection("datasources").Add(new JObject
+            {
+                ["id"] = "75", ["dstype"] = "MYSQL", ["type"] = "Batch", ["clientip"] = "127.0.0.1", ["frequency"] = "10",
+                ["conf"] = new JObject { ["collection"] = "Batch-twice", ["columninfo"] = new JArray(new JObject { ["name"] = "ts", ["type"] = "string", ["property"] = "sort", ["format"] = "none" }, new JObject { ["name"] = "temp", ["type"] = "number", ["property"] = "none", ["format"] = "none" }) },
+            });
+            JObject table = new JObject { ["connector"] = "mysql", ["database"] = "twice", ["table"] = "twice", ["columns"] = new JArray(new JObject { ["name"] = "ts", ["type"] = "string" }, new JObject { ["name"] = "temp", ["type"] = "number" }) };
+            store.Collection("source_tables").Add(table);
+            MySQL_Connector mysql = new MySQL_Connector(new BelmeTor());
+            mysql.SQLDBRequest = new System.Collections.Generic.Dictionary<string, object> { ["server_path"] = "SRV1", ["database"] = "twice", ["collection"] = "Batch-twice" };
+            ListView chosen = Ui.Field<ListView>(mysql, "listViewUpdatedColumnInfoList");
+            using (Drive(typeof(MySQL_Connector)))
+            {
+                mysql.SQLTable("twice", "UPDATE");
+                mysql.Show();
+                That(Ui.Pump(() => chosen.Items.Count == 2 && Ui.Field<ListView>(mysql, "listViewSourceColumnInfoList").Items.Count == 2), "saved columns shown");
+                Call(mysql, "linkLabelGetColumns_LinkClicked", null, null);
+                Assert.False(Ui.Pump(() => chosen.Items.Count != 2, 3000));
+                Assert.Equal(new[] { "twice" }, Ui.Field<ComboBox>(mysql, "comboBoxSQLTables").Items.Cast<string>());
+                mysql.Close();
+            }
+            store.Find("datasources", "id", "75").Remove();
+            table.Remove();
+        }
+
+        [Fact]
         public void MqttGetColumnsWithNoCollectionDoesNotBlockTheNextOne()
         {
             store.Collection("datasources").Add(new JObject
