@@ -421,10 +421,10 @@ namespace BelmeTor
                 if (comboBoxMedatataType.SelectedIndex == -1)
                 {
                     MetadataType = "";
-                    this.labelTableType.ForeColor = System.Drawing.Color.Black;
+                    this.labelTableType.ForeColor = System.Drawing.Color.Red;
                 }
                 else
-                    this.labelTableType.ForeColor = System.Drawing.Color.Red;
+                    this.labelTableType.ForeColor = System.Drawing.Color.Black;
 
                 if (textBoxFrequency.Text == "")
                     this.labelFrequency.ForeColor = System.Drawing.Color.Red;

@@ -478,6 +478,18 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void SqliteMarksAMissingTypeRedAndAGivenOneBlack()
+        {
+            SQLiteConnector sqlite = new SQLiteConnector(new BelmeTor());
+            Label type = Ui.Field<Label>(sqlite, "labelTableType");
+            sqlite.buttonNext__Click(null, EventArgs.Empty);
+            Assert.Equal(System.Drawing.Color.Red, type.ForeColor);
+            Ui.Field<ComboBox>(sqlite, "comboBoxMedatataType").SelectedIndex = 0;
+            sqlite.buttonNext__Click(null, EventArgs.Empty);
+            Assert.Equal(System.Drawing.Color.Black, type.ForeColor);
+        }
+
+        [Fact]
         public void MqttGetColumnsWithNoCollectionDoesNotBlockTheNextOne()
         {
             store.Collection("datasources").Add(new JObject
