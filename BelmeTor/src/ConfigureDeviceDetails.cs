@@ -1919,6 +1919,8 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                // Nothing was read, so the previous register's value must not stay for the merge.
+                single_register_value = "";
                 try
                 {
                     this.Invoke(new MethodInvoker(() =>

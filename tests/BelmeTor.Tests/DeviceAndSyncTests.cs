@@ -283,9 +283,9 @@ namespace BelmeTor.Tests
 
         /// <summary>
         /// Passes what it is sent on to the stand-in, the device-type list a second late (as a busy platform may
-        /// answer it); returns its address.
+        /// answer it), and with unreadable answers each device read with a word that is no number; returns its address.
         /// </summary>
-        string LateDeviceTypes(HttpListener listener)
+        string LateDeviceTypes(HttpListener listener, bool unreadable = false)
         {
             string url = "http://127.0.0.1:" + Ui.FreePort();
             listener.Prefixes.Add(url + "/");
@@ -299,6 +299,13 @@ namespace BelmeTor.Tests
                     {
                         if (context.Request.Url.AbsolutePath.EndsWith("/device_type/"))
                             Thread.Sleep(1000);
+                        if (unreadable && context.Request.Url.AbsolutePath.EndsWith("/connect/"))
+                        {
+                            byte[] word = System.Text.Encoding.UTF8.GetBytes("{\"402\": \"off\"}");
+                            context.Response.OutputStream.Write(word, 0, word.Length);
+                            context.Response.Close();
+                            return;
+                        }
                         HttpWebRequest request = WebRequest.CreateHttp(standIn.Url + context.Request.Url.PathAndQuery);
                         request.Method = context.Request.HttpMethod;
                         request.Headers["Authorization"] = context.Request.Headers["Authorization"];
@@ -358,6 +365,57 @@ namespace BelmeTor.Tests
             Assert.Null(driver.Error);
             Assert.Equal("GateType", type);
             Assert.Equal("1", (string)store.Find("smart_devices", "device_name", "Gate1")["registers"]["20"]);
+        }
+
+        [Fact]
+        public void ABitRowWhoseRegisterCannotBeReadIsNotWrittenFromAnotherRegister()
+        {
+            Gateway("GW_BITS");
+            Func<string, string, string, JObject> bits = (sr, parameter, address) => new JObject { ["sr_no"] = sr, ["parameter"] = parameter, ["component"] = "InputBox",
+                ["absoluteaddress"] = address, ["current_value"] = "0", ["min"] = "0", ["max"] = "65535", ["write_mode"] = "Bit", ["byte"] = "L", ["label"] = "1" };
+            store.Collection("device_templates").Add(new JObject { ["device_type"] = "LampType", ["rows"] = new JArray(bits("0", "Relays", "400"), bits("1", "Lamps", "402")), ["map"] = new JObject() });
+            store.Collection("smart_devices").Add(new JObject { ["gateway_name"] = "GW_BITS", ["device_name"] = "Lamp1", ["device_type"] = "LampType", ["slave_id"] = 5, ["registers"] = new JObject { ["400"] = 773, ["402"] = 4 } });
+            Open("buttonDeviceManagement");
+            DeviceManagement screen = home.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_BITS") != null));
+            Menu(screen, "smartConfigurationToolStripMenuItem");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_BITS")?.Nodes.Count == 1));
+
+            string smart = ConfigureDeviceDetails.SmartTargetURL;
+            JToken registers = store.Find("smart_devices", "device_name", "Lamp1")["registers"];
+            using (HttpListener unreadable = new HttpListener())
+                try
+                {
+                    string relay = LateDeviceTypes(unreadable, true) + new Uri(smart).AbsolutePath;
+                    driver.On<ConfigureDeviceDetails>(form =>
+                    {
+                        Panel lamps = null;
+                        Assert.True(Ui.Pump(() => (lamps = Find<Panel>(form, "panelTable").Controls.OfType<Panel>().FirstOrDefault(p => p.Name == "Lamps")) != null));
+                        Panel relays = Find<Panel>(form, "panelTable").Controls.OfType<Panel>().First(p => p.Name == "Relays");
+                        // 773 is 0x0305; setting bit 7 writes 0x0385, read back for the row.
+                        Find<BitWiseControls.BitCheckBoxControl>(relays, "bitcontrol").Controls.OfType<CheckBox>().First().Checked = true;
+                        Click(relays, "Save");
+                        Assert.True(Ui.Pump(() => (string)registers["400"] == "901"));
+                        Ui.Pump(() => false, 500);
+                        // Register 402 cannot be read now: nothing may be written to it.
+                        ConfigureDeviceDetails.SmartTargetURL = relay;
+                        int shown = driver.Closed.Count;
+                        Find<BitWiseControls.BitCheckBoxControl>(lamps, "bitcontrol").Controls.OfType<CheckBox>().Last().Checked = true;
+                        Click(lamps, "Save");
+                        Assert.True(Ui.Pump(() => driver.Closed.Count > shown));
+                        Ui.Pump(() => false, 1000);
+                        form.Close();
+                    });
+                    MouseClick(tree, Node(tree, "GW_BITS").Nodes[0], MouseButtons.Right);
+                    Menu(screen, "editConfiguationToolStripMenuItem");
+                }
+                finally
+                {
+                    ConfigureDeviceDetails.SmartTargetURL = smart;
+                }
+            Assert.Null(driver.Error);
+            Assert.Equal("4", (string)registers["402"]);
         }
 
         [Fact]
