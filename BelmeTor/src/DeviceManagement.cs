@@ -242,7 +242,8 @@ namespace BelmeTor
             jsonObject.Add("bypass_session", true);
             jsonObject.Add("method", "GET");
 
-            // The connection is fetched by its name, which is the node text up to " (". The reply
+            // The connection is fetched by its name, which is the node text up to " (". An error
+            // status (e.g. no such connection) shows a message and opens nothing; a success reply
             // must contain connectorname, name and connector_type, or the lookups below throw.
             // Nothing catches that exception in this async void handler.
             CommonVariables.SELETCED_CONNECTOR_NAME = SELECTED_NODE.Split(new[] { " (" }, StringSplitOptions.None)[0];
@@ -251,7 +252,8 @@ namespace BelmeTor
 
             if (!response.IsSuccessStatusCode)
             {
-
+                MessageBox.Show("Couldn't load gateway details.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             var responseString = await response.Content.ReadAsStringAsync();
             Dictionary<string, object> CONNECTION = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
@@ -716,7 +718,8 @@ namespace BelmeTor
 
             if (!response.IsSuccessStatusCode)
             {
-
+                MessageBox.Show("Couldn't load gateway details.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             var responseString = await response.Content.ReadAsStringAsync();
             Dictionary<string, object> CONNECTION = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);

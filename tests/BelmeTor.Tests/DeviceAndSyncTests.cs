@@ -419,6 +419,22 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void EditingAGatewayThatIsNoLongerStoredSaysSo()
+        {
+            Gateway("GW_GONE");
+            Open("buttonDeviceManagement");
+            DeviceManagement screen = home.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_GONE") != null));
+            // Another user deletes the gateway meanwhile.
+            store.Find("connections", "name", "GW_GONE").Remove();
+            MouseClick(tree, Node(tree, "GW_GONE"), MouseButtons.Right);
+            Menu(screen, "addDeviceToolStripMenuItem1");
+            Assert.True(Ui.Pump(() => driver.Closed.Any(t => t.Contains("Couldn't load gateway details."))), string.Join("\n", driver.Closed));
+            Assert.Null(driver.Error);
+        }
+
+        [Fact]
         public void ADeviceConfigurationIsExportedDeletedAndImportedIntoAnotherGateway()
         {
             Gateway("GW_A");
