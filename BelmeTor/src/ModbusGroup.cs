@@ -321,6 +321,9 @@ namespace BelmeTor
         {
             try
             {
+                // SelectedItem is null when no gateway is chosen. The NullReferenceException ends
+                // the handler through the catch, before any checked slave is removed from the list.
+                string gatewayName = comboBoxSelectedGateways.SelectedItem.ToString();
                 List<string> SlavesToDelete = new List<string>();
                 SELECTEDSLAVES.Clear();
 
@@ -408,10 +411,6 @@ namespace BelmeTor
                 }
 
                 Dictionary<string, object> request = new Dictionary<string, object>();
-                // SelectedItem is null when no gateway is chosen. The NullReferenceException ends
-                // the handler through the catch, after the checked slaves have already been
-                // removed from the list.
-                string gatewayName = comboBoxSelectedGateways.SelectedItem.ToString();
 
                 request["group"] = strGroupName;
                 request["gateway"] = gatewayName;

@@ -1181,6 +1181,53 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ModbusSlavesAddedBeforeTheirGatewayIsChosenCanBeAddedOnceItIs()
+        {
+            Connector("GW12", "Modbus", "Modbus", new JObject { ["gateway_name"] = "GW12", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5" });
+            store.Collection("modbus_slaves").Add(JObject.Parse("{ 'index': 90, 'name': 'S12', 'slave_id': 12, 'trigger': { 'type': 'Timed', 'interval': 10 } }"));
+            store.Save();
+            screens.On<Modbus_connector>(connector =>
+            {
+                screens.On<Modbus>(manager =>
+                {
+                    screens.On<ModbusGroup>(group =>
+                    {
+                        Set(group, "textBoxGroupName", "G12", "textBoxSortColumn", "ts");
+                        CheckedListBox gatewayList = Find<CheckedListBox>(group, "checkedListBoxGatewaysList");
+                        gatewayList.SetItemChecked(gatewayList.Items.IndexOf("GW12"), true);
+                        ClickLabel(group, "linkLabelCreateGroup_LinkClicked");
+                        Assert.True(Ui.Pump(() => Find<ComboBox>(group, "comboBoxSelectedGateways").Items.Count == 1));
+                        CheckedListBox slaves = Find<CheckedListBox>(group, "checkedListBoxSlavesList");
+                        slaves.SetItemChecked(slaves.Items.IndexOf("S12"), true);
+                        ClickLabel(group, "linkLabelAddSlaves_LinkClicked");
+                        screens.Said("Object reference");
+                        Assert.Contains("S12", slaves.Items.Cast<string>());
+                        Set(group, "comboBoxSelectedGateways", "GW12");
+                        slaves.SetItemChecked(slaves.Items.IndexOf("S12"), true);
+                        ClickLabel(group, "linkLabelAddSlaves_LinkClicked");
+                        screens.Said("Slaves Added!");
+                        group.Close();
+                    });
+                    Click(manager, "buttonAddGroup");
+                    screens.Said("Group G12 has been configured!");
+                    manager.Close();
+                });
+                ClickLabel(connector, "linkLabelGroups_LinkClicked");
+                connector.Close();
+            });
+            EditConnector("GW12");
+            screens.Check();
+            JObject saved = store.Find("modbus_groups", "name", "G12");
+            Assert.Equal("S12", (string)saved["gateways"].Single()["slaves"].Single()["name"]);
+            // The Modbus manager test counts the gateways and groups and picks the first slave.
+            saved.Remove();
+            store.Find("modbus_slaves", "name", "S12").Remove();
+            store.Find("connectors", "name", "GW12").Remove();
+            Saved("G12")?.Remove();
+            store.Save();
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
