@@ -236,12 +236,14 @@ namespace BelmeTor
                 textBoxSlaveDataName.Text = tag_request["name"].ToString();
                 request["old_name"] = tag_request["name"].ToString();
                 textBoxSlaveDataRegisterAddress.Text = tag_request["register_address"].ToString();
-                textBoxSlaveDataSize.Text = tag_request["size"].ToString();
                 // SelectedItem only matches when the string equals one of the DropDownList items.
                 // A value not in the list leaves that box unselected.
                 comboBoxSlaveDataFunctionCall.SelectedItem = tag_request["function_call"].ToString();
                 Dictionary<string, object> data_type = JsonConvert.DeserializeObject<Dictionary<string, object>>(tag_request["data_type"].ToString());
                 comboBoxSlaveDataType.SelectedItem = data_type["type"].ToString();
+                // The stored size is set after the type, whose SelectedIndexChanged fills in the
+                // type's default size.
+                textBoxSlaveDataSize.Text = tag_request["size"].ToString();
                 comboBoxSlaveDataEndian.SelectedItem = data_type["endian"].ToString();
                 // This reverses the mapping in buttonAddTag_Click. Byteswap is "0" when the stored
                 // word order matches the endian ("big"/"big" or "small"/"little"), otherwise "1".

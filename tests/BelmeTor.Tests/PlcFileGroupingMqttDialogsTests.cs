@@ -1228,6 +1228,40 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AModbusCustomTagEditedKeepsItsStoredSize()
+        {
+            Connector("MB2", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB2", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW2", ["slave_name"] = "S2", ["slave_id"] = "2",
+            });
+            JObject tag = JObject.Parse("{ 'index': 90, 'name': 'Alarms', 'register_address': 200, 'size': 3, 'function_call': 3, 'data_type': { 'type': 'bits', 'endian': 'big', 'wordorder': 'big' }, 'multiplication_factor': 1, 'scaling': [ 0, 1, 0, 1 ] }");
+            store.Collection("modbus_custom_tags").Add(tag);
+            store.Save();
+            screens.On<Modbus_datasource_MF>(modbus =>
+            {
+                ListView source = Find<ListView>(modbus, "listViewSourceTagList");
+                Assert.True(Ui.Pump(() => source.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Alarms")));
+                screens.On<Modbus_Tag_MF>(edit =>
+                {
+                    Set(edit, "textBoxSlaveDataRegisterAddress", "204");
+                    Click(edit, "buttonAddTag");
+                    screens.Said("Tag Alarms added.");
+                    edit.Close();
+                });
+                Select(source, 1, "Alarms");
+                Click(modbus, "buttonEditTag");
+                modbus.Close();
+            });
+            New("Modbus", "MB2");
+            screens.Check();
+            // The Modbus Custom test counts the tags.
+            tag.Remove();
+            store.Save();
+            Assert.Equal(204, (int)tag["register_address"]);
+            Assert.Equal(3, (int)tag["size"]);
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
