@@ -850,12 +850,12 @@ namespace BelmeTor
             var responseString = await response.Content.ReadAsStringAsync();
             string output = JsonConvert.DeserializeObject<string>(responseString.ToString());
             // "null" and "present" are result strings, not JSON values. Any other output is parsed
-            // again below as a JSON object of strings.
+            // again below as a JSON object of strings; for those two, op is left empty.
             if (output != "null" && output != "present")
             {
                 MessageBox.Show("Tag " + deleteRequest["name"].ToString() + " deleted.", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            Dictionary<string, string> op = JsonConvert.DeserializeObject<Dictionary<string, string>>(output);
+            Dictionary<string, string> op = output != "null" && output != "present" ? JsonConvert.DeserializeObject<Dictionary<string, string>>(output) : new Dictionary<string, string>();
             // A true "metadata" flag means the tag was also dropped from stored metadata, so its
             // column is removed here to match, along with the count.
             if (op.ContainsKey("metadata"))
