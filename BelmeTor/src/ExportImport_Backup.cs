@@ -60,11 +60,21 @@ namespace BelmeTor
         /// </summary>
         private async void GetEvacuation()
         {
-            HttpResponseMessage response = await httpClient.GetAsync(TARGETURL+ "/get-evacuation-metadata/");
-            string responseString = await response.Content.ReadAsStringAsync();
+            Dictionary<string, object> Request;
+            try
+            {
+                HttpResponseMessage response = await httpClient.GetAsync(TARGETURL+ "/get-evacuation-metadata/");
+                string responseString = await response.Content.ReadAsStringAsync();
 
-            // Read the response and display it
-            Dictionary<string, object> Request = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                // Read the response and display it
+                Request = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+            }
+            catch (Exception)
+            {
+                // The connector is not running or answers no JSON: nothing is loaded, and the
+                // controls keep their defaults.
+                Request = new Dictionary<string, object>();
+            }
             // This local Request hides the Request field, so loading never changes the dictionary
             // that Save fills.
             if (Request.ContainsKey("evacuation"))
@@ -340,10 +350,19 @@ namespace BelmeTor
                 return;
             string table_data = Newtonsoft.Json.JsonConvert.SerializeObject(ExportRequest, Newtonsoft.Json.Formatting.Indented);
             HttpContent Pagecontent = new StringContent(table_data, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await httpClient.PostAsync(TARGETURL + "/create-evacuation-metadata/ ", Pagecontent);
-            string responseString = await response.Content.ReadAsStringAsync();
+            Dictionary<string, object> Output;
+            try
+            {
+                HttpResponseMessage response = await httpClient.PostAsync(TARGETURL + "/create-evacuation-metadata/ ", Pagecontent);
+                string responseString = await response.Content.ReadAsStringAsync();
 
-            Dictionary<string, object> Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+            }
+            catch (Exception)
+            {
+                // The connector is not running or answers no JSON: shown as a failed save.
+                Output = new Dictionary<string, object> { { "message", "FAILED" } };
+            }
             // Only "UPDATED" and "FAILED" are shown. Any other message closes silently, and a
             // reply without "message" throws from the indexer.
             if (Output["message"].ToString() == "UPDATED")
@@ -380,10 +399,19 @@ namespace BelmeTor
 
             string table_data = Newtonsoft.Json.JsonConvert.SerializeObject(ExportRequest, Newtonsoft.Json.Formatting.Indented);
             HttpContent Pagecontent = new StringContent(table_data, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await httpClient.PostAsync(TARGETURL + "/create-evacuation-metadata/ ", Pagecontent);
-            string responseString = await response.Content.ReadAsStringAsync();
+            Dictionary<string, object> Output;
+            try
+            {
+                HttpResponseMessage response = await httpClient.PostAsync(TARGETURL + "/create-evacuation-metadata/ ", Pagecontent);
+                string responseString = await response.Content.ReadAsStringAsync();
 
-            Dictionary<string, object> Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+            }
+            catch (Exception)
+            {
+                // The connector is not running or answers no JSON: shown as a failed save.
+                Output = new Dictionary<string, object> { { "message", "FAILED" } };
+            }
             if (Output["message"].ToString() == "UPDATED")
                 System.Windows.Forms.MessageBox.Show("Data source reset configuration has been saved successfully!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             else if (Output["message"].ToString() == "FAILED")

@@ -434,6 +434,29 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void TheBackupFormOpensAndSaysASaveFailedWhileTheConnectorCannotBeReached()
+        {
+            Open();
+            string unreachable = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+            ExportImport_Backup backup = new ExportImport_Backup(window);
+            ExportImport_Backup.TARGETURL = unreachable;
+            typeof(ExportImport_Backup).GetMethod("GetEvacuation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(backup, null);
+            // Nothing loaded: the credential boxes follow the unticked checkbox all the same.
+            Assert.True(Ui.Pump(() => !Ui.Field<TextBox>(backup, "textBoxHostName").Enabled));
+            backup.Show();
+            ExportImport_Backup.TARGETURL = unreachable;
+            Ui.Field<RadioButton>(backup, "radioButtonOndemand").Checked = true;
+            Fill(backup, "textBoxBackupDir", "/backup");
+            foreach (string button in new[] { "buttonSave", "buttonReset" })
+            {
+                Ui.Closed.Clear();
+                Press(backup, button);
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(c => c.Contains("Error has been occurred while saving"))), button);
+            }
+            backup.Close();
+        }
+
+        [Fact]
         public void AnEvacuationSettingGoesToTheDataSourceRequestAndIsReadBack()
         {
             Open();
