@@ -775,7 +775,8 @@ namespace BelmeTor
                                     else
                                   if (item["type"].ToString() == "folder")
                                     {
-                                        addToList(fullPath);
+                                        // An empty folder: addToList found no children, so there is nothing to add.
+                                        break;
                                     }
                                 }
                             }

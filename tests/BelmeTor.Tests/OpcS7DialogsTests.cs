@@ -5,9 +5,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Web;
+using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -286,6 +288,49 @@ namespace BelmeTor.Tests
 
                 Delete("OPC-DA-NEW");
                 client.StopRestService();
+            }
+        }
+
+        [Fact]
+        public void OpcDaAddsACheckedEmptyFolderWithoutBrowsingItAgainAndAgain()
+        {
+            // The client service's browse, over a folder Plant that holds one empty folder; past 20 browses it fails.
+            int port = Ui.FreePort(), browses = 0;
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://localhost:" + port + "/EvdeMexService/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        string path = (string)JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd())["itemPath"];
+                        string items = path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : path == "Plant" ? "[{ name: 'Empty', itemPath: 'Plant.Empty', type: 'folder' }]" : "[]";
+                        context.Response.StatusCode = ++browses > 20 ? 500 : 200;
+                        byte[] body = Encoding.UTF8.GetBytes(new JObject { ["Items"] = JArray.Parse(items) }.ToString());
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                OPC_DA.port = port.ToString();
+                OPC_DA da = new OPC_DA(window);
+                da.Request["projectname"] = "DA1";
+                da.Request["dstype"] = "OPC-DA-NEW";
+                da.BrowseResult("DA1", 1);
+                driver.On<OPC_DA>(dialog =>
+                {
+                    TreeView tree = Ui.Field<TreeView>(dialog, "treeView1");
+                    tree.SelectedNode = tree.Nodes[0];
+                    Call(dialog, "treeView1_DoubleClick");
+                    tree.Nodes[0].Nodes[0].Checked = true;
+                    Ui.Field<Button>(dialog, "buttonAdd").PerformClick();
+                    dialog.Close();
+                });
+                da.ShowDialog();
+                driver.Check();
+                Assert.True(browses == 4, browses + " browses; shown:\n" + string.Join("\n", driver.Closed));
+                Assert.Empty(Ui.Field<ListView>(da, "listViewUpdatedTagInfoList").Items);
             }
         }
 
