@@ -268,20 +268,32 @@ namespace BelmeTor
                 this.OPCUARequest["dstype"] = "OPCUAServer";
                 string contentUp = JsonConvert.SerializeObject(this.OPCUARequest, Formatting.Indented);
                 string output = "";
-                if (operationTypes == "UPDATE")
+                try
                 {
-                    HttpResponseMessage response = await HTTP_CLIENT.PutAsync(this.TARGETURL + "/opc-ua-server/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
-                    string responseString = await response.Content.ReadAsStringAsync();
-                    // The service replies with a JSON string such as "\"SUCCESS\"", which is
-                    // deserialized to SUCCESS before the comparisons below.
-                    output = JsonConvert.DeserializeObject<string>(responseString);
+                    if (operationTypes == "UPDATE")
+                    {
+                        HttpResponseMessage response = await HTTP_CLIENT.PutAsync(this.TARGETURL + "/opc-ua-server/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
+                        string responseString = await response.Content.ReadAsStringAsync();
+                        // The service replies with a JSON string such as "\"SUCCESS\"", which is
+                        // deserialized to SUCCESS before the comparisons below.
+                        output = JsonConvert.DeserializeObject<string>(responseString);
 
+                    }
+                    else
+                    {
+                        HttpResponseMessage response = await HTTP_CLIENT.PostAsync(this.TARGETURL + "/opc-ua-server/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
+                        string responseString = await response.Content.ReadAsStringAsync();
+                        output = JsonConvert.DeserializeObject<string>(responseString);
+                    }
                 }
-                else
+                // An unreachable service or a reply that is not a JSON string is a failed save.
+                catch (HttpRequestException)
                 {
-                    HttpResponseMessage response = await HTTP_CLIENT.PostAsync(this.TARGETURL + "/opc-ua-server/", new StringContent(contentUp, Encoding.UTF8, "application/json"));
-                    string responseString = await response.Content.ReadAsStringAsync();
-                    output = JsonConvert.DeserializeObject<string>(responseString);
+                    output = "FAILED";
+                }
+                catch (JsonException)
+                {
+                    output = "FAILED";
                 }
 
                 // The service is restarted for every reply except FAILED, including EXIST and any

@@ -224,9 +224,22 @@ namespace BelmeTor
 
                     bool add = false;
                     var content = JsonConvert.SerializeObject(Request, Formatting.Indented);
-                    var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opc_da/opcda-create-metadata/ ", new StringContent(content, Encoding.UTF8, "application/json"));
-                    var responseString = await response.Content.ReadAsStringAsync();
-                    var output = JsonConvert.DeserializeObject<string>(responseString);
+                    string output;
+                    try
+                    {
+                        var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opc_da/opcda-create-metadata/ ", new StringContent(content, Encoding.UTF8, "application/json"));
+                        var responseString = await response.Content.ReadAsStringAsync();
+                        output = JsonConvert.DeserializeObject<string>(responseString);
+                    }
+                    // An unreachable service or a reply that is not a JSON string takes the 'Problem in creating metadata' path.
+                    catch (HttpRequestException)
+                    {
+                        output = "";
+                    }
+                    catch (JsonException)
+                    {
+                        output = "";
+                    }
 
                     using (var client = new WebClient())
                     {

@@ -335,6 +335,27 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaSaveTellsOfAProblemWhenTheConnectorServiceIsDown()
+        {
+            driver.On<OPC_DA>(dialog =>
+            {
+                Ui.Field<ListView>(dialog, "listViewUpdatedTagInfoList").Items.Add(new ListViewItem(new[] { "Static.Int1", "number", "none", "none", "Static.Int1", "none", "none", "none" }));
+                Ui.Field<ComboBox>(dialog, "comboBoxMedatataType").SelectedItem = "Archive";
+                Ui.Field<TextBox>(dialog, "textBoxSubsctiption").Text = "line1";
+                Ui.Field<TextBox>(dialog, "textBoxFrequency").Text = "1000";
+                BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+                Ui.Field<Button>(dialog, "buttonSave").PerformClick();
+                driver.WaitFor("Problem in creating metadata in MongoDB!");
+                dialog.Close();
+            });
+            OPC_DA da = new OPC_DA(window);
+            da.Request["projectname"] = "DA1";
+            da.Request["dstype"] = "OPC-DA-NEW";
+            da.ShowDialog();
+            driver.Check();
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
@@ -481,6 +502,24 @@ namespace BelmeTor.Tests
             Assert.Equal(new[] { "Line\\Temp", "Line\\Run" }, saved["conf"]["columninfo"].Select(c => (string)c["name"]));
 
             Delete("OPCUAServer");
+        }
+
+        [Fact]
+        public void OpcUaServerSaveTellsOfAFailureWhenTheConnectorServiceIsDown()
+        {
+            store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '7', 'dstype': 'OPC-UA', 'type': 'Archive', 'conf': { 'table': 'line', 'dbname': '" + UaUrl + @"', 'path': 'line',
+                'collection': 'Archive-opcua-line', 'columninfo': [ { 'name': 'Archive-opcua-line_TIMESTAMP', 'type': 'time', 'property': 'sort' } ] } }"));
+            driver.On<OPCUAServer>(dialog =>
+            {
+                Ui.Field<ComboBox>(dialog, "comboBoxListDatasources").SelectedItem = "Archive-opcua-line";
+                typeof(OPCUAServer).GetField("TARGETURL", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, "http://127.0.0.1:" + Ui.FreePort() + "/connector");
+                Ui.Field<Button>(dialog, "buttonSave").PerformClick();
+                driver.WaitFor("Configuration update operation is failed!");
+            });
+            Create("OPC-UA Server");
+            driver.WaitFor("Configuration update operation is failed!");
+            driver.Check();
+            Assert.DoesNotContain(store.Collection("datasources").OfType<JObject>(), d => (string)d["dstype"] == "OPCUAServer");
         }
 
         [Fact]
