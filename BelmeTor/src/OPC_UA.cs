@@ -129,7 +129,7 @@ namespace BelmeTor
             loader l = this.loader;
             if (l != null && !l.IsDisposed && l.IsHandleCreated) l.BeginInvoke(new MethodInvoker(() => l.Close()));
         }
-        private void buttonExpand_Click(object sender, EventArgs e)
+        private async void buttonExpand_Click(object sender, EventArgs e)
         {
             if (!bw.IsBusy)
                 bw.RunWorkerAsync();
@@ -139,13 +139,13 @@ namespace BelmeTor
             {
                 if (checkedNodes.Count > 0)
                 {
-                    foreach (TreeNode t in checkedNodes)
+                    foreach (TreeNode t in checkedNodes.ToList())
                     {
-                        // The expand flag is switched on only around each call. However,
-                        // get_child_node is async and not awaited, so most of the recursion reads
-                        // the flag after it has been reset to "false".
+                        // The expand flag is switched on only around each call. get_child_node is
+                        // awaited, with its recursion, so the whole subtree loads before the flag
+                        // is reset to "false".
                         Request["expand"] = "true";
-                        get_child_node(t.Name, "false", t);
+                        await get_child_node(t.Name, "false", t);
                         t.ExpandAll();
                         Request["expand"] = "false";
                     }
@@ -693,7 +693,7 @@ namespace BelmeTor
 
             }
         }
-        public async void get_child_node(string node_id,string BrowseType,TreeNode treeNode)
+        public async Task get_child_node(string node_id,string BrowseType,TreeNode treeNode)
         {
             // TargetURL is reset on every call, so browsing always goes to the local connector no
             // matter what was assigned before.
@@ -797,11 +797,11 @@ namespace BelmeTor
                                                     foreach (TreeNode n in treeNode.Nodes)
                                                     {
                                                         if (n.Text == name)
-                                                            get_child_node(n.Name, "false", n);
+                                                            await get_child_node(n.Name, "false", n);
                                                     }
                                                 }
                                                 else
-                                                    get_child_node(n1.Name, "false", n1);
+                                                    await get_child_node(n1.Name, "false", n1);
                                             }
                                         }
                                     }

@@ -450,6 +450,28 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaExpandLoadsEveryLevelBelowACheckedNode()
+        {
+            store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
+                ["details"] = new JObject { ["projectname"] = "UA1", ["url"] = UaUrl, ["server_path"] = "127.0.0.1", ["portnumber"] = "4841", ["opc_servername"] = "line" } });
+            store.Collection("opcua_address_spaces").Clear();
+            store.Collection("opcua_address_spaces").Add(JObject.Parse(@"{ 'url': '" + UaUrl + @"', 'root': { 'nodeId': 'i=85', 'name': 'Objects', 'nodeType': '1', 'children': [
+                { 'nodeId': 'ns=2;s=Plant', 'name': 'Plant', 'nodeType': '1', 'children': [ { 'nodeId': 'ns=2;s=Line', 'name': 'Line', 'nodeType': '1', 'children': [
+                    { 'nodeId': 'ns=2;s=Line.Temp', 'name': 'Temp', 'nodeType': '2', 'type': 'number' } ] } ] } ] } }"));
+            driver.On<OPC_UA>(dialog =>
+            {
+                TreeView tree = Ui.Field<TreeView>(dialog, "treeView1");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                tree.SelectedNode = tree.Nodes[0];
+                tree.Nodes[0].Checked = true;
+                Ui.Field<Button>(dialog, "buttonExpandNodes").PerformClick();
+                Assert.True(Ui.Pump(() => All(tree.Nodes).Any(n => n.FullPath == "Plant.Line.Temp")), string.Join(", ", All(tree.Nodes).Select(n => n.FullPath)));
+                dialog.Close();
+            });
+            Create("OPC-UA");
+        }
+
+        [Fact]
         public void OpcUaMetadataAddsATagWhoseNameBeginsAnotherRowsText()
         {
             OPC_UA_Metadata dialog = new OPC_UA_Metadata(window);
