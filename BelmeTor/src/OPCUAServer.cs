@@ -436,8 +436,8 @@ namespace BelmeTor
         }
 
         /// <summary>
-        /// Ticking "all" clears the second-level ticks, so a save leaves SELECTED_TAG_META empty.
-        /// That empty list is what records "all tags".
+        /// Ticking "all" clears the ticks of every node below the root, so a save leaves
+        /// SELECTED_TAG_META empty. That empty list is what records "all tags".
         /// </summary>
         private void checkBoxSelectAllTags_CheckedChanged(object sender, EventArgs e)
         {
@@ -445,7 +445,7 @@ namespace BelmeTor
             {
                 foreach (TreeNode rn in this.treeViewTags.Nodes)
                 {
-                    foreach (TreeNode tn in rn.Nodes)
+                    foreach (TreeNode tn in AllNodes(rn.Nodes))
                     {
                         if (tn.Checked)
                         {

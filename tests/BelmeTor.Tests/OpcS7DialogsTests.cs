@@ -527,6 +527,28 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaServerPublishAllClearsTheTicksOfNestedTags()
+        {
+            store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '7', 'dstype': 'OPC-UA', 'type': 'Archive', 'conf': { 'table': 'line', 'dbname': '" + UaUrl + @"', 'path': 'line',
+                'collection': 'Archive-opcua-line', 'columninfo': [ { 'name': 'Line\\Temp', 'type': 'number', 'property': 'none' },
+                    { 'name': 'Archive-opcua-line_TIMESTAMP', 'type': 'time', 'property': 'sort' } ] } }"));
+            driver.On<OPCUAServer>(dialog =>
+            {
+                Ui.Field<ComboBox>(dialog, "comboBoxListDatasources").SelectedItem = "Archive-opcua-line";
+                // The folder Line ticked, which ticks its tag, then "Publish All Tags".
+                TreeNode line = Ui.Field<TreeView>(dialog, "treeViewTags").Nodes[0].Nodes["Line"];
+                line.Checked = line.Nodes[0].Checked = true;
+                Ui.Field<CheckBox>(dialog, "checkBoxSelectAllTags").Checked = true;
+                Ui.Field<Button>(dialog, "buttonSave").PerformClick();
+                driver.WaitFor("Configuration is saved in Database!");
+            });
+            Create("OPC-UA Server");
+            driver.WaitFor("Configuration is saved in Database!");
+            driver.Check();
+            Assert.Empty(store.Collection("datasources").OfType<JObject>().Single(d => (string)d["dstype"] == "OPCUAServer")["conf"]["columninfo"]);
+        }
+
+        [Fact]
         public void OpcUaServerSaveTellsOfAFailureWhenTheConnectorServiceIsDown()
         {
             store.Collection("datasources").Add(JObject.Parse(@"{ 'id': '7', 'dstype': 'OPC-UA', 'type': 'Archive', 'conf': { 'table': 'line', 'dbname': '" + UaUrl + @"', 'path': 'line',
