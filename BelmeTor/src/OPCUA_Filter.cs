@@ -309,9 +309,9 @@ namespace BelmeTor
                         labelCondition.ForeColor = Color.Black;
                     return;
                 }
-                // comboBoxColumnName.Text is used rather than SelectedItem because the box is
+                // comboBoxColumnName.SelectedItem is used rather than Text because the box is
                 // editable, so the typed text can differ from the chosen column.
-                ListViewItem lv = new ListViewItem(new string[] { comboBoxColumnName.Text, comboBoxCondition.SelectedItem.ToString(), textBoxValue.Text });
+                ListViewItem lv = new ListViewItem(new string[] { comboBoxColumnName.SelectedItem.ToString(), comboBoxCondition.SelectedItem.ToString(), textBoxValue.Text });
                 lv.Font = new System.Drawing.Font("Ebrima", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
                 // index is -1 for a new rule and a list position while editing; an edit replaces
                 // the row in place so the rule order stays the same.

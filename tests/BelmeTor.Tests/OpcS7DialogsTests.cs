@@ -472,6 +472,28 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaFilterKeepsTheChosenColumnWhenOtherTextIsTyped()
+        {
+            OPC_UA owner = new OPC_UA(window);
+            driver.On<OPCUA_Filter>(dialog =>
+            {
+                ComboBox column = Ui.Field<ComboBox>(dialog, "comboBoxColumnName");
+                column.SelectedItem = "Line.Temp";
+                column.Text = "Temp";
+                Ui.Field<ComboBox>(dialog, "comboBoxCondition").SelectedItem = "more than";
+                Ui.Field<TextBox>(dialog, "textBoxValue").Text = "50";
+                Ui.Field<Button>(dialog, "buttonAdd").PerformClick();
+                Ui.Field<Button>(dialog, "buttonSaveFilter").PerformClick();
+                dialog.Close();
+            });
+            OPCUA_Filter filter = new OPCUA_Filter(owner);
+            filter.ColumnList["Line.Temp"] = "number";
+            filter.ShowDialog();
+            driver.Check();
+            Same("[{ 'column_name': 'Line.Temp', 'operator': 'more than', 'values': [50] }]", JToken.FromObject(owner.GroupingFilterItems));
+        }
+
+        [Fact]
         public void OpcUaMetadataAddsATagWhoseNameBeginsAnotherRowsText()
         {
             OPC_UA_Metadata dialog = new OPC_UA_Metadata(window);
