@@ -1745,6 +1745,7 @@ namespace BelmeTor
                 {
                     // Find the minimum label within the Panel
                     Label lablemin = null;
+                    String min_text;
                     try
                     {
                         // If minimum = Current value + 1
@@ -1759,7 +1760,7 @@ namespace BelmeTor
                                 }
                             }
                             dmin_val += 0.1;
-                            currentval = dmin_val.ToString();
+                            min_text = dmin_val.ToString();
                         }
                         else
                         {
@@ -1774,7 +1775,7 @@ namespace BelmeTor
                                 }
                             }
                             minval += 1;
-                            currentval = minval.ToString();
+                            min_text = minval.ToString();
                         }
 
                         foreach (Control control in childPanel.Controls)
@@ -1782,7 +1783,7 @@ namespace BelmeTor
                             if (control.Name == "lblmin")
                             {
                                 lablemin = control as Label;
-                                lablemin.Text = currentval;
+                                lablemin.Text = min_text;
                             }
                         }
                     }

@@ -368,6 +368,39 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void EachRowOfAnUpdateMinRuleGetsItsMinimumFromTheValueWritten()
+        {
+            Gateway("GW_MIN");
+            Func<string, string, string, JObject> row = (sr, parameter, address) => new JObject { ["sr_no"] = sr, ["parameter"] = parameter, ["component"] = "InputBox",
+                ["absoluteaddress"] = address, ["current_value"] = "0", ["min"] = "0", ["max"] = "100" };
+            store.Collection("device_templates").Add(new JObject { ["device_type"] = "TankType", ["rows"] = new JArray(row("0", "Low", "30"), row("1", "Mid", "31"), row("2", "High", "32")),
+                ["map"] = new JObject { ["Low"] = new JObject { ["update_min"] = true, ["tags"] = new JArray("Mid", "High") } } });
+            store.Collection("smart_devices").Add(new JObject { ["gateway_name"] = "GW_MIN", ["device_name"] = "Tank1", ["device_type"] = "TankType", ["slave_id"] = 6, ["registers"] = new JObject() });
+            Open("buttonDeviceManagement");
+            DeviceManagement screen = home.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_MIN") != null));
+            Menu(screen, "smartConfigurationToolStripMenuItem");
+            Assert.True(Ui.Pump(() => Node(tree, "GW_MIN")?.Nodes.Count == 1));
+
+            string[] minimums = null;
+            driver.On<ConfigureDeviceDetails>(form =>
+            {
+                Func<string, Panel> panel = name => Find<Panel>(form, "panelTable").Controls.OfType<Panel>().FirstOrDefault(p => p.Name == name);
+                Assert.True(Ui.Pump(() => panel("High") != null));
+                Find<TextBox>(panel("Low"), "InputBox").Text = "5";
+                Click(panel("Low"), "Save");
+                Assert.True(Ui.Pump(() => Find<Label>(panel("Mid"), "lblmin").Text != "0"));
+                minimums = new[] { Find<Label>(panel("Mid"), "lblmin").Text, Find<Label>(panel("High"), "lblmin").Text };
+                form.Close();
+            });
+            MouseClick(tree, Node(tree, "GW_MIN").Nodes[0], MouseButtons.Right);
+            Menu(screen, "editConfiguationToolStripMenuItem");
+            Assert.Null(driver.Error);
+            Assert.Equal(new[] { "6", "6" }, minimums);
+        }
+
+        [Fact]
         public void ABitRowWhoseRegisterCannotBeReadIsNotWrittenFromAnotherRegister()
         {
             Gateway("GW_BITS");
