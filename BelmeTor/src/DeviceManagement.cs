@@ -77,7 +77,8 @@ namespace BelmeTor
             modbusAddGateway.Request["source"] = "device_management";
             modbusAddGateway.CLOSE_AFTER_COMPLETION = true;
             modbusAddGateway.ShowDialog();
-            LoadConnectors();
+            if (SELECTED_MENU != "Smart Configuration")
+                LoadConnectors();
 
             #endregion
         }

@@ -297,5 +297,64 @@ namespace BelmeTor.Tests
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is CN_Modbus);
             standIn.Service.Store.Find("connections", "name", "DM_GW").Remove();
         }
+
+        [Fact]
+        public void AGatewayAddedInSmartConfigurationLeavesTheSmartTreeShown()
+        {
+            Home();
+            JArray connections = standIn.Service.Store.Collection("connections"), smartDevices = standIn.Service.Store.Collection("smart_devices");
+            connections.Add(new JObject { ["name"] = "DM_SMART", ["connectorname"] = "Modbus", ["connector_type"] = "modbus", ["source"] = "device_management" });
+            smartDevices.Add(new JObject { ["gateway_name"] = "DM_SMART", ["device_name"] = "Pump9", ["device_type"] = "PumpType", ["registers"] = new JObject() });
+            Ui.Field<Button>(homeScreen, "buttonDeviceManagement").PerformClick();
+            DeviceManagement screen = homeScreen.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Func<string, TreeNode> gateway = name => tree.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == name);
+            Assert.True(Ui.Pump(() => gateway("DM_SMART") != null));
+            Ui.Field<ToolStripMenuItem>(screen, "smartConfigurationToolStripMenuItem").PerformClick();
+            Assert.True(Ui.Pump(() => gateway("DM_SMART")?.Nodes.Count == 1));
+            answer = form =>
+            {
+                if (!(form is CN_Modbus))
+                    return false;
+                if (Find<TextBox>(form, "textBoxGatewayName").Text != "" && handled.Add(form))
+                {
+                    Fill(Find<Panel>(form, "panelModbusConnector"), V("textBoxGatewayName", "DM_GW2", "textBoxIPAddress", "gw-host"));
+                    Click(form, "buttonSave");
+                }
+                return true;
+            };
+            // The device-mode list answers a second late, as a busy platform may.
+            string devices = DeviceManagement.ModbusTargetURL;
+            using (System.Net.HttpListener late = new System.Net.HttpListener())
+                try
+                {
+                    string url = "http://127.0.0.1:" + Ui.FreePort();
+                    late.Prefixes.Add(url + "/");
+                    late.Start();
+                    System.Threading.Tasks.Task.Run(() =>
+                    {
+                        System.Net.HttpListenerContext context = late.GetContext();
+                        Thread.Sleep(1000);
+                        using (System.Net.WebClient client = new System.Net.WebClient())
+                        {
+                            client.Headers["Authorization"] = context.Request.Headers["Authorization"];
+                            byte[] body = client.DownloadData(standIn.Url + context.Request.Url.PathAndQuery);
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        }
+                        context.Response.Close();
+                    });
+                    DeviceManagement.ModbusTargetURL = url + new Uri(devices).AbsolutePath;
+                    Ui.Field<ToolStripMenuItem>(screen, "addGatewaySmartConfigToolStripMenuItem").PerformClick();
+                    Assert.True(Ui.Pump(() => gateway("DM_GW2") != null));
+                    Ui.Pump(() => false, 2000);
+                    Assert.Equal(new[] { "Pump9" }, gateway("DM_SMART").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+                finally
+                {
+                    DeviceManagement.ModbusTargetURL = devices;
+                    foreach (JObject item in connections.OfType<JObject>().Where(c => new[] { "DM_SMART", "DM_GW2" }.Contains((string)c["name"])).Concat(smartDevices.OfType<JObject>().Where(d => (string)d["device_name"] == "Pump9")).ToList())
+                        item.Remove();
+                }
+        }
     }
 }
