@@ -36,7 +36,7 @@ namespace OPCClassicClient
                             Specification.XML_DA_10
                     },
                     enumhost,
-                    new ConnectData(new NetworkCredential()));
+                    new ConnectData(identity as NetworkCredential ?? new NetworkCredential()));
                 opcDaServerList = opcServerArray.ToList();
 
                 return opcDaServerList;
