@@ -312,12 +312,9 @@ namespace RedundancyServerConfigurationTool
                     var opcitems = (RedundancyPair_trv.SelectedItem) as OPCTag;
                     if (opcitems != null)
                     {
-                        // Dropped tags take the pair that was last selected in the tree.
-                        // CurrentSelectedRedundantPair is set only in
-                        // RedundancyPair_trv_SelectedItemChanged.
-                        opcitems.RedundancyServerName = _viewModel.CurrentSelectedRedundantPair.Name;
-
-                        subInfo.RedundantServer = _viewModel.CurrentSelectedRedundantPair;
+                        // Dropped tags keep the pair they were browsed from, which need not be
+                        // the pair last selected in the tree.
+                        subInfo.RedundantServer = _viewModel.LstServers.Where(i => i.Name == opcitems.RedundancyServerName).FirstOrDefault();
                         if (subInfo.OpcItemsCollection.Where(i => i.Name == opcitems.Name).FirstOrDefault() == null)
                         {
                             // Folders are never copied into the grid; only their direct children
