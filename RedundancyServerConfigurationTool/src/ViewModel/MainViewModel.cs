@@ -274,7 +274,7 @@ namespace RedundancyServerConfigurationTool.ViewModel
             set
             {
                 _lstOfOpcItems = value;
-                OnPropertyChanged("LstOfOPCItems");
+                OnPropertyChanged("LstOfOpcItems");
             }
         }
 
