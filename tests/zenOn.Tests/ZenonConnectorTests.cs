@@ -85,6 +85,19 @@ namespace zenOn.Tests
         }
 
         [Fact]
+        public void Archive_values_are_copied_to_a_collection_whose_name_contains_Online()
+        {
+            IProject prj = Project();
+            var args = new List<object> { 1, prj, prj.Archives().Count, new Dictionary<string, object> { { "Batch-Online", "BatchData" } },
+                "[{\"name\":\"Tank_Level\"}]" };
+
+            int last = new _DataLogger().LogData(args, prj, 0);
+
+            Assert.True(last > 0);
+            Assert.Equal(last, f.Db.GetCollection<BsonDocument>("Batch-Online").Find(new BsonDocument()).ToList().Max(d => d["Time_EP"].AsInt32));
+        }
+
+        [Fact]
         public void IsBatchArchive_reads_the_batch_field_of_the_archives_batch_index()
         {
             IProject prj = Project();

@@ -273,7 +273,7 @@ namespace ZenonConnector
 
                 Console.WriteLine(col);
                 DateTime Key;
-                if (col.Contains("Online"))
+                if (col.Contains("Online") && doc.Contains("Archive_Variable"))
                 {
                     try
                     {
