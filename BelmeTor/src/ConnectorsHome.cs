@@ -181,6 +181,10 @@ namespace BelmeTor
                             case "Zenon":
                                 ZenonProject zenon = new ZenonProject(ds);
                                 zenon.Request["connectorname"] = connectorname;
+                                // The Zenon screen is a dialog of its own: the action ends when it closes.
+                                zenon.ShowDialog();
+                                CommonVariables.IS_EDIT_MODE_ON = false;
+                                CommonVariables.ACTION_COMPLETED = true;
                                 break;
 
                             case "VTSCADA_REST":

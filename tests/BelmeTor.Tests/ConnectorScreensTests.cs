@@ -356,5 +356,24 @@ namespace BelmeTor.Tests
                         item.Remove();
                 }
         }
+
+        [Fact]
+        public void PickingZenonInTheConnectorListOpensItsDialogAndEndsTheActionWhenItCloses()
+        {
+            ConnectorsHome home = Home();
+            answer = form =>
+            {
+                if (!(form is ConnectorList))
+                    return false;
+                TreeView list = Find<TreeView>(form, "treeViewConnectorList");
+                list.SelectedNode = list.Nodes[0].Nodes.Add("Zenon", "Zenon");
+                Click(form, "buttonNext");
+                return true;
+            };
+            Tree(home).SelectedNode = Tree(home).Nodes["Connectors"];
+            Press(home, "buttonAddConnector");
+            Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.StartsWith("ZenonProject")) && !CommonVariables.IS_EDIT_MODE_ON
+                && !home.groupBoxEditConnectior.Visible && Ui.Field<GroupBox>(home, "groupBoxConnectors").Enabled), string.Join("\n", Ui.Closed));
+        }
     }
 }
