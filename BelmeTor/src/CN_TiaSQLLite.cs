@@ -139,8 +139,18 @@ namespace BelmeTor
                 // The project name is put into the URL path as is, so the same name that keys the
                 // connection is also the resource id; this is why the project name box is disabled
                 // in update mode.
-                response = await httpAuthClient.PutAsync(TargetURL + "/" + Request["projectname"].ToString() + "/", new StringContent(jsonPostData, Encoding.UTF8, "application/json"));
-                string responseString = await response.Content.ReadAsStringAsync();
+                string responseString;
+                try
+                {
+                    response = await httpAuthClient.PutAsync(TargetURL + "/" + Request["projectname"].ToString() + "/", new StringContent(jsonPostData, Encoding.UTF8, "application/json"));
+                    responseString = await response.Content.ReadAsStringAsync();
+                }
+                // An unreachable service or a timeout takes the failure path below, with its message as the reason.
+                catch (Exception ex)
+                {
+                    response = new HttpResponseMessage(System.Net.HttpStatusCode.ServiceUnavailable);
+                    responseString = JsonConvert.SerializeObject(new Dictionary<string, Object> { { "reason", ex.Message } });
+                }
                 try
                 {
                     // The spinner is closed through Invoke on the form's thread; if Invoke throws,
@@ -208,8 +218,18 @@ namespace BelmeTor
                 this.panel1.Enabled = false;
                 // Create also posts to the project-named path, so the only difference between
                 // create and update is the HTTP verb chosen by OperationType.
-                response = await httpAuthClient.PostAsync(TargetURL + "/" + Request["projectname"].ToString() + "/", new StringContent(jsonPostData, Encoding.UTF8, "application/json"));
-                string responseString = await response.Content.ReadAsStringAsync();
+                string responseString;
+                try
+                {
+                    response = await httpAuthClient.PostAsync(TargetURL + "/" + Request["projectname"].ToString() + "/", new StringContent(jsonPostData, Encoding.UTF8, "application/json"));
+                    responseString = await response.Content.ReadAsStringAsync();
+                }
+                // An unreachable service or a timeout takes the failure path below, with its message as the reason.
+                catch (Exception ex)
+                {
+                    response = new HttpResponseMessage(System.Net.HttpStatusCode.ServiceUnavailable);
+                    responseString = JsonConvert.SerializeObject(new Dictionary<string, Object> { { "reason", ex.Message } });
+                }
                 try
                 {
                     this.Invoke((MethodInvoker)(() =>

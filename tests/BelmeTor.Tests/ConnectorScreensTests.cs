@@ -375,5 +375,22 @@ namespace BelmeTor.Tests
             Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.StartsWith("ZenonProject")) && !CommonVariables.IS_EDIT_MODE_ON
                 && !home.groupBoxEditConnectior.Visible && Ui.Field<GroupBox>(home, "groupBoxConnectors").Enabled), string.Join("\n", Ui.Closed));
         }
+
+        [Fact]
+        public void UpdatingATiaRdbConnectorWhileTheServiceIsDownSaysSoAndLeavesTheScreenUsable()
+        {
+            standIn.Service.Store.Collection("connections").Add(new JObject { ["name"] = "Audit9", ["projectname"] = "Audit9", ["connector_type"] = "tia-rdb", ["server_path"] = @"C:\data\audit9.rdb", ["database"] = "audit9.rdb" });
+            ConnectorsHome home = Home();
+            CommonVariables.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/api/ana/connector/";
+            Select(home, "Audit9 (tia-rdb)", "buttonEditConnector");
+            Panel screen = Screen(home, "textBoxProjectName");
+            Click(screen, "buttonSave");
+            Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Not able to update connection details."))), string.Join("\n", Ui.Closed));
+            Assert.True(Find<Panel>(screen, "panel1").Enabled);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "Spinner");
+            Save(home, screen, "button1", () => true);
+            CommonVariables.TARGETURL = standIn.Url + "/api/ana/connector/";
+            standIn.Service.Store.Find("connections", "name", "Audit9").Remove();
+        }
     }
 }
