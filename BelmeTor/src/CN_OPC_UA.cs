@@ -161,48 +161,56 @@ namespace BelmeTor
 				// empty.
 				comboserver.Items.Clear();
 
-				HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
-
-				Dictionary<string, object> _reqBody = new Dictionary<string, object>();
-				_reqBody["ip"] = texthostname.Text;
-				// Port must parse as Int32, e.g. "62652"; non-numeric text throws, and this
-				// handler has no catch.
-				_reqBody["port"] = int.Parse(textport.Text);
-
-				var content = JsonConvert.SerializeObject(_reqBody, Formatting.Indented);
-
-				string url = OpcuaURL + "discover-servers/";
-				HttpResponseMessage response = await httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
-
-				string responseString = await response.Content.ReadAsStringAsync();
-
-				Dictionary<string, object> responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-
-				// Response body is parsed before the status check, so a non-JSON error body throws
-				// here rather than showing the message box.
-				if (!response.IsSuccessStatusCode)
+				try
 				{
-					Dictionary<string, object> data = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-					string desc = "";
-					if (data.ContainsKey("reason"))
+					HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
+
+					Dictionary<string, object> _reqBody = new Dictionary<string, object>();
+					_reqBody["ip"] = texthostname.Text;
+					// Port must parse as Int32, e.g. "62652"; non-numeric text throws into the catch
+					// below.
+					_reqBody["port"] = int.Parse(textport.Text);
+
+					var content = JsonConvert.SerializeObject(_reqBody, Formatting.Indented);
+
+					string url = OpcuaURL + "discover-servers/";
+					HttpResponseMessage response = await httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
+
+					string responseString = await response.Content.ReadAsStringAsync();
+
+					Dictionary<string, object> responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+
+					// Response body is parsed before the status check, so a non-JSON error body throws
+					// here into the catch below, whose message gives no reason.
+					if (!response.IsSuccessStatusCode)
 					{
-						desc = data["reason"].ToString() + ". ";
-					}
-					MessageBox.Show(desc + "Please check IP address/hostname and port number", "Cannot find servers", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				}
-				else
-				{
-					if (responseStr.ContainsKey("data"))
-					{
-						string jsonObj = JsonConvert.SerializeObject(responseStr["data"]);
-						// Each server entry must have "name" and "url" strings; "url" is read
-						// later when one is picked.
-						ServerList = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(jsonObj);
-						foreach (Dictionary<string, string> server in ServerList)
+						Dictionary<string, object> data = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+						string desc = "";
+						if (data.ContainsKey("reason"))
 						{
-							comboserver.Items.Add(server["name"]);
+							desc = data["reason"].ToString() + ". ";
+						}
+						MessageBox.Show(desc + "Please check IP address/hostname and port number", "Cannot find servers", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+					else
+					{
+						if (responseStr.ContainsKey("data"))
+						{
+							string jsonObj = JsonConvert.SerializeObject(responseStr["data"]);
+							// Each server entry must have "name" and "url" strings; "url" is read
+							// later when one is picked.
+							ServerList = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(jsonObj);
+							foreach (Dictionary<string, string> server in ServerList)
+							{
+								comboserver.Items.Add(server["name"]);
+							}
 						}
 					}
+				}
+				// A port that is not a number, an unreachable service or a reply that is not JSON finds no server.
+				catch (Exception)
+				{
+					MessageBox.Show("Please check IP address/hostname and port number", "Cannot find servers", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -462,30 +470,37 @@ namespace BelmeTor
 
 						comboserver.Items.Clear();
 
-						HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
-
-						Dictionary<string, object> _reqBody = new Dictionary<string, object>();
-
-						_reqBody["ip"] = texthostname.Text;
-						_reqBody["port"] = int.Parse(textport.Text);
-
-						var content = JsonConvert.SerializeObject(_reqBody, Formatting.Indented);
-
-						string url = OpcuaURL + "discover-servers/";
-						HttpResponseMessage response = await httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
-
-						string responseString = await response.Content.ReadAsStringAsync();
-
-						Dictionary<string, object> responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-
-						if (responseStr.ContainsKey("data"))
+						try
 						{
-							string jsonObj = JsonConvert.SerializeObject(responseStr["data"]);
-							ServerList = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(jsonObj);
-							foreach (Dictionary<string, string> server in ServerList)
+							HttpClient httpClient = CommonFunctions.GetHTTPAuthClient();
+
+							Dictionary<string, object> _reqBody = new Dictionary<string, object>();
+
+							_reqBody["ip"] = texthostname.Text;
+							_reqBody["port"] = int.Parse(textport.Text);
+
+							var content = JsonConvert.SerializeObject(_reqBody, Formatting.Indented);
+
+							string url = OpcuaURL + "discover-servers/";
+							HttpResponseMessage response = await httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
+
+							string responseString = await response.Content.ReadAsStringAsync();
+
+							Dictionary<string, object> responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+
+							if (responseStr.ContainsKey("data"))
 							{
-								comboserver.Items.Add(server["name"]);
+								string jsonObj = JsonConvert.SerializeObject(responseStr["data"]);
+								ServerList = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(jsonObj);
+								foreach (Dictionary<string, string> server in ServerList)
+								{
+									comboserver.Items.Add(server["name"]);
+								}
 							}
+						}
+						// An unreachable service or a reply that is not JSON leaves the list empty, as when no server is found.
+						catch (Exception)
+						{
 						}
 						// The saved server is only reselected if discovery still returns a server
 						// by that name; otherwise the combo stays empty and saving fails

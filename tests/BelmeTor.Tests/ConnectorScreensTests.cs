@@ -377,6 +377,18 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AnOpcUaSearchWithAPortThatIsNotANumberSaysItFindsNoServer()
+        {
+            ConnectorsHome home = Home();
+            Add(home, "OPC-UA", "OPC-UA ( Real time value)");
+            Panel screen = Screen(home, "textBoxProjectName");
+            Fill(screen, V("radiodiscovery", true, "texthostname", "ua-host", "textport", "48a0"));
+            Click(screen, "buttonsearch");
+            Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Cannot find servers"))), string.Join("\n", Ui.Closed));
+            Save(home, screen, "button1", () => true);
+        }
+
+        [Fact]
         public void UpdatingATiaRdbConnectorWhileTheServiceIsDownSaysSoAndLeavesTheScreenUsable()
         {
             standIn.Service.Store.Collection("connections").Add(new JObject { ["name"] = "Audit9", ["projectname"] = "Audit9", ["connector_type"] = "tia-rdb", ["server_path"] = @"C:\data\audit9.rdb", ["database"] = "audit9.rdb" });
