@@ -211,10 +211,10 @@ namespace BelmeTor
         {
             try
             {
-                OpcDaPort = Common.opc_da_new_port_number;
-                // GetPCName sets OpcDaPort to the new-connector port just before building this
-                // URL. Since SetDefaults calls it after choosing a port, GetOPCServer later uses
-                // the new-connector port whatever ConnectorName says.
+                if (OpcDaPort == "") OpcDaPort = Common.opc_da_new_port_number;
+                // GetPCName keeps the port SetDefaults chose from ConnectorName, so GetOPCServer
+                // later asks the same service; only a call before SetDefaults takes the
+                // new-connector port.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://localhost:" + OpcDaPort + "/EvdeMexService/" + "GetComputers/"));
                 request.Method = "GET";
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();

@@ -377,6 +377,32 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AnOldOpcDaConnectorAsksTheServiceOnTheOldConnectorsPort()
+        {
+            string oldPort = Common.opc_da_old_port_number, newPort = Common.opc_da_new_port_number;
+            standIn.Service.Store.Collection("opc_da_servers").Add(new JObject { ["host"] = "OLD-PC", ["server"] = "Old.DA.1" });
+            Common.opc_da_old_port_number = new Uri(standIn.Url).Port.ToString();
+            Common.opc_da_new_port_number = Ui.FreePort().ToString();
+            try
+            {
+                Home();
+                CN_OPC_DA screen = new CN_OPC_DA { ConnectorName = "OPC-DA" };
+                screen.Request["OperationType"] = "UPDATE";
+                screen.Request["projectname"] = "DA0";
+                screen.Request["server_path"] = "OLD-PC";
+                screen.InitializeConnector();
+                Assert.Equal("OLD-PC", Find<ComboBox>(screen, "comboBoxHostname1").SelectedItem);
+                Assert.Equal(new[] { "Old.DA.1" }, Find<ComboBox>(screen, "comboBoxOPCServer1").Items.Cast<string>());
+            }
+            finally
+            {
+                Common.opc_da_old_port_number = oldPort;
+                Common.opc_da_new_port_number = newPort;
+                standIn.Service.Store.Find("opc_da_servers", "host", "OLD-PC").Remove();
+            }
+        }
+
+        [Fact]
         public void AnOpcUaSearchWithAPortThatIsNotANumberSaysItFindsNoServer()
         {
             ConnectorsHome home = Home();
