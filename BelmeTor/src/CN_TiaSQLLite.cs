@@ -199,8 +199,15 @@ namespace BelmeTor
                 else
                 {
                     // Error responses are still parsed as a JSON object to pull out "reason"; a
-                    // non-JSON error body makes this throw.
-                    var respObj = JsonConvert.DeserializeObject<Dictionary<string, Object>>(responseString);
+                    // non-JSON error body (e.g. a server's error page) gives no reason.
+                    var respObj = new Dictionary<string, Object>();
+                    try
+                    {
+                        respObj = JsonConvert.DeserializeObject<Dictionary<string, Object>>(responseString) ?? respObj;
+                    }
+                    catch (JsonException)
+                    {
+                    }
                     string reason = "";
                     if (respObj.ContainsKey("reason")) reason = "\n" + (string)respObj["reason"];
                     MessageBox.Show("Not able to update connection details." + reason, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -268,7 +275,14 @@ namespace BelmeTor
                 }
                 else
                 {
-                    var respObj = JsonConvert.DeserializeObject<Dictionary<string, Object>>(responseString);
+                    var respObj = new Dictionary<string, Object>();
+                    try
+                    {
+                        respObj = JsonConvert.DeserializeObject<Dictionary<string, Object>>(responseString) ?? respObj;
+                    }
+                    catch (JsonException)
+                    {
+                    }
                     string reason = "";
                     if (respObj.ContainsKey("reason")) reason = "\n" + (string)respObj["reason"];
                     MessageBox.Show("Not able to save connection details." + reason, "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -430,5 +430,35 @@ namespace BelmeTor.Tests
             CommonVariables.TARGETURL = standIn.Url + "/api/ana/connector/";
             standIn.Service.Store.Find("connections", "name", "Audit9").Remove();
         }
+
+        [Fact]
+        public void UpdatingATiaRdbConnectorAnsweredWithAnErrorPageSaysSoAndLeavesTheScreenUsable()
+        {
+            standIn.Service.Store.Collection("connections").Add(new JObject { ["name"] = "Audit8", ["projectname"] = "Audit8", ["connector_type"] = "tia-rdb", ["server_path"] = @"C:\data\audit8.rdb", ["database"] = "audit8.rdb" });
+            ConnectorsHome home = Home();
+            string prefix = "http://127.0.0.1:" + Ui.FreePort() + "/";
+            using (System.Net.HttpListener gateway = new System.Net.HttpListener())
+            {
+                gateway.Prefixes.Add(prefix);
+                gateway.Start();
+                gateway.BeginGetContext(result =>
+                {
+                    System.Net.HttpListenerContext context = gateway.EndGetContext(result);
+                    byte[] page = System.Text.Encoding.UTF8.GetBytes("<html><body><h1>502 Bad Gateway</h1></body></html>");
+                    context.Response.StatusCode = 502;
+                    context.Response.OutputStream.Write(page, 0, page.Length);
+                    context.Response.Close();
+                }, null);
+                CommonVariables.TARGETURL = prefix + "api/ana/connector/";
+                Select(home, "Audit8 (tia-rdb)", "buttonEditConnector");
+                Panel screen = Screen(home, "textBoxProjectName");
+                CommonVariables.TARGETURL = standIn.Url + "/api/ana/connector/";
+                Click(screen, "buttonSave");
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Not able to update connection details."))), string.Join("\n", Ui.Closed));
+                Assert.True(Find<Panel>(screen, "panel1").Enabled);
+                Save(home, screen, "button1", () => true);
+            }
+            standIn.Service.Store.Find("connections", "name", "Audit8").Remove();
+        }
     }
 }
