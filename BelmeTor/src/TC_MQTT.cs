@@ -934,8 +934,17 @@ namespace BelmeTor
             if (useTls)
             {
                 // The certificate file is loaded when the dialog opens. A wrong path or password
-                // throws here, before any connection attempt.
-                var clientCert = new X509Certificate2(certPath, certPass);
+                // is shown as an error here, and no connection is attempted.
+                X509Certificate2 clientCert;
+                try
+                {
+                    clientCert = new X509Certificate2(certPath, certPass);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Unable to read the client certificate. Check its path and password.","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+                    return;
+                }
                 // Only TLS 1.2 is offered. Server certificate, chain and revocation errors are all
                 // enforced.
                 mqttOptionsBuilder = mqttOptionsBuilder.WithTls(new MqttClientOptionsBuilderTlsParameters

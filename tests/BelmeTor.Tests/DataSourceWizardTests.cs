@@ -375,5 +375,22 @@ namespace BelmeTor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AnMqttClientCertificateThatCannotBeReadIsShownAsAnError()
+        {
+            TC_MQTT screen = new TC_MQTT();
+            screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = Ui.FreePort(), ["username"] = "", ["password"] = "",
+                ["advanced_auth"] = true, ["pkx"] = Path.Combine(Path.GetTempPath(), "belmetor-no-such-client.pfx"), ["pfxpassword"] = "secret" };
+            using (Dialogs dialogs = new Dialogs(screen))
+            {
+                screen.Show();
+                Assert.True(Ui.Pump(() => dialogs.Closed.Count > 0));
+                Ui.Pump(() => false, 500);
+                Assert.Equal(1, dialogs.Closed.Count);
+                Assert.Contains("certificate", dialogs.Closed[0]);
+            }
+            screen.Close();
+        }
     }
 }
