@@ -813,6 +813,8 @@ namespace BelmeTor
             if (CommonVariables.MQTT_INFO.ContainsKey("TOPIC_LIST") && CommonVariables.SELECTED_TAGS != null && CommonVariables.SELECTED_TAGS.Count > 0)
             {
                 var topicList = CommonVariables.MQTT_INFO["TOPIC_LIST"] as List<string>;
+                // The saved topics stay picked, so a save keeps them beside the new picks.
+                TOPIC_LIST.AddRange(topicList);
 
                 string hostName = ConnectionObj.ContainsKey("host") ? ConnectionObj["host"].ToString() : "ROOT";
                 TreeNode rootNode = null;

@@ -377,6 +377,45 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ATagAddedOnReopeningTheMqttTagScreenKeepsTheTopicsOfTheTagsAlreadySaved()
+        {
+            int port = Ui.FreePort();
+            string config = Path.Combine(Path.GetTempPath(), "belmetor-mosquitto-" + port + ".conf");
+            File.WriteAllText(config, "listener " + port + " 127.0.0.1\nallow_anonymous true\npersistence false\n");
+            using (Process broker = Process.Start(new ProcessStartInfo("mosquitto", "-c " + config) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                TC_MQTT screen = null;
+                try
+                {
+                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+                    Publish(port, "plant/line2", "-m {\\\"temp\\\":5}");
+                    CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
+                    CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
+
+                    screen = new TC_MQTT();
+                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
+                    screen.Show();
+                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                    TreeNode temp = null;
+                    Assert.True(Ui.Pump(() => (temp = FindNode(topics.Nodes, n => n.Text.StartsWith("temp"))) != null));
+                    topics.ToggleNode(temp);
+                    Ui.Field<Button>(screen, "button2").PerformClick();
+                    Assert.True(screen.IsDisposed);
+                    Assert.Contains("plant/line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+                    Assert.Contains("plant/line2", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+                }
+                finally
+                {
+                    CommonVariables.MQTT_INFO.Remove("TOPIC_LIST");
+                    if (screen != null && !screen.IsDisposed)
+                        screen.Close();
+                    broker.Kill();
+                    broker.WaitForExit();
+                }
+            }
+        }
+
+        [Fact]
         public void AnMqttClientCertificateThatCannotBeReadIsShownAsAnError()
         {
             TC_MQTT screen = new TC_MQTT();
