@@ -200,7 +200,7 @@ namespace BelmeTor
                 }
 
                 // SELECTED_TAGS is not cleared before collecting, so tags gathered by an earlier
-                // refresh, search or Load also count here.
+                // refresh, search or Load that the tree no longer shows also count here.
                 if (SELECTED_TAGS.Keys.Count > 0)
                 {
                     foreach (KeyValuePair<string, Dictionary<string, string>> keyvalue in SELECTED_TAGS)
@@ -625,8 +625,8 @@ namespace BelmeTor
                 {
                     AddNodesToList(node);
                 }
-                // SELECTED_TAGS is not reset here, so names collected by earlier passes are sent
-                // as well.
+                // SELECTED_TAGS is not reset here, so names collected by earlier passes that the
+                // tree no longer shows are sent as well.
                 foreach (KeyValuePair<string, Dictionary<string, string>> rowDict in SELECTED_TAGS)
                 {
                     selectedNodes.Add(rowDict.Key);
@@ -675,8 +675,8 @@ namespace BelmeTor
         /// <summary>
         /// Walks every descendant of ParentNode but not ParentNode itself. A node with image 1
         /// (variable) and state 1 (checked) is added to SELECTED_TAGS with default property, format
-        /// and nature. Every visited node's current check state is saved to CHECK_STATE_DICT so the
-        /// next PopulateTreeView can restore it.
+        /// and nature, and any other variable is taken out of it. Every visited node's current
+        /// check state is saved to CHECK_STATE_DICT so the next PopulateTreeView can restore it.
         /// </summary>
         public void AddNodesToList(TreeNode ParentNode)
         {
@@ -700,6 +700,8 @@ namespace BelmeTor
                     // Keyed by name, so a tag reached twice is stored once.
                     SELECTED_TAGS[node.Name] = rowDict;
                 }
+                else if (node.ImageIndex == 1)
+                    SELECTED_TAGS.Remove(node.Name);
                 AddNodesToList(node);
                 // Recorded after the recursion, so a node's own state is saved once its whole
                 // subtree has been visited.

@@ -307,6 +307,29 @@ namespace BelmeTor.Tests
             home.Close();
         }
 
+        [Fact]
+        public void AnOpcUaTagUntickedAfterASearchIsNotAdded()
+        {
+            TC_OPCUA select = new TC_OPCUA { OPCUARequest = new Dictionary<string, object> { ["name"] = "UA1" } };
+            using (Dialogs dialogs = new Dialogs(select))
+            {
+                select.Show();
+                TriStateTreeView nodes = Ui.Field<TriStateTreeView>(select, "triStateTreeView1");
+                Assert.True(Ui.Pump(() => nodes.Nodes.Count > 0 && select.Enabled));
+                TreeNode root = nodes.Nodes[0];
+                nodes.ToggleNode(root.Nodes.Find("ns=2;s=Temperature", false)[0]);
+                nodes.ToggleNode(root.Nodes.Find("ns=2;s=Running", false)[0]);
+                Ui.Field<Button>(select, "buttonRefreshConnectors").PerformClick();
+                Assert.True(Ui.Pump(() => nodes.Nodes.Count > 0 && nodes.Nodes[0] != root));
+                nodes.ToggleNode(nodes.Nodes[0].Nodes.Find("ns=2;s=Temperature", false)[0]);
+                Ui.Field<Button>(select, "button2").PerformClick();
+                Assert.True(select.IsDisposed);
+                Assert.Equal(new[] { "ns=2;s=Running" }, CommonVariables.SELECTED_TAGS.Keys);
+            }
+            if (!select.IsDisposed)
+                select.Close();
+        }
+
         static void Publish(int port, string topic, string argument)
         {
             using (Process publish = Process.Start(new ProcessStartInfo("mosquitto_pub", "-h 127.0.0.1 -p " + port + " -r -t " + topic + " " + argument) { UseShellExecute = false }))
