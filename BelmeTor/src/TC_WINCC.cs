@@ -25,6 +25,7 @@ namespace BelmeTor
         public bool ROW_EDIT_MODE_IS_ON = false;
         public bool DEVICE_EDIT_MODE_IS_ON = false;
         private Dictionary<string, Dictionary<string, string>> SELECTED_TAGS = new Dictionary<string, Dictionary<string, string>>();
+        private List<Dictionary<string, string>> COLUMN_LIST = new List<Dictionary<string, string>>();
         private Dictionary<string, int> GRIDCOLUMNINDICES = new Dictionary<string, int>();
 
         public ListView listView = new ListView();
@@ -485,6 +486,7 @@ namespace BelmeTor
                         // with name, type, property, format and sample keys. Otherwise the outer
                         // catch shows the generic error.
                         List<Dictionary<string, string>> column_list = responseStr["data"];
+                        COLUMN_LIST = column_list;
 
                         listView.Items.Clear();
 
@@ -581,15 +583,14 @@ namespace BelmeTor
         private void buttonRefreshConnectors_Click(object sender, EventArgs e)
         {
             // The search needs at least 3 characters. Matching is case-insensitive against the
-            // pair's text form, which starts with the tag name, and searches only tags already
-            // added here.
+            // column name, and searches only the columns that Get Columns last loaded.
             if (this.textBoxSearch1.Text.Length >= 3)
             {
                 this.dataGridView2.Rows.Clear();
-                foreach (KeyValuePair<string, Dictionary<string, string>> kv in this.SELECTED_TAGS)
+                foreach (Dictionary<string, string> column in this.COLUMN_LIST)
                 {
-                    if (kv.ToString().ToString().ToLower().Contains(this.textBoxSearch1.Text.ToLower()))
-                        this.UpdateDataGridView(kv.Value);
+                    if (column["name"].ToLower().Contains(this.textBoxSearch1.Text.ToLower()))
+                        this.UpdateDataGridView(column);
                 }
             }
         }

@@ -330,6 +330,39 @@ namespace BelmeTor.Tests
                 select.Close();
         }
 
+        [Fact]
+        public void AWinccSearchShowsTheLoadedColumnsThatMatch()
+        {
+            JObject table = JObject.Parse(@"{ 'connection': 'WCC1', 'table': 'TagLog', 'columns': [
+                { 'name': 'Temperature', 'type': 'float32', 'sample': '21.5' }, { 'name': 'Pressure', 'type': 'float32', 'sample': '1.2' } ] }");
+            store.Collection("wincc_tables").Add(table);
+            store.Save();
+            TC_WINCC select = new TC_WINCC { SQLRequest = new Dictionary<string, object> { ["name"] = "WCC1", ["server_path"] = @"wincc\WINCC", ["database"] = "CC_1" } };
+            try
+            {
+                using (Dialogs dialogs = new Dialogs(select))
+                {
+                    select.Show();
+                    ComboBox tables = Ui.Field<ComboBox>(select, "comboBoxSQLTables");
+                    Assert.True(Ui.Pump(() => tables.Items.Count > 0));
+                    tables.SelectedItem = "TagLog";
+                    DataGridView columns = Ui.Field<DataGridView>(select, "dataGridView2");
+                    Ui.Field<Button>(select, "buttonsearch").PerformClick();
+                    Assert.True(Ui.Pump(() => columns.Rows.Count == 3));
+                    Ui.Field<TextBox>(select, "textBoxSearch1").Text = "temp";
+                    Ui.Field<Button>(select, "buttonRefreshConnectors").PerformClick();
+                    Assert.Equal(new[] { "Temperature" }, columns.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).Select(row => row.Cells[1].Value));
+                    Assert.Empty(dialogs.Closed);
+                }
+            }
+            finally
+            {
+                table.Remove();
+                store.Save();
+                select.Close();
+            }
+        }
+
         static void Publish(int port, string topic, string argument)
         {
             using (Process publish = Process.Start(new ProcessStartInfo("mosquitto_pub", "-h 127.0.0.1 -p " + port + " -r -t " + topic + " " + argument) { UseShellExecute = false }))
