@@ -165,10 +165,10 @@ namespace BelmeTor
             {
                 using (var wc = new WebClient())
                 {
-                    // The body is parsed and then re-serialized, so the connector receives valid
-                    // JSON even though it is built with single quotes. The Replace call here
-                    // leaves the string unchanged, so embedded quotes are still not escaped.
-                    var data = "{\"nodeId\":\'" + node.Name.Replace("\"", "\"") + "\',\"browseType\":" + BrowseType + "}";
+                    // The body is parsed and then re-serialized. The node id is written as an
+                    // escaped JSON string, so quotes and backslashes in it reach the connector as
+                    // they are.
+                    var data = "{\"nodeId\":" + JsonConvert.ToString(node.Name) + ",\"browseType\":" + BrowseType + "}";
                     var jsonData = Newtonsoft.Json.Linq.JObject.Parse(data);
                     var content = JsonConvert.SerializeObject(jsonData, Formatting.Indented);
                     try
@@ -302,7 +302,7 @@ namespace BelmeTor
                 {
                     // Unlike tags_to_List, no browseType is sent here. The endpoint returns the
                     // node's data type directly in "node_type".
-                    var data = "{\"nodeId\":\'" + node.Name + "'}";
+                    var data = "{\"nodeId\":" + JsonConvert.ToString(node.Name) + "}";
                     var jsonData = Newtonsoft.Json.Linq.JObject.Parse(data);
                     var content = JsonConvert.SerializeObject(jsonData, Formatting.Indented);
                     var type = "none";
@@ -371,7 +371,7 @@ namespace BelmeTor
                 }
                 using (var wc = new WebClient())
                 {
-                    var data = "{\"nodeId\":\'" + node.Name + "',\"browseType\":" + BrowseType + "}";
+                    var data = "{\"nodeId\":" + JsonConvert.ToString(node.Name) + ",\"browseType\":" + BrowseType + "}";
                     var jsonData = Newtonsoft.Json.Linq.JObject.Parse(data);
                     var content = JsonConvert.SerializeObject(jsonData, Formatting.Indented);
                     try
@@ -701,12 +701,10 @@ namespace BelmeTor
             {
                 using (var wc = new WebClient())
                 {
-                    // The request body is built by string concatenation with single quotes around
-                    // the node id, then parsed with JObject.Parse, which accepts single-quoted
-                    // strings. A node id that contains a single quote or an unescaped backslash
-                    // makes the parse throw before any request is sent. BrowseType is inserted
-                    // bare, so it must be a JSON literal such as "false".
-                    var data = "{\"nodeId\":\'" + node_id + "',\"browseType\":" + BrowseType + "}";
+                    // The request body is built by string concatenation, with the node id written
+                    // as an escaped JSON string, then parsed with JObject.Parse. BrowseType is
+                    // inserted bare, so it must be a JSON literal such as "false".
+                    var data = "{\"nodeId\":" + JsonConvert.ToString(node_id) + ",\"browseType\":" + BrowseType + "}";
                     var jsonData = Newtonsoft.Json.Linq.JObject.Parse(data);
                     var content = JsonConvert.SerializeObject(jsonData, Formatting.Indented);
                     string result;
@@ -733,11 +731,7 @@ namespace BelmeTor
                                     
                                     string name = k.Key.ToString();
                                     TreeNode n1 = new TreeNode(name);
-                                    // Backslashes in the child value are doubled before parsing so
-                                    // that a node id containing a backslash parses as a literal
-                                    // character and not as an escape sequence. The nodeType checks
-                                    // below parse the raw value without this step.
-                                    n1.Name = JObject.Parse(k.Value.ToString().Replace("\\", "\\\\"))["nodeId"].ToString();
+                                    n1.Name = JObject.Parse(k.Value.ToString())["nodeId"].ToString();
                                     if (JObject.Parse(k.Value.ToString())["nodeType"].ToString() == "2")
                                     {
                                         n1.ImageIndex = 1;

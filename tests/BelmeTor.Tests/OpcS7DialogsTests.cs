@@ -472,6 +472,32 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaListsATagWithTheNodeIdsBackslashAsTheServerGivesIt()
+        {
+            store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
+                ["details"] = new JObject { ["projectname"] = "UA1", ["url"] = UaUrl, ["server_path"] = "127.0.0.1", ["portnumber"] = "4841", ["opc_servername"] = "line" } });
+            store.Collection("opcua_address_spaces").Clear();
+            store.Collection("opcua_address_spaces").Add(JObject.Parse(@"{ 'url': '" + UaUrl + @"', 'root': { 'nodeId': 'i=85', 'name': 'Objects', 'nodeType': '1', 'children': [
+                { 'nodeId': 'ns=2;s=Plant\\Line', 'name': 'Line', 'nodeType': '1', 'children': [
+                    { 'nodeId': 'ns=2;s=Plant\\Line.Temp', 'name': 'Temp', 'nodeType': '2', 'type': 'number' } ] } ] } }"));
+            driver.On<OPC_UA>(dialog =>
+            {
+                TreeView tree = Ui.Field<TreeView>(dialog, "treeView1");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                tree.SelectedNode = tree.Nodes[0];
+                Call(dialog, "treeView1_DoubleClick");
+                Assert.True(Ui.Pump(() => tree.Nodes[0].Nodes.Count == 1));
+                tree.Nodes[0].Nodes[0].Checked = true;
+                Ui.Field<Button>(dialog, "buttonAdd").PerformClick();
+                ListView list = Ui.Field<ListView>(dialog, "listViewUpdatedTagInfoList");
+                Assert.True(Ui.Pump(() => list.Items.Count == 1));
+                Assert.Equal("Line.Temp,ns=2;s=Plant\\Line.Temp", Assert.Single(Rows(list, 0, 4)));
+                dialog.Close();
+            });
+            Create("OPC-UA");
+        }
+
+        [Fact]
         public void OpcUaFilterKeepsTheChosenColumnWhenOtherTextIsTyped()
         {
             OPC_UA owner = new OPC_UA(window);
