@@ -1686,6 +1686,7 @@ namespace BelmeTor
                     foreach (TreeNode node in checkedNodes)
                     {
                         Dictionary<string, object> DeleteRequest = new Dictionary<string, object>();
+                        result = false;
                         if (node.Tag == "imported")
                         {
                             List<Dictionary<string, object>> Delete_Tag_List = new List<Dictionary<string, object>>();

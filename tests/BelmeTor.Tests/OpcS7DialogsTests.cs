@@ -356,6 +356,38 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaKeepsTheRowOfAnImportedTagWhoseDeleteIsDeclinedAfterAnotherWasDeleted()
+        {
+            store.Collection("opc_da_tags").Clear();
+            foreach (string name in new[] { "Manual.A", "Manual.B" })
+                store.Collection("opc_da_tags").Add(new JObject { ["projectname"] = "DA1", ["opc_servername"] = "Sim", ["itemName"] = name, ["type"] = "number" });
+            store.Collection("datasources").Add(JObject.Parse("{ 'id': '8', 'dstype': 'OPC-DA-NEW', 'conf': { 'dbname': 'DA1', 'collection': 'Archive-opc-b', 'columninfo': [ { 'name': 'Manual.B' } ] } }"));
+            driver.On<OPC_DA>(dialog =>
+            {
+                TreeView tree = Ui.Field<TreeView>(dialog, "treeView1");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 2));
+                ListView list = Ui.Field<ListView>(dialog, "listViewUpdatedTagInfoList");
+                foreach (TreeNode node in tree.Nodes)
+                {
+                    list.Items.Add(new ListViewItem(new[] { node.Text, "number", "none", "none", node.Text, "none", "none", "none" }));
+                    node.Checked = true;
+                }
+                Ui.Field<Button>(dialog, "buttonRemoveTag").PerformClick();
+                driver.WaitFor("Manual.Bis present in metadata.");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                Assert.Equal(new[] { "Manual.B" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                dialog.Close();
+            });
+            OPC_DA da = new OPC_DA(window);
+            da.Request["projectname"] = "DA1";
+            da.Request["opc_servername"] = "Sim";
+            da.Request["dstype"] = "OPC-DA-NEW";
+            da.ShowDialog();
+            driver.Check();
+            Assert.Equal(new[] { "Manual.B" }, store.Collection("opc_da_tags").Select(t => (string)t["itemName"]));
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
