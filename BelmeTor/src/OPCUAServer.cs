@@ -109,30 +109,44 @@ namespace BelmeTor
             {
                 UriBuilder b = new UriBuilder(TARGETURL + "/opc-ua-server/");
                 b.Query = "id=" + DS_ID;
-                HttpResponseMessage r = await HTTP_CLIENT.GetAsync(b.Uri);
-                string rs = await r.Content.ReadAsStringAsync();
-                this.OPCUARequest = JsonConvert.DeserializeObject<Dictionary<string, object>>(rs);
-
-                // An empty object from the service means no configuration is stored under DS_ID,
-                // so loading stops before any "conf" lookups.
-                if (this.OPCUARequest.Keys.Count == 0)
+                // An unreachable service or a reply that is not JSON stops loading with a message.
+                try
                 {
-                    MessageBox.Show("Configuration is not present in database!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    HttpResponseMessage r = await HTTP_CLIENT.GetAsync(b.Uri);
+                    string rs = await r.Content.ReadAsStringAsync();
+                    this.OPCUARequest = JsonConvert.DeserializeObject<Dictionary<string, object>>(rs);
+
+                    // An empty object from the service means no configuration is stored under DS_ID,
+                    // so loading stops before any "conf" lookups.
+                    if (this.OPCUARequest.Keys.Count == 0)
+                    {
+                        MessageBox.Show("Configuration is not present in database!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+                    b = new UriBuilder(TARGETURL + "/get-datasource/");
+                    // "conf" comes back as a nested JSON string and is parsed a second time to reach
+                    // its fields.
+                    Dictionary<string, object> OPCUAConf = JsonConvert.DeserializeObject<Dictionary<string, object>>(this.OPCUARequest["conf"].ToString());
+                    b.Query = "collection=" + OPCUAConf["collection"].ToString();
+                    r = await HTTP_CLIENT.GetAsync(b.Uri);
+                    rs = await r.Content.ReadAsStringAsync();
+                    Dictionary<string, object> _srcMetadata = JsonConvert.DeserializeObject<Dictionary<string, object>>(rs);
+                    Dictionary<string, object> conf = JsonConvert.DeserializeObject<Dictionary<string, object>>(_srcMetadata["conf"].ToString());
+                    Dictionary<string, object> _dictionary = new Dictionary<string, object>();
+                    _dictionary["collection"] = conf["collection"].ToString();
+                    _dictionary["columninfo"] = conf["columninfo"];
+                    this.MetadataDetails.Add(_dictionary);
+                }
+                catch (HttpRequestException)
+                {
+                    MessageBox.Show("Configuration could not be loaded!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                b = new UriBuilder(TARGETURL + "/get-datasource/");
-                // "conf" comes back as a nested JSON string and is parsed a second time to reach
-                // its fields.
-                Dictionary<string, object> OPCUAConf = JsonConvert.DeserializeObject<Dictionary<string, object>>(this.OPCUARequest["conf"].ToString());
-                b.Query = "collection=" + OPCUAConf["collection"].ToString();
-                r = await HTTP_CLIENT.GetAsync(b.Uri);
-                rs = await r.Content.ReadAsStringAsync();
-                Dictionary<string, object> _srcMetadata = JsonConvert.DeserializeObject<Dictionary<string, object>>(rs);
-                Dictionary<string, object> conf = JsonConvert.DeserializeObject<Dictionary<string, object>>(_srcMetadata["conf"].ToString());
-                Dictionary<string, object> _dictionary = new Dictionary<string, object>();
-                _dictionary["collection"] = conf["collection"].ToString();
-                _dictionary["columninfo"] = conf["columninfo"];
-                this.MetadataDetails.Add(_dictionary);
+                catch (JsonException)
+                {
+                    MessageBox.Show("Configuration could not be loaded!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 
             }
             // Only collections in MetadataDetails can be chosen. In update mode this is just the

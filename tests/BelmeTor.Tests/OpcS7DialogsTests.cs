@@ -647,6 +647,21 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaServerEditTellsOfAFailureWhenTheConnectorServiceIsDown()
+        {
+            BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+            driver.On<OPCUAServer>(dialog =>
+            {
+                driver.WaitFor("Configuration could not be loaded!");
+                dialog.Close();
+            });
+            OPCUAServer server = new OPCUAServer(window);
+            server.GetMetadata("7");
+            server.ShowDialog();
+            driver.Check();
+        }
+
+        [Fact]
         public void S7TcpTagsAndTriggersAreConfiguredAndItsDataSourceSavedEditedAndDeleted()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 3, ["name"] = "PLC1", ["type"] = "S7-TCP", ["connectorname"] = "S7-TCP", ["details"] = new JObject { ["projectname"] = "PLC1" } });
