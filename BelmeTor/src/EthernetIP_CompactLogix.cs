@@ -614,8 +614,8 @@ namespace BelmeTor
             // The save is valid when the table type, client IP, at least one listed tag and the
             // inputs of the chosen mode are all set. Because of operator precedence the trailing
             // "|| radioButtonBatch.Checked && ..." is a separate alternative, so in batch mode the
-            // save is also blocked when neither trigger combo has a selection or the default
-            // interval is empty.
+            // save is also blocked when the Start Tag has no selection or the default interval is
+            // not a whole number.
             bool invalid = !(comboBoxMedatataType.SelectedIndex != -1
                 && textBoxClientIP.Text != ""
                 && (!radioButtonRefreshRate.Checked || textBoxFrequency.Text != "")
@@ -625,8 +625,8 @@ namespace BelmeTor
                 && listViewUpdatedTagInfoList.Items.Count > 0
                 && (!radioButtonChanged.Checked || comboBoxTrigger1.SelectedIndex != -1))
                 || radioButtonBatch.Checked
-                && (!(comboBoxTrigger1.SelectedIndex != -1 || comboBoxTrigger2.SelectedIndex != -1)
-                    || textBox_default_interval.Text == "");
+                && (comboBoxTrigger1.SelectedIndex == -1
+                    || !int.TryParse(textBox_default_interval.Text, out _));
             if (invalid)
             {
                 if (comboBoxMedatataType.SelectedIndex == -1)
@@ -676,7 +676,7 @@ namespace BelmeTor
                 }
                 else if (radioButtonBatch.Checked)
                 {
-                    if (comboBoxTrigger1.SelectedIndex == -1 && comboBoxTrigger2.SelectedIndex == -1)
+                    if (comboBoxTrigger1.SelectedIndex == -1)
                     {
                         labelTrigger1.ForeColor = Color.Red;
                     }
@@ -692,7 +692,7 @@ namespace BelmeTor
                     {
                         labelTrigger2.ForeColor = Color.Black;
                     }
-                    if (textBox_default_interval.Text == "")
+                    if (!int.TryParse(textBox_default_interval.Text, out _))
                     {
                         labeldefault_interval.ForeColor = Color.Red;
                     }
@@ -837,8 +837,7 @@ namespace BelmeTor
                             if (Request.ContainsKey("default_interval")) Request.Remove("default_interval");
                             frequency["type"] = "timed";
                             // int.Parse throws a FormatException on non-numeric text, and it is
-                            // not caught here. The same happens for the batch default interval
-                            // below.
+                            // not caught here.
                             frequency["interval"] = int.Parse(Frequency);
                             Request["trigger_data"] = frequency;
                             if (Request.ContainsKey("extra_logging")) Request.Remove("extra_logging");
@@ -850,8 +849,8 @@ namespace BelmeTor
                             if (Request.ContainsKey("Trigger2")) Request.Remove("Trigger2");
                             if (Request.ContainsKey("frequency")) Request.Remove("frequency");
                             triggerBatch["type"] = "batch";
-                            // A batch save needs a Start Tag. If only the interval tag is
-                            // selected, SelectedItem is null and this line throws.
+                            // A batch save needs a Start Tag, and the check above refuses
+                            // one without it.
                             triggerBatch["start_tag"] = comboBoxTrigger1.SelectedItem.ToString();
                             if(comboBoxTrigger2.SelectedIndex!=-1)
                                 triggerBatch["interval_tag"] = comboBoxTrigger2.SelectedItem.ToString();

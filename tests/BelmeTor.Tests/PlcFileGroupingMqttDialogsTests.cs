@@ -559,6 +559,38 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixBatchSaveNeedsAStartTagAndAWholeNumberDefaultInterval()
+        {
+            Connector("PLC2", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC2", ["ipaddress"] = "127.0.0.2" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.2', 'tags': [ { 'name': 'Run', 'datatype': 'bool', 'size': 0 }, { 'name': 'Pause', 'datatype': 'number', 'size': 0 } ] }"));
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 2));
+                tree.Nodes["Run"].Checked = true;
+                tree.Nodes["Pause"].Checked = true;
+                Click(plc, "buttonAdd");
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line4", "radioButtonBatch", true, "textBox_default_interval", "10");
+                ClickLabel(plc, "comboBoxTrigger2_Click");
+                Set(plc, "comboBoxTrigger2", "Pause");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labelTrigger1").ForeColor);
+                ClickLabel(plc, "comboBoxTrigger1_Click");
+                Set(plc, "comboBoxTrigger1", "Run", "textBox_default_interval", "ten");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labeldefault_interval").ForeColor);
+                Set(plc, "textBox_default_interval", "10");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC2");
+            screens.Check();
+            Assert.Equal("Run", (string)Stored("Batch-Line4")["trigger_data"]["start_tag"]["name"]);
+            Delete("Batch-Line4", "Collection Deleted successfully");
+        }
+
+        [Fact]
         public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
         {
             string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
