@@ -709,14 +709,14 @@ namespace BelmeTor
         private void buttonSave_Click_1(object sender, EventArgs e)
         {
             // A trigger combo counts as empty at SelectedIndex -1, and picking "None" also resets
-            // it to -1. In Triggers and Batch modes one of the two trigger combos is enough.
-            // Changed mode needs Trigger1.
+            // it to -1. In Triggers mode one of the two trigger combos is enough. Changed mode
+            // needs Trigger1, and Batch mode its Start Tag and a whole-number default interval.
             if (comboBoxMedatataType.SelectedIndex == -1 || textBoxClientIP.Text == ""
                 || (radioButtonRefreshRate.Checked && textBoxFrequency.Text == "")
                 || (radioButtonTriggers.Checked && ((comboBoxTrigger1.SelectedIndex == -1 && comboBoxTrigger2.SelectedIndex == -1) || comboBoxCondition.SelectedIndex == -1))
                 || listViewUpdatedTagInfoList.Items.Count <= 0
                 || (radioButtonChanged.Checked && comboBoxTrigger1.SelectedIndex == -1)
-                || (radioButtonBatch.Checked && ((comboBoxTrigger1.SelectedIndex == -1 && comboBoxTrigger2.SelectedIndex == -1) || textBox_default_interval.Text == "")))
+                || (radioButtonBatch.Checked && (comboBoxTrigger1.SelectedIndex == -1 || !int.TryParse(textBox_default_interval.Text, out _))))
             {
                 #region comboBoxMedatataType
                 if (comboBoxMedatataType.SelectedIndex == -1)
@@ -790,7 +790,7 @@ namespace BelmeTor
                 else if (radioButtonBatch.Checked)
                 {
                     #region comboBoxTrigger1 + 2
-                    if (comboBoxTrigger1.SelectedIndex == -1 && comboBoxTrigger2.SelectedIndex == -1)
+                    if (comboBoxTrigger1.SelectedIndex == -1)
                     {
                         labelTrigger1.ForeColor = System.Drawing.Color.Red;
 
@@ -816,7 +816,7 @@ namespace BelmeTor
                     #endregion
 
                     #region textBox_default_interval
-                    if (textBox_default_interval.Text == "")
+                    if (!int.TryParse(textBox_default_interval.Text, out _))
                     {
                         labeldefault_interval.ForeColor = System.Drawing.Color.Red;
 

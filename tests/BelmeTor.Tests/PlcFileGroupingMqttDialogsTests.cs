@@ -1332,6 +1332,40 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMicroLogixBatchSaveNeedsAStartTagAndAWholeNumberDefaultInterval()
+        {
+            Connector("ML2", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML2", ["ipaddress"] = "127.0.0.1" });
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                ListView tags = Find<ListView>(plc, "listviewTagInfoList");
+                screens.OpenFile(Csv("name, datatype, address, mode\nRun,bool,B3:1/0,r\nPause,number,N7:1,r\n"));
+                Click(plc, "buttonUploadCSV");
+                Assert.True(Ui.Pump(() => tags.Items.Count == 2));
+                Click(plc, "buttonAddAll");
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "ML2", "radioButtonBatch", true, "textBox_default_interval", "10");
+                ClickLabel(plc, "comboBoxTrigger2_Click");
+                Set(plc, "comboBoxTrigger2", "Pause");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labelTrigger1").ForeColor);
+                ClickLabel(plc, "comboBoxTrigger1_Click");
+                Set(plc, "comboBoxTrigger1", "Run", "textBox_default_interval", "ten");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<Label>(plc, "labeldefault_interval").ForeColor);
+                Set(plc, "textBox_default_interval", "10");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "ML2");
+            screens.Check();
+            Assert.Equal("B3:1/0", (string)Stored("Batch-ML2")["trigger_data"]["start_tag"]["address"]);
+            Delete("Batch-ML2", "Collection Deleted successfully");
+            // Editing a MicroLogix data source opens the dialog of every MicroLogix connector.
+            store.Find("connectors", "name", "ML2").Remove();
+            store.Save();
+        }
+
+        [Fact]
         public void AnAbbModbusDataSourceOfADeviceTypeIsSavedEditedAndDeleted()
         {
             JObject gateway = new JObject { ["gateway_name"] = "ABB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
