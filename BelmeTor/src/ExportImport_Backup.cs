@@ -357,14 +357,16 @@ namespace BelmeTor
                 string responseString = await response.Content.ReadAsStringAsync();
 
                 Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                // A reply without "message" is shown as a failed save too.
+                if (!Output.ContainsKey("message"))
+                    Output["message"] = "FAILED";
             }
             catch (Exception)
             {
                 // The connector is not running or answers no JSON: shown as a failed save.
                 Output = new Dictionary<string, object> { { "message", "FAILED" } };
             }
-            // Only "UPDATED" and "FAILED" are shown. Any other message closes silently, and a
-            // reply without "message" throws from the indexer.
+            // Only "UPDATED" and "FAILED" are shown. Any other message closes silently.
             if (Output["message"].ToString() == "UPDATED")
                 System.Windows.Forms.MessageBox.Show("Data source backup configuration has been saved successfully!", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             else if (Output["message"].ToString() == "FAILED")
@@ -406,6 +408,9 @@ namespace BelmeTor
                 string responseString = await response.Content.ReadAsStringAsync();
 
                 Output = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
+                // A reply without "message" is shown as a failed save too.
+                if (!Output.ContainsKey("message"))
+                    Output["message"] = "FAILED";
             }
             catch (Exception)
             {

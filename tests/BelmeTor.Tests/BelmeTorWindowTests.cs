@@ -457,6 +457,25 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void TheBackupFormSaysASaveFailedWhenTheConnectorAnswersWithoutAMessage()
+        {
+            Open();
+            ExportImport_Backup backup = new ExportImport_Backup(window);
+            backup.Show();
+            // The connector answers a path it does not serve with {"detail": "Not found."}.
+            ExportImport_Backup.TARGETURL = "http://127.0.0.1:60005/connector/older";
+            Ui.Field<RadioButton>(backup, "radioButtonOndemand").Checked = true;
+            Fill(backup, "textBoxBackupDir", "/backup");
+            foreach (string button in new[] { "buttonSave", "buttonReset" })
+            {
+                Ui.Closed.Clear();
+                Press(backup, button);
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(c => c.Contains("Error has been occurred while saving"))), button);
+            }
+            backup.Close();
+        }
+
+        [Fact]
         public void AnEvacuationSettingGoesToTheDataSourceRequestAndIsReadBack()
         {
             Open();
