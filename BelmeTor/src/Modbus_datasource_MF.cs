@@ -814,11 +814,13 @@ namespace BelmeTor
 
         private async void buttonDeleteTag_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < listViewSourceTagList.SelectedItems.Count; i++)
+            // The selected tags are taken first: each delete reloads the list and TagList.
+            List<object> selectedTags = listViewSourceTagList.SelectedItems.Cast<ListViewItem>().Select(item => TagList[item.Name]).ToList();
+            for (int i = 0; i < selectedTags.Count; i++)
             {
                 // The metadata check is made for each tag in turn, so each tag that is in use
                 // needs its own confirmation.
-                Dictionary<string, object> tag_info = (Dictionary<string, object>)TagList[listViewSourceTagList.SelectedItems[i].Name];
+                Dictionary<string, object> tag_info = (Dictionary<string, object>)selectedTags[i];
                 Dictionary<string, object> deleteRequest = new Dictionary<string, object>();
                 deleteRequest["ops"] = "delete";
                 deleteRequest["index"] = tag_info["index"].ToString();
@@ -833,17 +835,17 @@ namespace BelmeTor
                     DialogResult dialogResult = MessageBox.Show(deleteRequest["name"].ToString() + " is present in metadata.\nDo you really wants to delete tag?\nIf you pressed yes tag will get deleted from metadata also. ", common.BRAND_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                     if (dialogResult == DialogResult.Yes)
                     {
-                        delete_tag_request(deleteRequest);
+                        await delete_tag_request(deleteRequest);
                     }
                 }
                 else
                 {
-                    delete_tag_request(deleteRequest);
+                    await delete_tag_request(deleteRequest);
                 }
             }
         }
 
-        public async void delete_tag_request(Dictionary<string, object> deleteRequest)
+        public async System.Threading.Tasks.Task delete_tag_request(Dictionary<string, object> deleteRequest)
         {
             var content = JsonConvert.SerializeObject(deleteRequest, Formatting.Indented);
             var response = await httpClient.PostAsync(@TargetURL + "/add-edit-del-tag/", new StringContent(content, System.Text.Encoding.UTF8, "application/json"));

@@ -1294,6 +1294,61 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ModbusCustomTagsSelectedTogetherAreAllDeleted()
+        {
+            Connector("MB3", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB3", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW3", ["slave_name"] = "S3", ["slave_id"] = "3",
+            });
+            string[] names = { "Level", "Valve", "Heater" };
+            for (int i = 0; i < names.Length; i++)
+                store.Collection("modbus_custom_tags").Add(JObject.Parse("{ 'index': " + (91 + i) + ", 'name': '" + names[i] + "', 'register_address': " + (300 + i) + ", 'size': 1, 'function_call': 3, 'data_type': { 'type': 'int16', 'endian': 'big', 'wordorder': 'big' }, 'multiplication_factor': 1, 'scaling': [ 0, 1, 0, 1 ] }"));
+            store.Save();
+            // The connector's routes, with a check of a tag's use that takes half a second.
+            int port = Ui.FreePort();
+            using (System.Net.HttpListener connector = new System.Net.HttpListener())
+            {
+                connector.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                connector.Start();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    while (connector.IsListening)
+                    {
+                        System.Net.HttpListenerContext context = connector.GetContext();
+                        System.Threading.Tasks.Task.Run(() =>
+                        {
+                            if (context.Request.Url.AbsolutePath.EndsWith("check-tag/"))
+                                Thread.Sleep(500);
+                            using (System.Net.WebClient client = new System.Net.WebClient())
+                            {
+                                client.Headers["Content-type"] = "application/json";
+                                byte[] answer = client.UploadData("http://127.0.0.1:60005" + context.Request.Url.AbsolutePath, System.Text.Encoding.UTF8.GetBytes(new StreamReader(context.Request.InputStream).ReadToEnd()));
+                                context.Response.OutputStream.Write(answer, 0, answer.Length);
+                                context.Response.Close();
+                            }
+                        });
+                    }
+                });
+                screens.On<Modbus_datasource_MF>(modbus =>
+                {
+                    ListView source = Find<ListView>(modbus, "listViewSourceTagList");
+                    Func<int> listed = () => source.Items.Cast<ListViewItem>().Count(i => names.Contains(i.SubItems[1].Text));
+                    Assert.True(Ui.Pump(() => listed() == 3));
+                    modbus.TargetURL = "http://127.0.0.1:" + port + "/connector/modbus_custom";
+                    Select(source, 1, names);
+                    Click(modbus, "buttonDeleteTag");
+                    foreach (string name in names)
+                        screens.Said("Tag " + name + " deleted.");
+                    Assert.True(Ui.Pump(() => listed() == 0));
+                    modbus.Close();
+                });
+                New("Modbus", "MB3");
+                screens.Check();
+            }
+            Assert.Empty(store.Collection("modbus_custom_tags").Where(t => names.Contains((string)t["name"])));
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
