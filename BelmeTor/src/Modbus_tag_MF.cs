@@ -205,8 +205,8 @@ namespace BelmeTor
 
         /// <summary>
         /// Posts the whole request dictionary as JSON and returns the reply string. Any exception,
-        /// including a network or parse error, is turned into "null" so the caller can treat it as
-        /// not saved.
+        /// including a network or parse error, is shown and turned into "null" so the caller can
+        /// treat it as not saved.
         /// </summary>
         public async System.Threading.Tasks.Task<string> add_edit_Tag(Dictionary<string, object> request)
         {
@@ -218,8 +218,9 @@ namespace BelmeTor
                 string output = JsonConvert.DeserializeObject<string>(responseString.ToString());
                 return output;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "null";
             }
         }

@@ -1349,6 +1349,32 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AModbusCustomTagSavedWhileTheConnectorIsDownSaysItFailed()
+        {
+            Connector("MB4", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB4", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW4", ["slave_name"] = "S4", ["slave_id"] = "4",
+            });
+            screens.On<Modbus_datasource_MF>(modbus =>
+            {
+                screens.On<Modbus_Tag_MF>(add =>
+                {
+                    add.TargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector/modbus_custom";
+                    Set(add, "textBoxSlaveDataName", "Flow", "textBoxSlaveDataRegisterAddress", "100", "comboBoxSlaveDataType", "float32", "comboBoxSlaveDataEndian", "big",
+                        "comboBoxSlaveDataByteswap", "0", "comboBoxSlaveDataFunctionCall", "3", "textBoxSlaveDataMulitFactor", "1",
+                        "textBoxSlaveDataScale1", "0", "textBoxSlaveDataScale2", "10", "textBoxSlaveDataScale3", "0", "textBoxSlaveDataScale4", "100");
+                    Click(add, "buttonAddTag");
+                    screens.Said("Connection refused");
+                    add.Close();
+                });
+                Click(modbus, "buttonCreateMelsecTag");
+                modbus.Close();
+            });
+            New("Modbus", "MB4");
+            screens.Check();
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
