@@ -618,7 +618,7 @@ namespace BelmeTor
             // not a whole number.
             bool invalid = !(comboBoxMedatataType.SelectedIndex != -1
                 && textBoxClientIP.Text != ""
-                && (!radioButtonRefreshRate.Checked || textBoxFrequency.Text != "")
+                && (!radioButtonRefreshRate.Checked || int.TryParse(textBoxFrequency.Text, out _))
                 && (!radioButtonTriggers.Checked
                     || (comboBoxTrigger1.SelectedIndex != -1 || comboBoxTrigger2.SelectedIndex != -1)
                     && comboBoxCondition.SelectedIndex != -1)
@@ -638,7 +638,7 @@ namespace BelmeTor
                     labelTableType.ForeColor = Color.Black;
                 if (radioButtonRefreshRate.Checked)
                 {
-                    if (textBoxFrequency.Text == "")
+                    if (!int.TryParse(textBoxFrequency.Text, out _))
                         radioButtonRefreshRate.ForeColor = Color.Red;
                     else
                     {
@@ -836,8 +836,7 @@ namespace BelmeTor
                             if (Request.ContainsKey("Trigger2")) Request.Remove("Trigger2");
                             if (Request.ContainsKey("default_interval")) Request.Remove("default_interval");
                             frequency["type"] = "timed";
-                            // int.Parse throws a FormatException on non-numeric text, and it is
-                            // not caught here.
+                            // The check above lets only a whole number through.
                             frequency["interval"] = int.Parse(Frequency);
                             Request["trigger_data"] = frequency;
                             if (Request.ContainsKey("extra_logging")) Request.Remove("extra_logging");

@@ -712,7 +712,7 @@ namespace BelmeTor
             // it to -1. In Triggers mode one of the two trigger combos is enough. Changed mode
             // needs Trigger1, and Batch mode its Start Tag and a whole-number default interval.
             if (comboBoxMedatataType.SelectedIndex == -1 || textBoxClientIP.Text == ""
-                || (radioButtonRefreshRate.Checked && textBoxFrequency.Text == "")
+                || (radioButtonRefreshRate.Checked && !int.TryParse(textBoxFrequency.Text, out _))
                 || (radioButtonTriggers.Checked && ((comboBoxTrigger1.SelectedIndex == -1 && comboBoxTrigger2.SelectedIndex == -1) || comboBoxCondition.SelectedIndex == -1))
                 || listViewUpdatedTagInfoList.Items.Count <= 0
                 || (radioButtonChanged.Checked && comboBoxTrigger1.SelectedIndex == -1)
@@ -732,7 +732,7 @@ namespace BelmeTor
                 #region RefreshRate
                 if (radioButtonRefreshRate.Checked)
                 {
-                    if (textBoxFrequency.Text == "")
+                    if (!int.TryParse(textBoxFrequency.Text, out _))
                         radioButtonRefreshRate.ForeColor = System.Drawing.Color.Red;
                     else
                     {
@@ -935,8 +935,8 @@ namespace BelmeTor
                         if (radioButtonRefreshRate.Checked)
                         {
                             // Interval mode drops the trigger and default-interval keys so values
-                            // from an earlier mode are not sent again. int.Parse throws on an
-                            // empty or non-numeric frequency.
+                            // from an earlier mode are not sent again. The check above lets only
+                            // a whole-number frequency through.
                             Dictionary<string, object> trgg = new Dictionary<string, object>();
                             Request["frequency"] = Frequency;
                             if (Request.ContainsKey("Trigger1")) Request.Remove("Trigger1");

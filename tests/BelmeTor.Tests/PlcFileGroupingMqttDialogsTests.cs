@@ -591,6 +591,31 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixSaveRefusedForADecimalFrequencyCanBeMadeAgain()
+        {
+            Connector("PLC3", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC3", ["ipaddress"] = "127.0.0.3" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.3', 'tags': [ { 'name': 'Speed', 'datatype': 'number', 'size': 0 } ] }"));
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                tree.Nodes["Speed"].Checked = true;
+                Click(plc, "buttonAdd");
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line5", "textBoxFrequency", "1.5");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<RadioButton>(plc, "radioButtonRefreshRate").ForeColor);
+                Set(plc, "textBoxFrequency", "2");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC3");
+            screens.Check();
+            Assert.Equal(2, (int)Stored("Batch-Line5")["trigger_data"]["interval"]);
+            Delete("Batch-Line5", "Collection Deleted successfully");
+        }
+
+        [Fact]
         public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
         {
             string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
@@ -1443,6 +1468,34 @@ namespace BelmeTor.Tests
             Delete("Batch-ML2", "Collection Deleted successfully");
             // Editing a MicroLogix data source opens the dialog of every MicroLogix connector.
             store.Find("connectors", "name", "ML2").Remove();
+            store.Save();
+        }
+
+        [Fact]
+        public void AMicroLogixSaveRefusedForADecimalFrequencyCanBeMadeAgain()
+        {
+            Connector("ML3", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML3", ["ipaddress"] = "127.0.0.1" });
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                ListView tags = Find<ListView>(plc, "listviewTagInfoList");
+                screens.OpenFile(Csv("name, datatype, address, mode\nSpeed,number,N7:2,r\n"));
+                Click(plc, "buttonUploadCSV");
+                Assert.True(Ui.Pump(() => tags.Items.Count == 1));
+                Click(plc, "buttonAddAll");
+                Set(plc, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "ML3", "textBoxFrequency", "1.5");
+                Click(plc, "buttonSave");
+                Assert.Equal(Color.Red, Find<RadioButton>(plc, "radioButtonRefreshRate").ForeColor);
+                Set(plc, "textBoxFrequency", "2");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "ML3");
+            screens.Check();
+            Assert.Equal(2, (int)Stored("Archive-ML3")["trigger_data"]["interval"]);
+            Delete("Archive-ML3", "Collection Deleted successfully");
+            // Editing a MicroLogix data source opens the dialog of every MicroLogix connector.
+            store.Find("connectors", "name", "ML3").Remove();
             store.Save();
         }
 
