@@ -443,6 +443,7 @@ namespace BelmeTor.Tests
                 Call(export, "buttonRemove_Click", null, EventArgs.Empty);
                 export.buttonNext__Click(null, EventArgs.Empty);
                 That(Ui.Pump(() => store.Collection("metadata_requests").Count > saves), "saved");
+                That(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Metadata updated in MongoDB!"))), "told");
                 export.Close();
             }
             Assert.Equal(new[] { "temp" }, store.Collection("metadata_requests").Last()["DeleteColumn"]?.Select(c => (string)c));
