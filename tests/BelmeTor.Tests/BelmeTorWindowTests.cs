@@ -445,6 +445,13 @@ namespace BelmeTor.Tests
             Assert.True(Ui.Pump(() => !Ui.Field<TextBox>(backup, "textBoxHostName").Enabled));
             backup.Show();
             ExportImport_Backup.TARGETURL = unreachable;
+            SaveAndResetSayTheyFailed(backup);
+            backup.Close();
+        }
+
+        /// <summary>An on-demand backup's Save, then its Reset, each answered with the form's failure message.</summary>
+        static void SaveAndResetSayTheyFailed(ExportImport_Backup backup)
+        {
             Ui.Field<RadioButton>(backup, "radioButtonOndemand").Checked = true;
             Fill(backup, "textBoxBackupDir", "/backup");
             foreach (string button in new[] { "buttonSave", "buttonReset" })
@@ -453,7 +460,6 @@ namespace BelmeTor.Tests
                 Press(backup, button);
                 Assert.True(Ui.Pump(() => Ui.Closed.Any(c => c.Contains("Error has been occurred while saving"))), button);
             }
-            backup.Close();
         }
 
         [Fact]
@@ -464,14 +470,7 @@ namespace BelmeTor.Tests
             backup.Show();
             // The connector answers a path it does not serve with {"detail": "Not found."}.
             ExportImport_Backup.TARGETURL = "http://127.0.0.1:60005/connector/older";
-            Ui.Field<RadioButton>(backup, "radioButtonOndemand").Checked = true;
-            Fill(backup, "textBoxBackupDir", "/backup");
-            foreach (string button in new[] { "buttonSave", "buttonReset" })
-            {
-                Ui.Closed.Clear();
-                Press(backup, button);
-                Assert.True(Ui.Pump(() => Ui.Closed.Any(c => c.Contains("Error has been occurred while saving"))), button);
-            }
+            SaveAndResetSayTheyFailed(backup);
             backup.Close();
         }
 

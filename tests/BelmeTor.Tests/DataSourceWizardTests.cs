@@ -382,6 +382,14 @@ namespace BelmeTor.Tests
             return null;
         }
 
+        /// <summary>Starts Debian's mosquitto on the loopback port given, anonymous and without persistence.</summary>
+        static Process Broker(int port)
+        {
+            string config = Path.Combine(Path.GetTempPath(), "belmetor-mosquitto-" + port + ".conf");
+            File.WriteAllText(config, "listener " + port + " 127.0.0.1\nallow_anonymous true\npersistence false\n");
+            return Process.Start(new ProcessStartInfo("mosquitto", "-c " + config) { UseShellExecute = false, RedirectStandardError = true });
+        }
+
         /// <summary>
         /// Needs Debian's mosquitto and mosquitto-clients: a broker of its own on a free loopback port, with retained
         /// messages for a Sparkplug B topic and a JSON topic; the screen subscribes to the one topic filter of the
@@ -391,9 +399,7 @@ namespace BelmeTor.Tests
         public void TheMqttTagScreenShowsTheBrokersLiveTopicsWithSparkplugBMetricsDecoded()
         {
             int port = Ui.FreePort();
-            string config = Path.Combine(Path.GetTempPath(), "belmetor-mosquitto-" + port + ".conf");
-            File.WriteAllText(config, "listener " + port + " 127.0.0.1\nallow_anonymous true\npersistence false\n");
-            using (Process broker = Process.Start(new ProcessStartInfo("mosquitto", "-c " + config) { UseShellExecute = false, RedirectStandardError = true }))
+            using (Process broker = Broker(port))
             {
                 TC_MQTT screen = null;
                 try
@@ -436,9 +442,7 @@ namespace BelmeTor.Tests
         public void ATagAddedOnReopeningTheMqttTagScreenKeepsTheTopicsOfTheTagsAlreadySaved()
         {
             int port = Ui.FreePort();
-            string config = Path.Combine(Path.GetTempPath(), "belmetor-mosquitto-" + port + ".conf");
-            File.WriteAllText(config, "listener " + port + " 127.0.0.1\nallow_anonymous true\npersistence false\n");
-            using (Process broker = Process.Start(new ProcessStartInfo("mosquitto", "-c " + config) { UseShellExecute = false, RedirectStandardError = true }))
+            using (Process broker = Broker(port))
             {
                 TC_MQTT screen = null;
                 try

@@ -274,6 +274,39 @@ namespace BelmeTor.Tests
             Assert.Null(Saved(collection));
         }
 
+        /// <summary>
+        /// An EtherNet/IP dialog's batch save with its tags Run and Pause listed: refused with only the interval tag
+        /// (Start Tag red), then with a default interval that is no whole number, then made with Run as Start Tag.
+        /// </summary>
+        void SaveABatchNeedingAStartTagAndAWholeNumberInterval(Form plc, string collection)
+        {
+            Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", collection, "radioButtonBatch", true, "textBox_default_interval", "10");
+            ClickLabel(plc, "comboBoxTrigger2_Click");
+            Set(plc, "comboBoxTrigger2", "Pause");
+            Click(plc, "buttonSave");
+            Assert.Equal(Color.Red, Find<Label>(plc, "labelTrigger1").ForeColor);
+            ClickLabel(plc, "comboBoxTrigger1_Click");
+            Set(plc, "comboBoxTrigger1", "Run", "textBox_default_interval", "ten");
+            Click(plc, "buttonSave");
+            Assert.Equal(Color.Red, Find<Label>(plc, "labeldefault_interval").ForeColor);
+            Set(plc, "textBox_default_interval", "10");
+            Click(plc, "buttonSave");
+            screens.Said("Metadata are created successfully");
+            plc.Close();
+        }
+
+        /// <summary>An EtherNet/IP dialog's save refused for the frequency 1.5, then made with 2.</summary>
+        void SaveRefusedForADecimalFrequencyAgain(Form plc, string type, string collection)
+        {
+            Set(plc, "comboBoxMedatataType", type, "textBoxCollectionName", collection, "textBoxFrequency", "1.5");
+            Click(plc, "buttonSave");
+            Assert.Equal(Color.Red, Find<RadioButton>(plc, "radioButtonRefreshRate").ForeColor);
+            Set(plc, "textBoxFrequency", "2");
+            Click(plc, "buttonSave");
+            screens.Said("Metadata are created successfully");
+            plc.Close();
+        }
+
         /// <summary>Clicks a label or link of the form (its private Click or LinkClicked handler).</summary>
         static void ClickLabel(Form form, string handler)
         {
@@ -570,19 +603,7 @@ namespace BelmeTor.Tests
                 tree.Nodes["Run"].Checked = true;
                 tree.Nodes["Pause"].Checked = true;
                 Click(plc, "buttonAdd");
-                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line4", "radioButtonBatch", true, "textBox_default_interval", "10");
-                ClickLabel(plc, "comboBoxTrigger2_Click");
-                Set(plc, "comboBoxTrigger2", "Pause");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<Label>(plc, "labelTrigger1").ForeColor);
-                ClickLabel(plc, "comboBoxTrigger1_Click");
-                Set(plc, "comboBoxTrigger1", "Run", "textBox_default_interval", "ten");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<Label>(plc, "labeldefault_interval").ForeColor);
-                Set(plc, "textBox_default_interval", "10");
-                Click(plc, "buttonSave");
-                screens.Said("Metadata are created successfully");
-                plc.Close();
+                SaveABatchNeedingAStartTagAndAWholeNumberInterval(plc, "Line4");
             });
             New("ETHERNET-IP", "PLC2");
             screens.Check();
@@ -601,13 +622,7 @@ namespace BelmeTor.Tests
                 Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
                 tree.Nodes["Speed"].Checked = true;
                 Click(plc, "buttonAdd");
-                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line5", "textBoxFrequency", "1.5");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<RadioButton>(plc, "radioButtonRefreshRate").ForeColor);
-                Set(plc, "textBoxFrequency", "2");
-                Click(plc, "buttonSave");
-                screens.Said("Metadata are created successfully");
-                plc.Close();
+                SaveRefusedForADecimalFrequencyAgain(plc, "Batch", "Line5");
             });
             New("ETHERNET-IP", "PLC3");
             screens.Check();
@@ -1448,19 +1463,7 @@ namespace BelmeTor.Tests
                 Click(plc, "buttonUploadCSV");
                 Assert.True(Ui.Pump(() => tags.Items.Count == 2));
                 Click(plc, "buttonAddAll");
-                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "ML2", "radioButtonBatch", true, "textBox_default_interval", "10");
-                ClickLabel(plc, "comboBoxTrigger2_Click");
-                Set(plc, "comboBoxTrigger2", "Pause");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<Label>(plc, "labelTrigger1").ForeColor);
-                ClickLabel(plc, "comboBoxTrigger1_Click");
-                Set(plc, "comboBoxTrigger1", "Run", "textBox_default_interval", "ten");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<Label>(plc, "labeldefault_interval").ForeColor);
-                Set(plc, "textBox_default_interval", "10");
-                Click(plc, "buttonSave");
-                screens.Said("Metadata are created successfully");
-                plc.Close();
+                SaveABatchNeedingAStartTagAndAWholeNumberInterval(plc, "ML2");
             });
             New("ETHERNET-IP", "ML2");
             screens.Check();
@@ -1482,13 +1485,7 @@ namespace BelmeTor.Tests
                 Click(plc, "buttonUploadCSV");
                 Assert.True(Ui.Pump(() => tags.Items.Count == 1));
                 Click(plc, "buttonAddAll");
-                Set(plc, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "ML3", "textBoxFrequency", "1.5");
-                Click(plc, "buttonSave");
-                Assert.Equal(Color.Red, Find<RadioButton>(plc, "radioButtonRefreshRate").ForeColor);
-                Set(plc, "textBoxFrequency", "2");
-                Click(plc, "buttonSave");
-                screens.Said("Metadata are created successfully");
-                plc.Close();
+                SaveRefusedForADecimalFrequencyAgain(plc, "Archive", "ML3");
             });
             New("ETHERNET-IP", "ML3");
             screens.Check();
