@@ -487,11 +487,11 @@ namespace BelmeTor
                             if (ModbusRequest.ContainsKey("writeDiff"))
                                 ModbusRequest.Remove("writeDiff");
                         }
-                        else if (checkBoxWriteDiff.Checked)
+                        else if (ModbusRequest.ContainsKey("writeDiff"))
                         {
-                            // writeDiff is read here only when the box is checked. It must have
-                            // been set by the loaded metadata or by the write-difference dialog,
-                            // or the lookup throws.
+                            // writeDiff is sent only when the box is checked and the loaded
+                            // metadata or the write-difference dialog has set it; a checked box
+                            // whose dialog was never saved sends none.
                             SlaveTriggerInfo["writeDiff"] = ModbusRequest["writeDiff"];
                         }
                         SlaveTriggerList.Add(SlaveTriggerInfo);

@@ -1415,6 +1415,37 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AModbusCustomDataSourceWithWriteDifferenceTickedButNotSetIsSaved()
+        {
+            Connector("MB5", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB5", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW5", ["slave_name"] = "S5", ["slave_id"] = "5",
+            });
+            JObject tag = JObject.Parse("{ 'index': 95, 'name': 'Speed', 'register_address': 500, 'size': 1, 'function_call': 3, 'data_type': { 'type': 'int16', 'endian': 'big', 'wordorder': 'big' }, 'multiplication_factor': 1, 'scaling': [ 0, 1, 0, 1 ] }");
+            store.Collection("modbus_custom_tags").Add(tag);
+            store.Save();
+            screens.On<Modbus_datasource_MF>(modbus =>
+            {
+                ListView source = Find<ListView>(modbus, "listViewSourceTagList");
+                Assert.True(Ui.Pump(() => source.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Speed")));
+                Select(source, 1, "Speed");
+                Click(modbus, "buttonAdd");
+                Find<CheckBox>(modbus, "checkBoxWriteDiff").Checked = true;
+                Set(modbus, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Pumps5", "textBoxFrequency", "5", "comboBoxSequenceumber", "Speed", "textBoxSequenceNumber", "1",
+                    "comboBoxStepNumber", "Speed", "textBoxStepNumber", "2");
+                Click(modbus, "buttonSave");
+                screens.Said("Metadata added in MongoDB");
+                modbus.Close();
+            });
+            New("Modbus", "MB5");
+            // The Modbus Custom test counts the tags.
+            tag.Remove();
+            store.Save();
+            screens.Check();
+            Assert.Null(Stored("Batch-Pumps5")["group"]["gateways"][0]["slaves"][0]["writeDiff"]);
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
