@@ -1064,7 +1064,8 @@ namespace BelmeTor
 
         private void buttonEditTag_Click(object sender, EventArgs e)
         {
-
+            if (listViewSourceTagList.SelectedItems.Count == 0)
+                return;
             MelsecAddTags_MF newform = new MelsecAddTags_MF(this);
 
             // MelsecTagRequest is given the same dictionary as MelsecRequest, so the tag fields

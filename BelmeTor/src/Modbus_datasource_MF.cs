@@ -886,6 +886,8 @@ namespace BelmeTor
 
         private void buttonEditTag_Click(object sender, EventArgs e)
         {
+            if (listViewSourceTagList.SelectedItems.Count == 0)
+                return;
             Modbus_Tag_MF modbus_Tag_MF = new Modbus_Tag_MF(this);
             modbus_Tag_MF.fill_info((Dictionary<string, object>)TagList[listViewSourceTagList.SelectedItems[0].Name]);
             modbus_Tag_MF.buttonAddTag.Text = "EDIT";

@@ -1446,6 +1446,33 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ModbusAndMelsecCustomTagEditsWithNoTagSelectedOpenNothing()
+        {
+            Connector("MB6", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB6", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW6", ["slave_name"] = "S6", ["slave_id"] = "6",
+            });
+            Connector("MC6", "Melsec FX", "Melsec Custom", new JObject { ["projectname"] = "MC6", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            store.Collection("melsec_tags").Add(JObject.Parse("{ 'driver': 'melsec_MF', 'projectname': 'MC6', 'index': 1, 'tagname': 'Seq', 'tagaddress': 'D10', 'tagsize': 1, 'type': 'number' }"));
+            store.Save();
+            screens.On<Modbus_datasource_MF>(modbus =>
+            {
+                Click(modbus, "buttonEditTag");
+                modbus.Close();
+            });
+            New("Modbus", "MB6");
+            screens.On<MelsecTags_MF>(melsec =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(melsec, "listViewSourceTagList").Items.Count == 1));
+                Click(melsec, "buttonEditTag");
+                melsec.Close();
+            });
+            New("Melsec FX", "MC6");
+            screens.Check();
+            Assert.DoesNotContain(screens.Closed, c => c.StartsWith("Modbus_Tag_MF") || c.StartsWith("MelsecAddTags_MF"));
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
