@@ -1249,6 +1249,7 @@ namespace BelmeTor
                                     }
                                     catch
                                     {
+                                        index = -1;
                                         error = JsonConvert.DeserializeObject<string>(responseString);
                                     }
                                    

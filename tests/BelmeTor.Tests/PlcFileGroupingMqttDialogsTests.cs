@@ -1067,6 +1067,40 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMelsecCustomCsvRowAnsweredWithAnErrorAfterAnAddedOneIsNotSaidAdded()
+        {
+            Connector("MC2", "Melsec FX", "Melsec Custom", new JObject { ["projectname"] = "MC2", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            // The connector's tag service: Bad gets an error text, any other tag is added.
+            int port = Ui.FreePort();
+            using (System.Net.HttpListener connector = new System.Net.HttpListener())
+            {
+                connector.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                connector.Start();
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    while (connector.IsListening)
+                    {
+                        System.Net.HttpListenerContext context = connector.GetContext();
+                        byte[] answer = System.Text.Encoding.UTF8.GetBytes(new StreamReader(context.Request.InputStream).ReadToEnd().Contains("\"Bad\"") ? "\"Wrong address\"" : "7");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                });
+                screens.On<MelsecTags_MF>(melsec =>
+                {
+                    melsec.TargetURL = "http://127.0.0.1:" + port;
+                    screens.OpenFile(Csv("Tag name, Tag Address, Type,Tag Size, Scaling\nGood,D1,number,1,1\nBad,X9,number,1,1\n"));
+                    Click(melsec, "buttonUploadCSV");
+                    screens.Said("Addedd successfully");
+                    melsec.Close();
+                });
+                New("Melsec FX", "MC2");
+                screens.Check();
+            }
+            Assert.DoesNotContain("Bad", screens.Closed.Last(c => c.Contains("Addedd successfully")));
+        }
+
+        [Fact]
         public void TheModbusConnectorOpensTheGatewayGroupManagerWhereAGroupBecomesADataSource()
         {
             Connector("GW9", "Modbus", "Modbus", new JObject { ["gateway_name"] = "GW9", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5" });
