@@ -696,7 +696,7 @@ namespace BelmeTor
                 foreach (Process process in p)
                 {
 
-                    if (GetCommandLine(process).Contains(exeName))
+                    if (GetCommandLine(process)?.Contains(exeName) == true)
                         process.Kill();
                 }
             }
