@@ -92,10 +92,12 @@ namespace BelmeTor
 
         private void treeView1_DoubleClick(object sender, EventArgs e)
         {
+            // A double-click with no node selected has nothing to browse.
+            if (treeView1.SelectedNode == null)
+                return;
             if (!bw.IsBusy)
                 bw.RunWorkerAsync();
             // The fixed one-second pause lets the loader dialog open before browsing starts.
-            // SelectedNode must not be null here, or the next line throws.
             System.Threading.Thread.Sleep(1000);
 
             get_child_node(treeView1.SelectedNode.Name,"false", treeView1.SelectedNode);
@@ -135,7 +137,8 @@ namespace BelmeTor
                 bw.RunWorkerAsync();
             System.Threading.Thread.Sleep(1000);
 
-            if (treeView1.SelectedNode.Level >= 0)
+            // Expand works on the checked nodes, so no node need be selected.
+            if (treeView1.Nodes.Count > 0)
             {
                 if (checkedNodes.Count > 0)
                 {
@@ -157,7 +160,7 @@ namespace BelmeTor
         }
         private void buttonCollapse_Click(object sender, EventArgs e)
         {
-            treeView1.SelectedNode.Collapse();
+            treeView1.SelectedNode?.Collapse();
         }
         public async void tags_to_List(string BrowseType, TreeNode node)
         {

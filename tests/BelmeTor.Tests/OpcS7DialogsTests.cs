@@ -504,6 +504,29 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaBrowsesCollapsesAndExpandsWithNoNodeSelected()
+        {
+            store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
+                ["details"] = new JObject { ["projectname"] = "UA1", ["url"] = UaUrl, ["server_path"] = "127.0.0.1", ["portnumber"] = "4841", ["opc_servername"] = "line" } });
+            store.Collection("opcua_address_spaces").Clear();
+            store.Collection("opcua_address_spaces").Add(JObject.Parse(@"{ 'url': '" + UaUrl + @"', 'root': { 'nodeId': 'i=85', 'name': 'Objects', 'nodeType': '1', 'children': [
+                { 'nodeId': 'ns=2;s=Line', 'name': 'Line', 'nodeType': '1', 'children': [ { 'nodeId': 'ns=2;s=Line.Temp', 'name': 'Temp', 'nodeType': '2', 'type': 'number' } ] } ] } }"));
+            driver.On<OPC_UA>(dialog =>
+            {
+                TreeView tree = Ui.Field<TreeView>(dialog, "treeView1");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                Assert.Null(tree.SelectedNode);
+                Call(dialog, "treeView1_DoubleClick");
+                Ui.Field<Button>(dialog, "buttonCollapse").PerformClick();
+                tree.Nodes[0].Checked = true;
+                Ui.Field<Button>(dialog, "buttonExpandNodes").PerformClick();
+                Assert.True(Ui.Pump(() => All(tree.Nodes).Any(n => n.FullPath == "Line.Temp")), string.Join("\n", driver.Closed));
+                dialog.Close();
+            });
+            Create("OPC-UA");
+        }
+
+        [Fact]
         public void OpcUaListsATagWithTheNodeIdsBackslashAsTheServerGivesIt()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
