@@ -577,123 +577,131 @@ namespace BelmeTor
         /// <summary>
         /// Fills the form from the backend for an update. Each record overwrites the connection
         /// fields, and its tag rows are added to the list. Only columninfo entries that have an
-        /// "opcua_conf" block become rows; other columns are dropped from the list.
+        /// "opcua_conf" block become rows; other columns are dropped from the list. An unreachable
+        /// backend or an unexpected reply stops the load with its error shown.
         /// </summary>
         public async void metadata()
         {
-            var content = JsonConvert.SerializeObject(Request, Formatting.Indented);
-            var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opcua/opcua-get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
-            foreach (Dictionary<string, object> metadata in ConnectorList)
+            try
             {
-                textBoxClientIP.Text = metadata["clientip"].ToString();
-                comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
-                Newtonsoft.Json.Linq.JObject conf = Newtonsoft.Json.Linq.JObject.Parse(metadata["conf"].ToString());
-                textBoxCollectionName.Text = conf["table"].ToString();
-                // projectname and opc_servername are copied into Request here because the save
-                // handler reads Request["projectname"] and Request["opc_servername"] and throws if
-                // they are missing.
-                Request["projectname"] = conf["dbname"].ToString();
-                Request["opc_servername"] = conf["path"].ToString();
-                foreach (var tags in conf["columninfo"])
+                var content = JsonConvert.SerializeObject(Request, Formatting.Indented);
+                var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opcua/opcua-get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+                foreach (Dictionary<string, object> metadata in ConnectorList)
                 {
-                    if (JObject.Parse(tags.ToString()).ContainsKey("opcua_conf"))
+                    textBoxClientIP.Text = metadata["clientip"].ToString();
+                    comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
+                    Newtonsoft.Json.Linq.JObject conf = Newtonsoft.Json.Linq.JObject.Parse(metadata["conf"].ToString());
+                    textBoxCollectionName.Text = conf["table"].ToString();
+                    // projectname and opc_servername are copied into Request here because the save
+                    // handler reads Request["projectname"] and Request["opc_servername"] and throws if
+                    // they are missing.
+                    Request["projectname"] = conf["dbname"].ToString();
+                    Request["opc_servername"] = conf["path"].ToString();
+                    foreach (var tags in conf["columninfo"])
                     {
-                        var opc_ua_conf = tags["opcua_conf"];
+                        if (JObject.Parse(tags.ToString()).ContainsKey("opcua_conf"))
+                        {
+                            var opc_ua_conf = tags["opcua_conf"];
 
-                        var listitem = new ListViewItem(new string[] { tags["name"].ToString(), tags["type"].ToString(), tags["property"].ToString(), tags["format"].ToString(), opc_ua_conf["node_id"].ToString() });
-                        listViewUpdatedTagInfoList.Items.Add(listitem);
-                        listViewUpdatedTagInfoList.Refresh();
-                        cnt++;
-                        lblcount.Text = cnt.ToString();
-                    }
-                }
-                var trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
-                if (trigger_data["type"].ToString() == "timed")
-                {
-                    textBoxFrequency.Text = trigger_data["interval"].ToString();
-                    radioButtonTriggers.Checked = false;
-                }
-                else if (trigger_data["type"].ToString() == "triggered")
-                {
-                    radioButtonTriggers.Checked = true;
-                    var tags_list = JArray.Parse(trigger_data["tags"].ToString());
-                    foreach (var tags in tags_list)
-                    {
-                        // A saved trigger pair is stored as two entries. The first has type "True"
-                        // and goes into the first trigger box. The second holds the edge condition
-                        // ("Rising" or "Falling") and goes into the second box. A single entry
-                        // fills the first box and carries the condition itself. This mirrors how
-                        // the save handler writes the triggers.
-                        if ((tags["type"]).ToString() == ("True") && tags_list.Count() == 2)
-                        {
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
-                        }
-                        else if (tags["type"].ToString() != ("True") && tags_list.Count() == 2)
-                        {
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger2.SelectedItem = tags["tag_info"]["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
-                        }
-                        if (tags_list.Count() == 1)
-                        {
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            var listitem = new ListViewItem(new string[] { tags["name"].ToString(), tags["type"].ToString(), tags["property"].ToString(), tags["format"].ToString(), opc_ua_conf["node_id"].ToString() });
+                            listViewUpdatedTagInfoList.Items.Add(listitem);
+                            listViewUpdatedTagInfoList.Refresh();
+                            cnt++;
+                            lblcount.Text = cnt.ToString();
                         }
                     }
-                }
-
-                // batch condition
-                if (metadata.ContainsKey("batch_end_condition"))
-                {
-                    panel2.Visible = true;
-                    label6.Visible = true;
-                    comboBox1.Visible = true;
-
-                    try
+                    var trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
+                    if (trigger_data["type"].ToString() == "timed")
                     {
-                        var batch_condition = JObject.Parse(metadata["batch_end_condition"].ToString());
-                        // The stored condition_type is "Interval" with a capital letter but
-                        // "filter" in lower case, which matches exactly what the save handler
-                        // writes.
-                        if (batch_condition["condition_type"].ToString() == "Interval")
+                        textBoxFrequency.Text = trigger_data["interval"].ToString();
+                        radioButtonTriggers.Checked = false;
+                    }
+                    else if (trigger_data["type"].ToString() == "triggered")
+                    {
+                        radioButtonTriggers.Checked = true;
+                        var tags_list = JArray.Parse(trigger_data["tags"].ToString());
+                        foreach (var tags in tags_list)
                         {
-                            comboBox1.Text = "Interval";
-                            label7.Visible = true;
-                            textBox1.Visible = true;
-                            label5.Visible = false;
-                            textBox1.Text = batch_condition["Interval_count"].ToString();
-                        }
-                        else if (batch_condition["condition_type"].ToString() == "filter")
-                        {
-                            comboBox1.Text = "Filter";
-                            label7.Visible = false;
-                            textBox1.Visible = false;
-                            label5.Visible = true;
-                            // Filters that were loaded are appended to GroupingFilterItems. The
-                            // save handler sends this same list back as column_filters.
-                            var filterDetails = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(batch_condition["column_filters"].ToString());
-                            foreach (Dictionary<string, object> items in filterDetails)
+                            // A saved trigger pair is stored as two entries. The first has type "True"
+                            // and goes into the first trigger box. The second holds the edge condition
+                            // ("Rising" or "Falling") and goes into the second box. A single entry
+                            // fills the first box and carries the condition itself. This mirrors how
+                            // the save handler writes the triggers.
+                            if ((tags["type"]).ToString() == ("True") && tags_list.Count() == 2)
                             {
-                                Dictionary<string, object> filterItem = new Dictionary<string, object>();
-                                filterItem["operator"] = items["operator"];
-                                filterItem["values"] = items["values"];
-                                filterItem["column_name"] = items["column_name"];
-                                GroupingFilterItems.Add(filterItem);
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
+                            }
+                            else if (tags["type"].ToString() != ("True") && tags_list.Count() == 2)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger2.SelectedItem = tags["tag_info"]["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            }
+                            if (tags_list.Count() == 1)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
                             }
                         }
                     }
-                    catch (Exception)
+
+                    // batch condition
+                    if (metadata.ContainsKey("batch_end_condition"))
                     {
+                        panel2.Visible = true;
+                        label6.Visible = true;
+                        comboBox1.Visible = true;
+
+                        try
+                        {
+                            var batch_condition = JObject.Parse(metadata["batch_end_condition"].ToString());
+                            // The stored condition_type is "Interval" with a capital letter but
+                            // "filter" in lower case, which matches exactly what the save handler
+                            // writes.
+                            if (batch_condition["condition_type"].ToString() == "Interval")
+                            {
+                                comboBox1.Text = "Interval";
+                                label7.Visible = true;
+                                textBox1.Visible = true;
+                                label5.Visible = false;
+                                textBox1.Text = batch_condition["Interval_count"].ToString();
+                            }
+                            else if (batch_condition["condition_type"].ToString() == "filter")
+                            {
+                                comboBox1.Text = "Filter";
+                                label7.Visible = false;
+                                textBox1.Visible = false;
+                                label5.Visible = true;
+                                // Filters that were loaded are appended to GroupingFilterItems. The
+                                // save handler sends this same list back as column_filters.
+                                var filterDetails = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(batch_condition["column_filters"].ToString());
+                                foreach (Dictionary<string, object> items in filterDetails)
+                                {
+                                    Dictionary<string, object> filterItem = new Dictionary<string, object>();
+                                    filterItem["operator"] = items["operator"];
+                                    filterItem["values"] = items["values"];
+                                    filterItem["column_name"] = items["column_name"];
+                                    GroupingFilterItems.Add(filterItem);
+                                }
+                            }
+                        }
+                        catch (Exception)
+                        {
+                        }
+
                     }
 
                 }
-
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         public async Task get_child_node(string node_id,string BrowseType,TreeNode treeNode)

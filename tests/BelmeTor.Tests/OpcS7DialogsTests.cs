@@ -527,6 +527,22 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaEditTellsOfAFailureWhenTheConnectorServiceIsDown()
+        {
+            BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+            driver.On<OPC_UA>(dialog =>
+            {
+                Assert.True(Ui.Pump(() => driver.Closed.Count > 0));
+                dialog.Close();
+            });
+            OPC_UA opc = new OPC_UA(window);
+            opc.Request["operationtype"] = "UPDATE";
+            opc.ShowDialog();
+            driver.Check();
+            Assert.StartsWith("MessageBox", Assert.Single(driver.Closed));
+        }
+
+        [Fact]
         public void OpcUaListsATagWithTheNodeIdsBackslashAsTheServerGivesIt()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
