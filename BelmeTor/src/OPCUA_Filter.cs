@@ -252,9 +252,8 @@ namespace BelmeTor
                         dictItem["column_name"] = item.SubItems[0].Text;
                         dictItem["operator"] = item.SubItems[1].Text;
                         List<int> values = new List<int>();
-                        // Number columns turn each comma-separated part into an int; parts that
-                        // fail to parse are dropped without notice, so "5,x,7" saves as [5,7] and
-                        // "x" alone saves as an empty list.
+                        // Number columns turn each comma-separated part into an int; Add lets
+                        // only whole numbers into such a rule, so no part is dropped here.
                         if (ColumnList[item.SubItems[0].Text].ToString()== "number")
                         {
                             string[] itemvalue = item.SubItems[2].Text.Split(',');
@@ -291,15 +290,17 @@ namespace BelmeTor
             try
             {
                 // All three fields are checked together so every missing field's label is turned
-                // red in one pass, and filled ones are set back to black.
-                if (comboBoxColumnName.SelectedIndex == -1 || textBoxValue.Text == "" || comboBoxCondition.SelectedIndex == -1)
+                // red in one pass, and filled ones are set back to black. A number column's value
+                // must be whole numbers separated by commas, as the save turns each part into an int.
+                bool notNumbers = comboBoxColumnName.SelectedIndex != -1 && ColumnList[comboBoxColumnName.SelectedItem.ToString()].ToString() == "number" && textBoxValue.Text.Split(',').Any(v => !int.TryParse(v, out _));
+                if (comboBoxColumnName.SelectedIndex == -1 || textBoxValue.Text == "" || notNumbers || comboBoxCondition.SelectedIndex == -1)
                 {
                     if (comboBoxColumnName.SelectedIndex == -1)
                         labelColumnName.ForeColor = Color.Red;
                     else
                         labelColumnName.ForeColor = Color.Black;
 
-                    if (textBoxValue.Text == "")
+                    if (textBoxValue.Text == "" || notNumbers)
                         labelValue.ForeColor = Color.Red;
                     else
                         labelValue.ForeColor = Color.Black;

@@ -591,6 +591,26 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcUaFilterAddsNoNumberRuleWhoseValueIsNoWholeNumber()
+        {
+            OPC_UA owner = new OPC_UA(window);
+            driver.On<OPCUA_Filter>(dialog =>
+            {
+                Ui.Field<ComboBox>(dialog, "comboBoxColumnName").SelectedItem = "Line.Temp";
+                Ui.Field<ComboBox>(dialog, "comboBoxCondition").SelectedItem = "more than";
+                Ui.Field<TextBox>(dialog, "textBoxValue").Text = "50.5";
+                Ui.Field<Button>(dialog, "buttonAdd").PerformClick();
+                Assert.Equal(Color.Red, Ui.Field<Label>(dialog, "labelValue").ForeColor);
+                Assert.Empty(Ui.Field<ListView>(dialog, "listView1").Items);
+                dialog.Close();
+            });
+            OPCUA_Filter filter = new OPCUA_Filter(owner);
+            filter.ColumnList["Line.Temp"] = "number";
+            filter.ShowDialog();
+            driver.Check();
+        }
+
+        [Fact]
         public void OpcUaMetadataAddsATagWhoseNameBeginsAnotherRowsText()
         {
             OPC_UA_Metadata dialog = new OPC_UA_Metadata(window);
