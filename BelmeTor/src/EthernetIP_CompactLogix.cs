@@ -581,8 +581,8 @@ namespace BelmeTor
                         ListViewItem item2 = new ListViewItem(new string[] { name, type, property, format, mode });
                         item2.Font = new Font("Ebrima", 9, FontStyle.Regular, GraphicsUnit.Point, 0);
                         // The row is replaced rather than edited, and the replacement stays
-                        // checked so more updates can be applied. The clone carries no Name, so
-                        // key lookups such as the extra-logging check no longer find it.
+                        // checked so more updates can be applied. The clone carries no Name, so it
+                        // is given the tag's name for key lookups such as the extra-logging check.
                         for (int i = 0; i < listViewUpdatedTagInfoList.Items.Count; i++)
                         {
                             if (listViewUpdatedTagInfoList.Items[i].Text == item2.Text)
@@ -590,6 +590,7 @@ namespace BelmeTor
                                 listViewUpdatedTagInfoList.Items.RemoveAt(i);
                                 listViewUpdatedTagInfoList.Items.Insert(i, (ListViewItem)item2.Clone());
                                 listViewUpdatedTagInfoList.Items[i].Checked = true;
+                                listViewUpdatedTagInfoList.Items[i].Name = name;
                             }
                         }
                     }
@@ -760,9 +761,9 @@ namespace BelmeTor
                             }
                             // Extra logging passes only when both the step tag and the log tag are
                             // keys in the column list. Items are keyed by ListViewItem.Name, which
-                            // is set when a tag is added from the tree or loaded from metadata. If
-                            // Request has no "extra_logging" entry, sf stays 0 and the save is
-                            // refused.
+                            // is set when a tag is added from the tree, loaded from metadata or its
+                            // column details are updated. If Request has no "extra_logging" entry,
+                            // sf stays 0 and the save is refused.
                             if (listViewUpdatedTagInfoList.Items.ContainsKey(extralogging["step_tag_name"].ToString()) && listViewUpdatedTagInfoList.Items.ContainsKey(extralogging["log_tag_name"].ToString()))
                                 sf = 1;
                         }

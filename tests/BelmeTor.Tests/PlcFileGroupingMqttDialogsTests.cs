@@ -631,6 +631,47 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixSaveWithExtraLoggingIsMadeAfterTheColumnDetailsOfItsTagsAreUpdated()
+        {
+            Connector("PLC4", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC4", ["ipaddress"] = "127.0.0.4" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.4', 'tags': [ { 'name': 'Run', 'datatype': 'bool', 'size': 0 }, { 'name': 'Step', 'datatype': 'number', 'size': 0 }, { 'name': 'Level', 'datatype': 'number', 'size': 0 } ] }"));
+            screens.On<EthenetIP_ExtraLogging>(log =>
+            {
+                Set(log, "comboBoxstep_tag_name", "Step", "textBoxStart_Step", "1", "textBoxEnd_Step", "5", "comboBoxlog_tag_name", "Level");
+                Click(log, "buttonSave");
+                screens.Said("Tag details saved!");
+                log.Close();
+            });
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                ListView columns = Find<ListView>(plc, "listViewUpdatedTagInfoList");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 3));
+                foreach (string tag in new[] { "Run", "Step", "Level" })
+                    tree.Nodes[tag].Checked = true;
+                Click(plc, "buttonAdd");
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line6", "radioButtonTriggers", true, "checkBoxExtLog", true);
+                ClickLabel(plc, "comboBoxTrigger1_Click");
+                Set(plc, "comboBoxTrigger1", "Run", "comboBoxCondition", "Rising");
+                ClickLabel(plc, "labelEdit_Click");
+                // Step and Level are made write tags.
+                columns.Items[1].Checked = true;
+                columns.Items[2].Checked = true;
+                Set(plc, "comboBoxMode", "write");
+                Click(plc, "buttonUpdateColumnDetails");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC4");
+            screens.Check();
+            JObject saved = Stored("Batch-Line6");
+            Assert.Equal(new[] { "r", "w", "w" }, saved["conf"]["columninfo"].Select(c => (string)c["mode"]));
+            Assert.Equal("Step", (string)saved["trigger_data"]["extra_logging"]["step_tag_name"]);
+            Delete("Batch-Line6", "Collection Deleted successfully");
+        }
+
+        [Fact]
         public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
         {
             string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
