@@ -252,122 +252,129 @@ namespace BelmeTor
 
         /// <summary>
         /// async void, so the caller cannot await it and exceptions here are not caught by the Load
-        /// handler's try. It fills the form from stored metadata and can run at the same time as
-        /// the tree browse in the Load handler.
+        /// handler's try; they are shown here instead. It fills the form from stored metadata and
+        /// can run at the same time as the tree browse in the Load handler.
         /// </summary>
         public async void metadata()
         {
-            var jsonstring = JsonConvert.SerializeObject(Request, Formatting.Indented);
-            var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/ethernet_ip/get-metadata/", new StringContent(jsonstring, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
-            // Each returned entry overwrites the same controls, so with several entries the last
-            // one wins. Its column rows, however, all add to the list and to cnt.
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
-            foreach (Dictionary<string, object> metadata in ConnectorList)
+            try
             {
-                textBoxClientIP.Text = metadata["clientip"].ToString();
-                comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
-                JObject conf = JObject.Parse(metadata["conf"].ToString());
-                textBoxCollectionName.Text = conf["table"].ToString();
-                Request["projectname"] = conf["dbname"].ToString();
-                Request["server_path"] = conf["path"].ToString();
-                // Reads the lower-case "operationtype" set by the caller, then keeps it in
-                // operationTypes so a later save stays an UPDATE.
-                operationTypes = Request["operationtype"].ToString();
-                foreach (var columnInfo in conf["columninfo"])
+                var jsonstring = JsonConvert.SerializeObject(Request, Formatting.Indented);
+                var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/ethernet_ip/get-metadata/", new StringContent(jsonstring, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
+                // Each returned entry overwrites the same controls, so with several entries the last
+                // one wins. Its column rows, however, all add to the list and to cnt.
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+                foreach (Dictionary<string, object> metadata in ConnectorList)
                 {
-                    // "sort" columns are not shown, so a later save of this list never sends them
-                    // back.
-                    if(columnInfo["property"].ToString()!= "sort")
+                    textBoxClientIP.Text = metadata["clientip"].ToString();
+                    comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
+                    JObject conf = JObject.Parse(metadata["conf"].ToString());
+                    textBoxCollectionName.Text = conf["table"].ToString();
+                    Request["projectname"] = conf["dbname"].ToString();
+                    Request["server_path"] = conf["path"].ToString();
+                    // Reads the lower-case "operationtype" set by the caller, then keeps it in
+                    // operationTypes so a later save stays an UPDATE.
+                    operationTypes = Request["operationtype"].ToString();
+                    foreach (var columnInfo in conf["columninfo"])
                     {
-                        string name = columnInfo["address"].ToString();
-                        string type = columnInfo["type"].ToString();
-                        string property = columnInfo["property"].ToString();
-                        string format = columnInfo["format"].ToString();
-                        string mode = columnInfo["mode"].ToString();
-                        ListViewItem item = new ListViewItem(new string[] { name, type, property, format,mode });
-                        item.Name = name;
-                        listViewUpdatedTagInfoList.Items.Add(item);
-                        listViewUpdatedTagInfoList.Refresh();
-                        cnt++;
-                        lblcount.Text = cnt.ToString();
-                    }
-                }
-                if (metadata.ContainsKey("evacuation")) 
-                {
-                    Request["evacuation"] = metadata["evacuation"];
-                }
-                JObject trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
-                if (trigger_data["type"].ToString() == "timed")
-                {
-                    textBoxFrequency.Text = trigger_data["interval"].ToString();
-                    radioButtonTriggers.Checked = false;
-                }
-                else if (trigger_data["type"].ToString() == "triggered")
-                {
-                    radioButtonTriggers.Checked = true;
-                    JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
-                    foreach(var tags in tags_list)
-                    {
-                        // The "True" marker only means something when there are two tags. That
-                        // entry goes into Trigger1, and the other entry's type is the condition.
-                        // With a single tag, that tag is Trigger1 and its type is the condition.
-                        if(tags["type"].ToString() == "True" && tags_list.Count == 2)
+                        // "sort" columns are not shown, so a later save of this list never sends them
+                        // back.
+                        if(columnInfo["property"].ToString()!= "sort")
                         {
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
-
-                            comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
+                            string name = columnInfo["address"].ToString();
+                            string type = columnInfo["type"].ToString();
+                            string property = columnInfo["property"].ToString();
+                            string format = columnInfo["format"].ToString();
+                            string mode = columnInfo["mode"].ToString();
+                            ListViewItem item = new ListViewItem(new string[] { name, type, property, format,mode });
+                            item.Name = name;
+                            listViewUpdatedTagInfoList.Items.Add(item);
+                            listViewUpdatedTagInfoList.Refresh();
+                            cnt++;
+                            lblcount.Text = cnt.ToString();
                         }
-                        else if (tags["type"].ToString() != "True" && tags_list.Count == 2)
-                        { 
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
-
-                            comboBoxTrigger2.SelectedItem = tags["tag_info"]["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
-                        }
-                        if(tags_list.Count == 1)
+                    }
+                    if (metadata.ContainsKey("evacuation")) 
+                    {
+                        Request["evacuation"] = metadata["evacuation"];
+                    }
+                    JObject trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
+                    if (trigger_data["type"].ToString() == "timed")
+                    {
+                        textBoxFrequency.Text = trigger_data["interval"].ToString();
+                        radioButtonTriggers.Checked = false;
+                    }
+                    else if (trigger_data["type"].ToString() == "triggered")
+                    {
+                        radioButtonTriggers.Checked = true;
+                        JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
+                        foreach(var tags in tags_list)
                         {
-                            comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            // The "True" marker only means something when there are two tags. That
+                            // entry goes into Trigger1, and the other entry's type is the condition.
+                            // With a single tag, that tag is Trigger1 and its type is the condition.
+                            if(tags["type"].ToString() == "True" && tags_list.Count == 2)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
+
+                                comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
+                            }
+                            else if (tags["type"].ToString() != "True" && tags_list.Count == 2)
+                            { 
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["tag_info"]["name"].ToString());
+
+                                comboBoxTrigger2.SelectedItem = tags["tag_info"]["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            }
+                            if(tags_list.Count == 1)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["tag_info"]["name"].ToString());
+                                comboBoxTrigger1.SelectedItem = tags["tag_info"]["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            }
+                        }
+                        if (trigger_data.ContainsKey("extra_logging"))
+                        {
+                            checkBoxExtLog.Checked = true;
+                            Request["extra_logging"] = trigger_data["extra_logging"];
                         }
                     }
-                    if (trigger_data.ContainsKey("extra_logging"))
+                    else if (trigger_data["type"].ToString() == "change")
                     {
-                        checkBoxExtLog.Checked = true;
-                        Request["extra_logging"] = trigger_data["extra_logging"];
+                        radioButtonChanged.Checked = true;
+                        JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
+                        foreach (var tags in tags_list)
+                        {
+                            // Only the first tag of a change trigger is restored, because of the break
+                            // below.
+                            comboBoxTrigger1.Items.Add(tags["address"].ToString());
+                            comboBoxTrigger1.SelectedItem = tags["address"].ToString();
+                            break;
+                        }
+                    }
+                    else if (trigger_data["type"].ToString() == "batch")
+                    {
+                        radioButtonBatch.Checked = true;
+                        comboBoxTrigger1.Items.Add(trigger_data["start_tag"]["address"].ToString());
+                        comboBoxTrigger1.SelectedItem = trigger_data["start_tag"]["address"].ToString();
+                        if (trigger_data.ContainsKey("interval_tag"))
+                        {
+                            comboBoxTrigger2.Items.Add(trigger_data["interval_tag"]["address"].ToString());
+                            // Text is used here rather than SelectedItem. On a DropDownList combo this
+                            // selects the item only if the text matches an entry.
+                            comboBoxTrigger2.Text = trigger_data["interval_tag"]["address"].ToString();
+                        }
+                        if (trigger_data.ContainsKey("default_interval"))
+                            textBox_default_interval.Text = trigger_data["default_interval"].ToString();
                     }
                 }
-                else if (trigger_data["type"].ToString() == "change")
-                {
-                    radioButtonChanged.Checked = true;
-                    JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
-                    foreach (var tags in tags_list)
-                    {
-                        // Only the first tag of a change trigger is restored, because of the break
-                        // below.
-                        comboBoxTrigger1.Items.Add(tags["address"].ToString());
-                        comboBoxTrigger1.SelectedItem = tags["address"].ToString();
-                        break;
-                    }
-                }
-                else if (trigger_data["type"].ToString() == "batch")
-                {
-                    radioButtonBatch.Checked = true;
-                    comboBoxTrigger1.Items.Add(trigger_data["start_tag"]["address"].ToString());
-                    comboBoxTrigger1.SelectedItem = trigger_data["start_tag"]["address"].ToString();
-                    if (trigger_data.ContainsKey("interval_tag"))
-                    {
-                        comboBoxTrigger2.Items.Add(trigger_data["interval_tag"]["address"].ToString());
-                        // Text is used here rather than SelectedItem. On a DropDownList combo this
-                        // selects the item only if the text matches an entry.
-                        comboBoxTrigger2.Text = trigger_data["interval_tag"]["address"].ToString();
-                    }
-                    if (trigger_data.ContainsKey("default_interval"))
-                        textBox_default_interval.Text = trigger_data["default_interval"].ToString();
-                }
+            }
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

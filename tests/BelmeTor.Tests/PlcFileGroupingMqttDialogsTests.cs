@@ -631,6 +631,21 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixEditOpenedWhileTheConnectorServiceIsDownSaysSo()
+        {
+            // The PLC's tags come from its collector, which runs; the data source from the service, which does not.
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.5', 'tags': [ { 'name': 'Speed', 'datatype': 'number', 'size': 0 } ] }"));
+            BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                screens.Said("Connection refused");
+                plc.Close();
+            });
+            new EthernetIP_CompactLogix(window) { Request = new Dictionary<string, object> { ["projectname"] = "PLC5", ["ipaddress"] = "127.0.0.5", ["collection"] = "Batch-Line7", ["dsid"] = "1", ["operationtype"] = "UPDATE" } }.ShowDialog();
+            screens.Check();
+        }
+
+        [Fact]
         public void ACompactLogixSaveWithExtraLoggingIsMadeAfterTheColumnDetailsOfItsTagsAreUpdated()
         {
             Connector("PLC4", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC4", ["ipaddress"] = "127.0.0.4" });
