@@ -307,122 +307,128 @@ namespace BelmeTor
         /// <summary>
         /// Loads an existing definition from the connector and fills the form from it. async void
         /// means the caller's Load handler continues before the reply arrives, and exceptions here
-        /// are not caught by the Load handler.
+        /// are not caught by the Load handler; they are shown here instead.
         /// </summary>
         public async void metadata()
         {
-            var json = JsonConvert.SerializeObject(Request, Formatting.Indented);
-
-            var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/ethernet_ip/get-metadata/",
-                                                new StringContent(json, Encoding.UTF8, "application/json"));
-
-            var responseString = await response.Content.ReadAsStringAsync();
-            ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
-            // Each returned definition overwrites the text fields, so with several entries the
-            // last one wins for those fields. Column rows are appended for all entries.
-            foreach (Dictionary<string, object> metadata in ConnectorList)
+            try
             {
-                textBoxClientIP.Text = metadata["clientip"].ToString();
-                comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
-                JObject conf = JObject.Parse(metadata["conf"].ToString());
-                textBoxCollectionName.Text = conf["table"].ToString();
-                Request["projectname"] = conf["dbname"].ToString();
-                Request["server_path"] = conf["path"].ToString();
+                var json = JsonConvert.SerializeObject(Request, Formatting.Indented);
+
+                var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/ethernet_ip/get-metadata/",
+                                                    new StringContent(json, Encoding.UTF8, "application/json"));
+
+                var responseString = await response.Content.ReadAsStringAsync();
+                ConnectorList = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(responseString);
+                // Each returned definition overwrites the text fields, so with several entries the
+                // last one wins for those fields. Column rows are appended for all entries.
+                foreach (Dictionary<string, object> metadata in ConnectorList)
+                {
+                    textBoxClientIP.Text = metadata["clientip"].ToString();
+                    comboBoxMedatataType.SelectedItem = metadata["type"].ToString();
+                    JObject conf = JObject.Parse(metadata["conf"].ToString());
+                    textBoxCollectionName.Text = conf["table"].ToString();
+                    Request["projectname"] = conf["dbname"].ToString();
+                    Request["server_path"] = conf["path"].ToString();
              
 
-                // Columns with the "sort" property are not shown. buttonSave blocks any "sort"
-                // row, so they cannot be added back through this form.
-                foreach (JToken columnInfo in conf["columninfo"])
-                {
-                    if (columnInfo["property"].ToString() != "sort")
+                    // Columns with the "sort" property are not shown. buttonSave blocks any "sort"
+                    // row, so they cannot be added back through this form.
+                    foreach (JToken columnInfo in conf["columninfo"])
                     {
-                        string name = columnInfo["name"].ToString();
-                        string type = columnInfo["type"].ToString();
-                        string property = columnInfo["property"].ToString();
-                        string format = columnInfo["format"].ToString();
-                        string mode= columnInfo["mode"].ToString();
-                        string address = columnInfo["address"].ToString();
+                        if (columnInfo["property"].ToString() != "sort")
+                        {
+                            string name = columnInfo["name"].ToString();
+                            string type = columnInfo["type"].ToString();
+                            string property = columnInfo["property"].ToString();
+                            string format = columnInfo["format"].ToString();
+                            string mode= columnInfo["mode"].ToString();
+                            string address = columnInfo["address"].ToString();
 
-                        // Subitem order is name, type, address, property, format, mode. The
-                        // Designer shows the Address column last through DisplayIndex, but code
-                        // indexes by this order.
-                        ListViewItem item = new ListViewItem(new string[] { name, type, address, property, format,mode });
-                        item.Name = name;
-                        listViewUpdatedTagInfoList.Items.Add(item);
-                        listViewUpdatedTagInfoList.Refresh();
-                        cnt++;
-                        lblcount.Text = cnt.ToString();
+                            // Subitem order is name, type, address, property, format, mode. The
+                            // Designer shows the Address column last through DisplayIndex, but code
+                            // indexes by this order.
+                            ListViewItem item = new ListViewItem(new string[] { name, type, address, property, format,mode });
+                            item.Name = name;
+                            listViewUpdatedTagInfoList.Items.Add(item);
+                            listViewUpdatedTagInfoList.Refresh();
+                            cnt++;
+                            lblcount.Text = cnt.ToString();
+                        }
                     }
-                }
 
 
 
-                JObject trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
-                if (trigger_data["type"].ToString() == "timed")
-                {
-                    textBoxFrequency.Text = trigger_data["interval"].ToString();
-                    radioButtonTriggers.Checked = false;
-                }
-                else if (trigger_data["type"].ToString() == "triggered")
-                {
-                    radioButtonTriggers.Checked = true;
-                    JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
-                    foreach(JToken tags in tags_list)
+                    JObject trigger_data = JObject.Parse(metadata["trigger_data"].ToString());
+                    if (trigger_data["type"].ToString() == "timed")
                     {
-                        // In a two-tag trigger list the tag typed "True" is Trigger1 and the other
-                        // tag carries the condition as Trigger2. This matches how buttonSave
-                        // writes them.
-                        if(tags["type"].ToString() == "True" && tags_list.Count == 2)
+                        textBoxFrequency.Text = trigger_data["interval"].ToString();
+                        radioButtonTriggers.Checked = false;
+                    }
+                    else if (trigger_data["type"].ToString() == "triggered")
+                    {
+                        radioButtonTriggers.Checked = true;
+                        JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
+                        foreach(JToken tags in tags_list)
                         {
-                            comboBoxTrigger1.Items.Add(tags["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["name"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["name"].ToString();
-                        }
-                        else if (tags["type"].ToString() != "True" && tags_list.Count == 2)
-                        {
-                            comboBoxTrigger1.Items.Add(tags["name"].ToString());
-                            comboBoxTrigger2.Items.Add(tags["name"].ToString());
-                            comboBoxTrigger2.SelectedItem = tags["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
-                        }
-                        // A single-tag trigger list is Trigger1 with its condition.
-                        if (tags_list.Count == 1)
-                        {
-                            comboBoxTrigger1.Items.Add(tags["name"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["name"].ToString();
-                            comboBoxCondition.SelectedItem = tags["type"].ToString();
-                        }
+                            // In a two-tag trigger list the tag typed "True" is Trigger1 and the other
+                            // tag carries the condition as Trigger2. This matches how buttonSave
+                            // writes them.
+                            if(tags["type"].ToString() == "True" && tags_list.Count == 2)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["name"].ToString());
+                                comboBoxTrigger1.SelectedItem = tags["name"].ToString();
+                            }
+                            else if (tags["type"].ToString() != "True" && tags_list.Count == 2)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["name"].ToString());
+                                comboBoxTrigger2.Items.Add(tags["name"].ToString());
+                                comboBoxTrigger2.SelectedItem = tags["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            }
+                            // A single-tag trigger list is Trigger1 with its condition.
+                            if (tags_list.Count == 1)
+                            {
+                                comboBoxTrigger1.Items.Add(tags["name"].ToString());
+                                comboBoxTrigger1.SelectedItem = tags["name"].ToString();
+                                comboBoxCondition.SelectedItem = tags["type"].ToString();
+                            }
                         
+                        }
                     }
-                }
-                else if (trigger_data["type"].ToString() == "change")
-                {
-                    radioButtonChanged.Checked = true;
-                    JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
-                    // Only the first tag is used, because Changed mode saves a single tag. The
-                    // combo shows the tag's address, not its name.
-                    foreach (JToken tags in tags_list)
+                    else if (trigger_data["type"].ToString() == "change")
                     {
-                        comboBoxTrigger1.Items.Add(tags["address"].ToString());
-                        comboBoxTrigger1.SelectedItem = tags["address"].ToString();
-                        break;
+                        radioButtonChanged.Checked = true;
+                        JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
+                        // Only the first tag is used, because Changed mode saves a single tag. The
+                        // combo shows the tag's address, not its name.
+                        foreach (JToken tags in tags_list)
+                        {
+                            comboBoxTrigger1.Items.Add(tags["address"].ToString());
+                            comboBoxTrigger1.SelectedItem = tags["address"].ToString();
+                            break;
+                        }
                     }
-                }
-                else if(trigger_data["type"].ToString() == "batch")
-                {
-                    radioButtonBatch.Checked = true;
-                    comboBoxTrigger1.Items.Add(trigger_data["start_tag"]["name"].ToString());
-                    comboBoxTrigger1.SelectedItem = trigger_data["start_tag"]["name"].ToString();
-                    if (trigger_data.ContainsKey("interval_tag"))
+                    else if(trigger_data["type"].ToString() == "batch")
                     {
-                        comboBoxTrigger2.Items.Add(trigger_data["interval_tag"]["name"].ToString());
-                        comboBoxTrigger2.Text = trigger_data["interval_tag"]["name"].ToString();
-                    }
+                        radioButtonBatch.Checked = true;
+                        comboBoxTrigger1.Items.Add(trigger_data["start_tag"]["name"].ToString());
+                        comboBoxTrigger1.SelectedItem = trigger_data["start_tag"]["name"].ToString();
+                        if (trigger_data.ContainsKey("interval_tag"))
+                        {
+                            comboBoxTrigger2.Items.Add(trigger_data["interval_tag"]["name"].ToString());
+                            comboBoxTrigger2.Text = trigger_data["interval_tag"]["name"].ToString();
+                        }
 
-                    if (trigger_data.ContainsKey("default_interval")) textBox_default_interval.Text = trigger_data["default_interval"].ToString();
+                        if (trigger_data.ContainsKey("default_interval")) textBox_default_interval.Text = trigger_data["default_interval"].ToString();
+                    }
                 }
             }
-
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.Message, common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
       
         /// <summary>

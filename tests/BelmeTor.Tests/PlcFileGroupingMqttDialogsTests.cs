@@ -1645,6 +1645,21 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMicroLogixEditOpenedWhileTheConnectorServiceIsDownSaysSoForItsDataSourceToo()
+        {
+            BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                // Once for the project's tags, once for the data source.
+                screens.Said("Connection refused");
+                screens.Said("Connection refused");
+                plc.Close();
+            });
+            new EthernetIP_MicroLogix_Datasource(window) { Request = new Dictionary<string, object> { ["projectname"] = "ML4", ["ipaddress"] = "127.0.0.1", ["collection"] = "Archive-ML4", ["operationtype"] = "UPDATE", ["connectorname"] = "Ethernet-IP (MicroLogix series)" } }.ShowDialog();
+            screens.Check();
+        }
+
+        [Fact]
         public void AnAbbModbusDataSourceOfADeviceTypeIsSavedEditedAndDeleted()
         {
             JObject gateway = new JObject { ["gateway_name"] = "ABB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
