@@ -241,9 +241,10 @@ namespace BelmeTor
                     ExportRequest.Add("backupfrequency", 0);
                     ExportRequest.Add("backupfrequencytype", comboBoxFrequecyType.SelectedItem.ToString());
                     panelSchedule.Enabled = false;
-                    ExportRequest.Add("hostname", textBoxHostName.Text);
-                    ExportRequest.Add("username", textBoxUsername.Text);
-                    ExportRequest.Add("password", encrypt_decrypt.Encrypt(textBoxPassword.Text));
+                    // Credentials are sent only while their checkbox is ticked; else they are stored empty.
+                    ExportRequest.Add("hostname", checkBoxUseWindowsAuthentication.Checked ? textBoxHostName.Text : "");
+                    ExportRequest.Add("username", checkBoxUseWindowsAuthentication.Checked ? textBoxUsername.Text : "");
+                    ExportRequest.Add("password", checkBoxUseWindowsAuthentication.Checked ? encrypt_decrypt.Encrypt(textBoxPassword.Text) : "");
                     ColumnDetails.Add(ExportRequest);
                     Request["evacuation"] = ExportRequest;
 
@@ -334,9 +335,10 @@ namespace BelmeTor
                                 backupfrequency = (numericUpDownFrequncy.Value * 24 * 30 * 12);
                             ExportRequest.Add("backupfrequency", backupfrequency);
                             ExportRequest.Add("backupfrequencytype", comboBoxFrequecyType.SelectedItem.ToString());
-                            ExportRequest.Add("hostname", textBoxHostName.Text);
-                            ExportRequest.Add("username", textBoxUsername.Text);
-                            ExportRequest.Add("password", encrypt_decrypt.Encrypt(textBoxPassword.Text));
+                            // Credentials are sent only while their checkbox is ticked; else they are stored empty.
+                            ExportRequest.Add("hostname", checkBoxUseWindowsAuthentication.Checked ? textBoxHostName.Text : "");
+                            ExportRequest.Add("username", checkBoxUseWindowsAuthentication.Checked ? textBoxUsername.Text : "");
+                            ExportRequest.Add("password", checkBoxUseWindowsAuthentication.Checked ? encrypt_decrypt.Encrypt(textBoxPassword.Text) : "");
                             ColumnDetails.Add(ExportRequest);
                             Request["evacuation"] = ExportRequest;
 

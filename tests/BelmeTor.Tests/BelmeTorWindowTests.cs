@@ -434,6 +434,31 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void UntickingTheBackupCredentialsIsSavedAndReadBack()
+        {
+            store.Collection("evacuation").Add(new JObject { ["on-demand"] = 1, ["backuppath"] = "/backup", ["hostname"] = "nas", ["username"] = "op", ["password"] = encrypt_decrypt.Encrypt("pw") });
+            store.Save();
+            Open();
+            Drive(() => Press(window, "btnBackup"),
+                On<ExportImport_Backup>(backup =>
+                {
+                    Ui.Field<CheckBox>(backup, "checkBoxUseWindowsAuthentication").Checked = false;
+                    Press(backup, "buttonSave");
+                }, backup => Ui.Field<TextBox>(backup, "textBoxUsername").Text != ""),
+                Said("backup configuration has been saved successfully"),
+                On<ExportImport_Backup>(backup => backup.Close()));
+
+            bool ticked = true;
+            Drive(() => Press(window, "btnBackup"),
+                On<ExportImport_Backup>(backup =>
+                {
+                    ticked = Ui.Field<CheckBox>(backup, "checkBoxUseWindowsAuthentication").Checked;
+                    backup.Close();
+                }, backup => Ui.Field<TextBox>(backup, "textBoxBackupDir").Text != ""));
+            Assert.False(ticked);
+        }
+
+        [Fact]
         public void TheBackupFormOpensAndSaysASaveFailedWhileTheConnectorCannotBeReached()
         {
             Open();
