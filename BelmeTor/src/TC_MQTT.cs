@@ -1470,9 +1470,9 @@ namespace BelmeTor
                         // When one leaf matches, all its siblings are added as well, and then the
                         // leaf itself is added again. The duplicate matches are harmless, because
                         // AddTopicPathWithPayloadToTree reuses a node that already has the same
-                        // Name.
-                        TreeNode parent = child.Parent;
-                        foreach (TreeNode nodeChild in parent.Nodes) {
+                        // Name. The siblings are the nodes being scanned, which for a top-level
+                        // leaf are the tree's own nodes.
+                        foreach (TreeNode nodeChild in nodes) {
                             string fullPath2 = nodeChild.FullPath;     // e.g. "A/B/1: 11"
                             string payload2 = string.Empty;        // text after “: ”
                             string topic2 = string.Empty;          // path before “: ”

@@ -476,6 +476,38 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AnMqttSearchRepeatedAfterOneThatLeftATopLevelLeafStillShowsTheTopics()
+        {
+            int port = Ui.FreePort();
+            using (Process broker = Broker(port))
+            {
+                TC_MQTT screen = null;
+                try
+                {
+                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+                    Publish(port, "plant/line1", "-m {\\\"speed\\\":3,\\\"motor\\\":{\\\"rpm\\\":5}}");
+
+                    screen = new TC_MQTT();
+                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
+                    screen.Show();
+                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                    Assert.True(Ui.Pump(() => FindNode(topics.Nodes, n => n.Text.StartsWith("rpm")) != null));
+                    // The empty search keeps every leaf, and the sibling folder "motor" comes back as a top-level leaf.
+                    Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                    Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                    Assert.NotNull(FindNode(topics.Nodes, n => n.Text == "speed: 3"));
+                }
+                finally
+                {
+                    if (screen != null && !screen.IsDisposed)
+                        screen.Close();
+                    broker.Kill();
+                    broker.WaitForExit();
+                }
+            }
+        }
+
+        [Fact]
         public void AnMqttClientCertificateThatCannotBeReadIsShownAsAnError()
         {
             TC_MQTT screen = new TC_MQTT();
