@@ -887,6 +887,8 @@ namespace BelmeTor
                                 Console.WriteLine("Check" + leafNode.FullPath);
                                 // Mark checked in our dictionary (for anything else you track via CHECK_STATE_DICT)
                                 CHECK_STATE_DICT[leafNode.FullPath] = 1;
+                                // The saved tag stays picked until the user unticks its leaf.
+                                SELECTED_TAGS[tagFullPath] = tagKvp.Value;
                             }
                         }
                     }
@@ -1302,6 +1304,11 @@ namespace BelmeTor
             // Finally, ensure all picked SELECTED_TAGS are in the global dictionary
             if (SELECTED_TAGS.Keys.Count > 0)
             {
+                // A saved tag whose restored leaf was unticked leaves the global selection.
+                string hostName = ConnectionObj.ContainsKey("host") ? ConnectionObj["host"].ToString() : "ROOT";
+                foreach (string key in CommonVariables.SELECTED_TAGS.Keys.ToList())
+                    if (CHECK_STATE_DICT.TryGetValue(hostName + treeViewColumns.PathSeparator + key, out int state) && state == 0)
+                        CommonVariables.SELECTED_TAGS.Remove(key);
                 foreach (var kvp in SELECTED_TAGS)
                 {
                     // Tags that already exist in the global selection are not overwritten, so

@@ -476,6 +476,43 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ASavedMqttTagUntickedOnReopeningTheTagScreenLeavesTheSelection()
+        {
+            int port = Ui.FreePort();
+            using (Process broker = Broker(port))
+            {
+                TC_MQTT screen = null;
+                try
+                {
+                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+                    CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
+                    CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
+                    CommonVariables.SELECTED_TAGS["plant/line1/state"] = new Dictionary<string, string> { ["name"] = "plant/line1/state", ["type"] = "text" };
+
+                    screen = new TC_MQTT();
+                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
+                    using (Dialogs dialogs = new Dialogs(screen))
+                    {
+                        screen.Show();
+                        TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                        topics.ToggleNode(FindNode(topics.Nodes, n => n.Text == "speed"));
+                        Ui.Field<Button>(screen, "button2").PerformClick();
+                        Assert.True(screen.IsDisposed);
+                        Assert.Equal(new[] { "plant/line1/state" }, CommonVariables.SELECTED_TAGS.Keys);
+                    }
+                }
+                finally
+                {
+                    CommonVariables.MQTT_INFO.Remove("TOPIC_LIST");
+                    if (screen != null && !screen.IsDisposed)
+                        screen.Close();
+                    broker.Kill();
+                    broker.WaitForExit();
+                }
+            }
+        }
+
+        [Fact]
         public void AnMqttSearchRepeatedAfterOneThatLeftATopLevelLeafStillShowsTheTopics()
         {
             int port = Ui.FreePort();
