@@ -250,8 +250,13 @@ namespace OPCClassicClient
                             this.OnConnectionStatusChanged(true);
 
                             // A new server session has no subscriptions, so the event subscription
-                            // is created again under the stored _subscriptionName.
-                            this.CreateEventSubscription();
+                            // is created again under the stored _subscriptionName. Until that
+                            // succeeds the reconnect is not done: the attempt fails and is repeated.
+                            if (!this.CreateEventSubscription())
+                            {
+                                this.isReConnectServerProgress = true;
+                                throw new InvalidOperationException("AE create subscription failed");
+                            }
 
                             if (this.monitorLocalethread != null && this.monitorLocalethread != Thread.CurrentThread)
                             {
@@ -403,7 +408,7 @@ namespace OPCClassicClient
             return lstAEBrowseElement;
         }
 
-        private void CreateEventSubscription()
+        private bool CreateEventSubscription()
         {
             try
             {
@@ -418,10 +423,12 @@ namespace OPCClassicClient
                 if (this.m_subscription != null) this.m_subscription.EventChanged -= new EventChangedEventHandler(this.M_subscription_EventChanged);
                 this.m_subscription = (this.OPCServer as Opc.Ae.Server).CreateSubscription(subscriptionState) as Subscription;
                 this.m_subscription.EventChanged += new EventChangedEventHandler(this.M_subscription_EventChanged);
+                return true;
             }
             catch (Exception E)
             {
                 this._Log.Error("AE create subscription Error" + E?.ToString() + " " + E.Message);
+                return false;
             }
         }
 
@@ -434,17 +441,14 @@ namespace OPCClassicClient
             // Store the subscriptionName
             this._subscriptionName = subscriptionName;
 
-            this.CreateEventSubscription();
-
-            return true;
+            return this.CreateEventSubscription();
         }
 
         public override bool AddItems(string subscriptionName, int subscriptionInterval, List<string> items, string FBT, string SBT)
         {
             this._subscriptionName = subscriptionName;
 
-            this.CreateEventSubscription();
-            return true;
+            return this.CreateEventSubscription();
         }
 
         private void M_subscription_EventChanged(EventNotification[] notifications, bool refresh, bool lastRefresh)

@@ -72,6 +72,22 @@ public class OPCClassicClientTests
     }
 
     [Fact]
+    public void AlarmItemsAddedWhileTheServerIsDownAreNotReportedAsAdded()
+    {
+        Assert.True(client.ConnectServer(host + ".OpcSim.AE.1", host, "Pair"));
+        SimulatedHost.AeServer.Stop();
+        try
+        {
+            Assert.False(client.AddItems("", "AlarmLog", 1000, new List<string> { "Message" }, "", ""));
+        }
+        finally
+        {
+            client.DisconnectAll();
+            SimulatedHost.AeServer.Start();
+        }
+    }
+
+    [Fact]
     public void DisconnectedAlarmClientIsNotReconnectedWhenItsServerReturns()
     {
         Assert.True(client.ConnectServer(host + ".OpcSim.AE.1", host, "Pair"));
