@@ -85,6 +85,29 @@ namespace zenOn.Tests
         }
 
         [Fact]
+        public void LogData_keeps_the_stored_time_while_MongoDB_is_unreachable()
+        {
+            IProject prj = Project();
+            var args = new List<object> { 1, prj, prj.Archives().Count, new Dictionary<string, object> { { "Batch-Outage", "BatchData" } },
+                "[{\"name\":\"Tank_Level\"}]" };
+            var logger = new _DataLogger();
+
+            int first = logger.LogData(args, prj, 0);
+            Thread.Sleep(1000);
+            Properties.Setting.Default["MonngoString"] = "mongodb://127.0.0.1:1";
+            Properties.Setting.Default["db"] = "analyse_db?serverSelectionTimeoutMS=500";
+            try { logger.LogData(args, prj, first); }
+            finally
+            {
+                Properties.Setting.Default["MonngoString"] = "mongodb://127.0.0.1:" + f.Mongo.Port;
+                Properties.Setting.Default["db"] = "analyse_db";
+            }
+
+            Assert.True(first > 0);
+            Assert.Equal(first, logger.GetLastInsertedValue("Batch-Outage"));
+        }
+
+        [Fact]
         public void Archive_values_are_copied_to_a_collection_whose_name_contains_Online()
         {
             IProject prj = Project();

@@ -126,8 +126,11 @@ namespace ZenonConnector
                                         if (document.ElementCount > 0)
                                             lastInsertedTime = archiveItem.Value.ToString() != archive.Name ? MongoData(document, tag + "-" + archive.Name) : MongoData(document, archiveItem.Key.ToString());
 
-                                        // MongoData returns 0 on failure. Saving 0 makes the next
-                                        // run fall back to the last 30 seconds.
+                                        // 0 means no time is known (MongoData returns 0 when it wrote no
+                                        // row, e.g. while MongoDB is unreachable); the stored time is then
+                                        // kept, so the next run reads the same values again instead of
+                                        // only the last 30 seconds.
+                                        if (lastInsertedTime == 0) lastInsertedTime = lastArchiveValue;
                                         SetLastInsertedValue(lastInsertedTime.ToString(), archiveItem.Key.ToString());
                                     }
                                 }
@@ -358,7 +361,8 @@ namespace ZenonConnector
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return 0;
+                // The time of the last row written before the failure, or 0 when none was.
+                return Lasttime;
             }
 
 
