@@ -1300,10 +1300,10 @@ namespace BelmeTor
                         if (type == "bool")
                         {
 
-                            if (!comboBoxTrigger1.Items.Contains(name))
-                                comboBoxTrigger1.Items.Add(name);
-                            if (!comboBoxTrigger2.Items.Contains(name))
-                                comboBoxTrigger2.Items.Add(name);
+                            if (!comboBoxTrigger1.Items.Contains(itemPath))
+                                comboBoxTrigger1.Items.Add(itemPath);
+                            if (!comboBoxTrigger2.Items.Contains(itemPath))
+                                comboBoxTrigger2.Items.Add(itemPath);
 
                             int width = 0; int i;
                             for (i = 0; i < comboBoxTrigger1.Items.Count; i++)

@@ -388,6 +388,23 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaEditOffersTheBoolColumnsAsTriggersByItemPathAndSelectsTheSavedOne()
+        {
+            store.Collection("datasources").Add(JObject.Parse("{ 'id': '9', 'dstype': 'OPC-DA-NEW', 'type': 'Archive', 'conf': { 'table': 'line1', 'dbname': 'DA1', 'collection': 'Archive-opc-line1', 'columninfo': [ "
+                + "{ 'name': 'Static.Bool1', 'itemName': 'Bool1', 'type': 'bool', 'property': 'none', 'format': 'none', 'isMatchColumn': false, 'isenddate': false, 'isstartdate': false } ] }, "
+                + "'tags': { 'firsttag': 'Static.Bool1', 'secontag': '', 'condition': true } }"));
+            OPC_DA da = new OPC_DA(window);
+            da.Request["projectname"] = "DA1";
+            da.Request["opc_servername"] = "Sim";
+            da.Request["collection"] = "Archive-opc-line1";
+            da.metadata(da.Request);
+            Assert.True(Ui.Pump(() => Ui.Field<ListView>(da, "listViewUpdatedTagInfoList").Items.Count == 1));
+            ComboBox trigger = Ui.Field<ComboBox>(da, "comboBoxTrigger1");
+            Assert.Equal(new[] { "None", "Static.Bool1" }, trigger.Items.Cast<string>());
+            Assert.Equal("Static.Bool1", trigger.SelectedItem);
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
