@@ -481,7 +481,8 @@ namespace BelmeTor
         }
         private void treeView1_DoubleClick(object sender, EventArgs e)
         {
-
+            if (treeView1.SelectedNode == null)
+                return;
             if (!bw.IsBusy)
                 bw.RunWorkerAsync();
             Thread.Sleep(1000);

@@ -405,6 +405,14 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaDoubleClickOnTheTreeWithNoNodeSelectedDoesNothing()
+        {
+            OPC_DA da = new OPC_DA(window);
+            Call(da, "treeView1_DoubleClick");
+            Assert.Empty(Ui.Field<TreeView>(da, "treeView1").Nodes);
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
