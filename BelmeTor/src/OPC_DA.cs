@@ -516,7 +516,7 @@ namespace BelmeTor
                 if (!bw.IsBusy)
                     bw.RunWorkerAsync();
                 Thread.Sleep(1000);
-                if (treeView1.SelectedNode.Level >= 0)
+                if ((treeView1.SelectedNode?.Level ?? 0) >= 0)
                 {
                     if (checkedNodes.Count > 0)
                     {

@@ -291,29 +291,39 @@ namespace BelmeTor.Tests
             }
         }
 
+        /// <summary>
+        /// The OPC Classic client service's browse on a free port, which OPC_DA is set to: each browsed item path gets
+        /// the items (a JSON array) that items gives for it, or fails where it gives null.
+        /// </summary>
+        static HttpListener Browse(Func<string, string> items)
+        {
+            int port = Ui.FreePort();
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://localhost:" + port + "/EvdeMexService/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string answer = items((string)JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd())["itemPath"]);
+                    context.Response.StatusCode = answer == null ? 500 : 200;
+                    byte[] body = Encoding.UTF8.GetBytes(new JObject { ["Items"] = JArray.Parse(answer ?? "[]") }.ToString());
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            OPC_DA.port = port.ToString();
+            return listener;
+        }
+
         [Fact]
         public void OpcDaAddsACheckedEmptyFolderWithoutBrowsingItAgainAndAgain()
         {
             // The client service's browse, over a folder Plant that holds one empty folder; past 20 browses it fails.
-            int port = Ui.FreePort(), browses = 0;
-            using (HttpListener listener = new HttpListener())
+            int browses = 0;
+            using (Browse(path => ++browses > 20 ? null : path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : path == "Plant" ? "[{ name: 'Empty', itemPath: 'Plant.Empty', type: 'folder' }]" : "[]"))
             {
-                listener.Prefixes.Add("http://localhost:" + port + "/EvdeMexService/");
-                listener.Start();
-                Task.Run(() =>
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        string path = (string)JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd())["itemPath"];
-                        string items = path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : path == "Plant" ? "[{ name: 'Empty', itemPath: 'Plant.Empty', type: 'folder' }]" : "[]";
-                        context.Response.StatusCode = ++browses > 20 ? 500 : 200;
-                        byte[] body = Encoding.UTF8.GetBytes(new JObject { ["Items"] = JArray.Parse(items) }.ToString());
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                });
-                OPC_DA.port = port.ToString();
                 OPC_DA da = new OPC_DA(window);
                 da.Request["projectname"] = "DA1";
                 da.Request["dstype"] = "OPC-DA-NEW";
@@ -402,6 +412,20 @@ namespace BelmeTor.Tests
             ComboBox trigger = Ui.Field<ComboBox>(da, "comboBoxTrigger1");
             Assert.Equal(new[] { "None", "Static.Bool1" }, trigger.Items.Cast<string>());
             Assert.Equal("Static.Bool1", trigger.SelectedItem);
+        }
+
+        [Fact]
+        public void OpcDaExpandsTheCheckedNodesWhenNoNodeIsSelected()
+        {
+            using (Browse(path => path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : path == "Plant" ? "[{ name: 'Tag1', itemPath: 'Plant.Tag1', type: 'number' }]" : "[]"))
+            {
+                OPC_DA da = new OPC_DA(window);
+                da.Request["projectname"] = "DA1";
+                da.BrowseResult("DA1", 1);
+                Call(da, "SelectAllTags_Click");
+                Call(da, "buttonExpand_Click");
+                Assert.Equal(new[] { "Tag1" }, Ui.Field<TreeView>(da, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
         }
 
         [Fact]
