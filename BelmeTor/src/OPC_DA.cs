@@ -1244,12 +1244,26 @@ namespace BelmeTor
             Request["database"] = Request["projectname"].ToString();
 
             var content = JsonConvert.SerializeObject(Request, Newtonsoft.Json.Formatting.Indented);
-            var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opc_da/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
-            var responseString = await response.Content.ReadAsStringAsync();
+            // An unreachable service or a reply that is not a JSON list stops loading with a message.
+            try
+            {
+                var response = await httpClient.PostAsync(BelmeTor.TARGETURL + "/opc_da/get-metadata/", new StringContent(content, Encoding.UTF8, "application/json"));
+                var responseString = await response.Content.ReadAsStringAsync();
 
 
-            ConnectorList = JsonConvert
-                .DeserializeObject<List<Dictionary<string, object>>>(responseString);
+                ConnectorList = JsonConvert
+                    .DeserializeObject<List<Dictionary<string, object>>>(responseString);
+            }
+            catch (HttpRequestException)
+            {
+                MessageBox.Show("Metadata could not be loaded!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            catch (JsonException)
+            {
+                MessageBox.Show("Metadata could not be loaded!", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             foreach (var metadata in ConnectorList)
             {
 

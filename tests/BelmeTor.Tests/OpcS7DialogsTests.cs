@@ -415,6 +415,24 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaEditTellsOfAFailureWhenTheConnectorServiceIsDown()
+        {
+            driver.On<OPC_DA>(dialog =>
+            {
+                BelmeTor.TARGETURL = "http://127.0.0.1:" + Ui.FreePort() + "/connector";
+                dialog.metadata(dialog.Request);
+                driver.WaitFor("Metadata could not be loaded!");
+                dialog.Close();
+            });
+            OPC_DA da = new OPC_DA(window);
+            da.Request["projectname"] = "DA1";
+            da.Request["opc_servername"] = "Sim";
+            da.Request["collection"] = "Archive-opc-line1";
+            da.ShowDialog();
+            driver.Check();
+        }
+
+        [Fact]
         public void OpcDaExpandsTheCheckedNodesWhenNoNodeIsSelected()
         {
             using (Browse(path => path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : path == "Plant" ? "[{ name: 'Tag1', itemPath: 'Plant.Tag1', type: 'number' }]" : "[]"))
