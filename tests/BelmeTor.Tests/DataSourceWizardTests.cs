@@ -391,6 +391,36 @@ namespace BelmeTor.Tests
         }
 
         /// <summary>
+        /// Starts a broker on a free port and waits for it, lets <paramref name="before"/> publish to it or set the
+        /// wizard's state, then builds the MQTT tag screen on that broker and runs the test, which shows it. The
+        /// screen, the broker and the wizard's topic list go at the end.
+        /// </summary>
+        static void OnMqttScreen(Action<int> before, Action<TC_MQTT> test)
+        {
+            int port = Ui.FreePort();
+            using (Process broker = Broker(port))
+            {
+                TC_MQTT screen = null;
+                try
+                {
+                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
+                    before(port);
+                    screen = new TC_MQTT();
+                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
+                    test(screen);
+                }
+                finally
+                {
+                    CommonVariables.MQTT_INFO.Remove("TOPIC_LIST");
+                    if (screen != null && !screen.IsDisposed)
+                        screen.Close();
+                    broker.Kill();
+                    broker.WaitForExit();
+                }
+            }
+        }
+
+        /// <summary>
         /// Needs Debian's mosquitto and mosquitto-clients: a broker of its own on a free loopback port, with retained
         /// messages for a Sparkplug B topic and a JSON topic; the screen subscribes to the one topic filter of the
         /// connection.
@@ -398,150 +428,90 @@ namespace BelmeTor.Tests
         [Fact]
         public void TheMqttTagScreenShowsTheBrokersLiveTopicsWithSparkplugBMetricsDecoded()
         {
-            int port = Ui.FreePort();
-            using (Process broker = Broker(port))
+            OnMqttScreen(port =>
             {
-                TC_MQTT screen = null;
-                try
-                {
-                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-                    Payload payload = new Payload();
-                    payload.Metrics.Add(new Payload.Types.Metric { Name = "Temperature", Datatype = 10, DoubleValue = 21.5 });
-                    string file = Path.Combine(Path.GetTempPath(), "belmetor-sparkplug-" + port + ".bin");
-                    File.WriteAllBytes(file, payload.ToByteArray());
-                    Publish(port, "spBv1.0/Plant/DDATA/Line1", "-f " + file);
-                    Publish(port, "plant/line1", "-m {\\\"speed\\\":3}");
+                Payload payload = new Payload();
+                payload.Metrics.Add(new Payload.Types.Metric { Name = "Temperature", Datatype = 10, DoubleValue = 21.5 });
+                string file = Path.Combine(Path.GetTempPath(), "belmetor-sparkplug-" + port + ".bin");
+                File.WriteAllBytes(file, payload.ToByteArray());
+                Publish(port, "spBv1.0/Plant/DDATA/Line1", "-f " + file);
+                Publish(port, "plant/line1", "-m {\\\"speed\\\":3}");
+            }, screen =>
+            {
+                screen.ConnectionObj["SelectedTopics"] = new JArray("spBv1.0/#");
+                screen.Show();
+                TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                TreeNode metric = null;
+                Assert.True(Ui.Pump(() => (metric = FindNode(topics.Nodes, n => n.Text.StartsWith("Temperature"))) != null));
+                Assert.Equal("127.0.0.1/spBv1.0/Plant/DDATA/Line1/Temperature: 21.5", metric.FullPath);
+                Ui.Pump(() => false, 1000);
+                Assert.Null(FindNode(topics.Nodes, n => n.Text.StartsWith("plant")));
 
-                    screen = new TC_MQTT();
-                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "", ["SelectedTopics"] = new JArray("spBv1.0/#") };
-                    screen.Show();
-                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
-                    TreeNode metric = null;
-                    Assert.True(Ui.Pump(() => (metric = FindNode(topics.Nodes, n => n.Text.StartsWith("Temperature"))) != null));
-                    Assert.Equal("127.0.0.1/spBv1.0/Plant/DDATA/Line1/Temperature: 21.5", metric.FullPath);
-                    Ui.Pump(() => false, 1000);
-                    Assert.Null(FindNode(topics.Nodes, n => n.Text.StartsWith("plant")));
-
-                    topics.ToggleNode(metric);
-                    Ui.Field<Button>(screen, "button2").PerformClick();
-                    Assert.True(screen.IsDisposed);
-                    Assert.Equal("number", CommonVariables.SELECTED_TAGS["spBv1.0/Plant/DDATA/Line1/Temperature"]["type"]);
-                    Assert.Contains("spBv1.0/Plant/DDATA/Line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
-                }
-                finally
-                {
-                    if (screen != null && !screen.IsDisposed)
-                        screen.Close();
-                    broker.Kill();
-                    broker.WaitForExit();
-                }
-            }
+                topics.ToggleNode(metric);
+                Ui.Field<Button>(screen, "button2").PerformClick();
+                Assert.True(screen.IsDisposed);
+                Assert.Equal("number", CommonVariables.SELECTED_TAGS["spBv1.0/Plant/DDATA/Line1/Temperature"]["type"]);
+                Assert.Contains("spBv1.0/Plant/DDATA/Line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+            });
         }
 
         [Fact]
         public void ATagAddedOnReopeningTheMqttTagScreenKeepsTheTopicsOfTheTagsAlreadySaved()
         {
-            int port = Ui.FreePort();
-            using (Process broker = Broker(port))
+            OnMqttScreen(port =>
             {
-                TC_MQTT screen = null;
-                try
-                {
-                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-                    Publish(port, "plant/line2", "-m {\\\"temp\\\":5}");
-                    CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
-                    CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
-
-                    screen = new TC_MQTT();
-                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
-                    screen.Show();
-                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
-                    TreeNode temp = null;
-                    Assert.True(Ui.Pump(() => (temp = FindNode(topics.Nodes, n => n.Text.StartsWith("temp"))) != null));
-                    topics.ToggleNode(temp);
-                    Ui.Field<Button>(screen, "button2").PerformClick();
-                    Assert.True(screen.IsDisposed);
-                    Assert.Contains("plant/line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
-                    Assert.Contains("plant/line2", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
-                }
-                finally
-                {
-                    CommonVariables.MQTT_INFO.Remove("TOPIC_LIST");
-                    if (screen != null && !screen.IsDisposed)
-                        screen.Close();
-                    broker.Kill();
-                    broker.WaitForExit();
-                }
-            }
+                Publish(port, "plant/line2", "-m {\\\"temp\\\":5}");
+                CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
+                CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
+            }, screen =>
+            {
+                screen.Show();
+                TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                TreeNode temp = null;
+                Assert.True(Ui.Pump(() => (temp = FindNode(topics.Nodes, n => n.Text.StartsWith("temp"))) != null));
+                topics.ToggleNode(temp);
+                Ui.Field<Button>(screen, "button2").PerformClick();
+                Assert.True(screen.IsDisposed);
+                Assert.Contains("plant/line1", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+                Assert.Contains("plant/line2", (List<string>)CommonVariables.MQTT_INFO["TOPIC_LIST"]);
+            });
         }
 
         [Fact]
         public void ASavedMqttTagUntickedOnReopeningTheTagScreenLeavesTheSelection()
         {
-            int port = Ui.FreePort();
-            using (Process broker = Broker(port))
+            OnMqttScreen(port =>
             {
-                TC_MQTT screen = null;
-                try
+                CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
+                CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
+                CommonVariables.SELECTED_TAGS["plant/line1/state"] = new Dictionary<string, string> { ["name"] = "plant/line1/state", ["type"] = "text" };
+            }, screen =>
+            {
+                using (Dialogs dialogs = new Dialogs(screen))
                 {
-                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-                    CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line1" };
-                    CommonVariables.SELECTED_TAGS["plant/line1/speed"] = new Dictionary<string, string> { ["name"] = "plant/line1/speed", ["type"] = "number" };
-                    CommonVariables.SELECTED_TAGS["plant/line1/state"] = new Dictionary<string, string> { ["name"] = "plant/line1/state", ["type"] = "text" };
-
-                    screen = new TC_MQTT();
-                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
-                    using (Dialogs dialogs = new Dialogs(screen))
-                    {
-                        screen.Show();
-                        TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
-                        topics.ToggleNode(FindNode(topics.Nodes, n => n.Text == "speed"));
-                        Ui.Field<Button>(screen, "button2").PerformClick();
-                        Assert.True(screen.IsDisposed);
-                        Assert.Equal(new[] { "plant/line1/state" }, CommonVariables.SELECTED_TAGS.Keys);
-                    }
+                    screen.Show();
+                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                    topics.ToggleNode(FindNode(topics.Nodes, n => n.Text == "speed"));
+                    Ui.Field<Button>(screen, "button2").PerformClick();
+                    Assert.True(screen.IsDisposed);
+                    Assert.Equal(new[] { "plant/line1/state" }, CommonVariables.SELECTED_TAGS.Keys);
                 }
-                finally
-                {
-                    CommonVariables.MQTT_INFO.Remove("TOPIC_LIST");
-                    if (screen != null && !screen.IsDisposed)
-                        screen.Close();
-                    broker.Kill();
-                    broker.WaitForExit();
-                }
-            }
+            });
         }
 
         [Fact]
         public void AnMqttSearchRepeatedAfterOneThatLeftATopLevelLeafStillShowsTheTopics()
         {
-            int port = Ui.FreePort();
-            using (Process broker = Broker(port))
+            OnMqttScreen(port => Publish(port, "plant/line1", "-m {\\\"speed\\\":3,\\\"motor\\\":{\\\"rpm\\\":5}}"), screen =>
             {
-                TC_MQTT screen = null;
-                try
-                {
-                    Assert.True(Ui.Pump(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000));
-                    Publish(port, "plant/line1", "-m {\\\"speed\\\":3,\\\"motor\\\":{\\\"rpm\\\":5}}");
-
-                    screen = new TC_MQTT();
-                    screen.ConnectionObj = new Dictionary<string, object> { ["host"] = "127.0.0.1", ["port"] = port, ["username"] = "", ["password"] = "" };
-                    screen.Show();
-                    TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
-                    Assert.True(Ui.Pump(() => FindNode(topics.Nodes, n => n.Text.StartsWith("rpm")) != null));
-                    // The empty search keeps every leaf, and the sibling folder "motor" comes back as a top-level leaf.
-                    Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
-                    Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
-                    Assert.NotNull(FindNode(topics.Nodes, n => n.Text == "speed: 3"));
-                }
-                finally
-                {
-                    if (screen != null && !screen.IsDisposed)
-                        screen.Close();
-                    broker.Kill();
-                    broker.WaitForExit();
-                }
-            }
+                screen.Show();
+                TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                Assert.True(Ui.Pump(() => FindNode(topics.Nodes, n => n.Text.StartsWith("rpm")) != null));
+                // The empty search keeps every leaf, and the sibling folder "motor" comes back as a top-level leaf.
+                Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                Assert.NotNull(FindNode(topics.Nodes, n => n.Text == "speed: 3"));
+            });
         }
 
         [Fact]
