@@ -517,6 +517,8 @@ namespace BelmeTor
             }
             catch (Exception ex)
             {
+                Cursor.Current = Cursors.Default;
+                if (!spinner.IsDisposed) spinner.Close();
                 CommonFunctions.DisplayMessage(ex.ToString(), "Delete_Connection", "Delete_Connection", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
@@ -1177,64 +1179,75 @@ namespace BelmeTor
                 spinner = new Spinner();
                 spinner.Show();
             }
-            var request = new HttpRequestMessage
-            {
-                Method = HttpMethod.Delete,
-                RequestUri = new Uri(TargetURL + "metadata/" + ds_id + "/"),
-                Content = new StringContent(content, Encoding.UTF8, "application/json")
-            };
-            var response = await httpClient.SendAsync(request);
-
-
-            // The body is read before success is known, because a refused delete carries the
-            // dependency list.
-            var responseContent = await response.Content.ReadAsStringAsync();
-            dynamic jsonResponse = JsonConvert.DeserializeObject(responseContent);
-            bool isSuccess = response.IsSuccessStatusCode;
-            //Stop loader
+            // An unreachable service or a reply that cannot be read closes the spinner and says so.
             try
             {
-                this.Invoke(new MethodInvoker(() =>
+                var request = new HttpRequestMessage
+                {
+                    Method = HttpMethod.Delete,
+                    RequestUri = new Uri(TargetURL + "metadata/" + ds_id + "/"),
+                    Content = new StringContent(content, Encoding.UTF8, "application/json")
+                };
+                var response = await httpClient.SendAsync(request);
+
+
+                // The body is read before success is known, because a refused delete carries the
+                // dependency list.
+                var responseContent = await response.Content.ReadAsStringAsync();
+                dynamic jsonResponse = JsonConvert.DeserializeObject(responseContent);
+                bool isSuccess = response.IsSuccessStatusCode;
+                //Stop loader
+                try
+                {
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        Cursor.Current = Cursors.Default;
+                        if (!spinner.IsDisposed)
+                        {
+                            spinner.Close();
+                        }
+                    }));
+                } catch(Exception ex)
                 {
                     Cursor.Current = Cursors.Default;
-                    if (!spinner.IsDisposed)
-                    {
-                        spinner.Close();
-                    }
-                }));
-            } catch(Exception ex)
-            {
-                Cursor.Current = Cursors.Default;
-                if (!spinner.IsDisposed) spinner.Close();
-            }
-            bw.CancelAsync();
+                    if (!spinner.IsDisposed) spinner.Close();
+                }
+                bw.CancelAsync();
 
-            if (isSuccess)
-            {
-                CommonFunctions.DisplayMessage("", "Delete_Datasource", "Delete_Datasource", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            else
-            {
-                // The body is cast to JObject, so a non-object body cannot take this path.
-                if (((JObject)jsonResponse).ContainsKey("dependent_components"))
+                if (isSuccess)
                 {
-                    JObject dependentComponents = jsonResponse.dependent_components;
-
-                    StringBuilder message = new StringBuilder("The data source cannot be deleted as datasource is used in:\n");
-                    foreach (var item in dependentComponents)
-                    {
-                        var type = item.Key;
-                        var values = (JArray)item.Value;
-
-                        // Each dependency type gets one line, for example "dashboards: A, B".
-                        message.AppendLine($"{type}: {String.Join(", ", values)}");
-                    }
-                    MessageBox.Show(message.ToString(), "Dependency Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    CommonFunctions.DisplayMessage("", "Delete_Datasource", "Delete_Datasource", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    CommonFunctions.DisplayMessage("", "Delete_Datasource", "Delete_Datasource", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // The body is cast to JObject; an empty or non-object body throws here, and the
+                    // catch below reports it.
+                    if (((JObject)jsonResponse).ContainsKey("dependent_components"))
+                    {
+                        JObject dependentComponents = jsonResponse.dependent_components;
+
+                        StringBuilder message = new StringBuilder("The data source cannot be deleted as datasource is used in:\n");
+                        foreach (var item in dependentComponents)
+                        {
+                            var type = item.Key;
+                            var values = (JArray)item.Value;
+
+                            // Each dependency type gets one line, for example "dashboards: A, B".
+                            message.AppendLine($"{type}: {String.Join(", ", values)}");
+                        }
+                        MessageBox.Show(message.ToString(), "Dependency Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    else
+                    {
+                        CommonFunctions.DisplayMessage("", "Delete_Datasource", "Delete_Datasource", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                Cursor.Current = Cursors.Default;
+                if (!spinner.IsDisposed) spinner.Close();
+                CommonFunctions.DisplayMessage(ex.ToString(), "Delete_Datasource", "Delete_Datasource", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             // The flags are cleared whatever the result, then the tree is reloaded.
             CommonVariables.IS_EDIT_MODE_ON = false;

@@ -377,6 +377,33 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void DeletingADataSourceOrAConnectorWhileTheServiceIsDownSaysSoAndClosesTheSpinner()
+        {
+            JObject metadata = new JObject { ["id"] = "77", ["collection"] = "line1_tags", ["connection_name"] = "Line1" };
+            JObject connection = new JObject { ["name"] = "Gone1", ["connector_type"] = "sql" };
+            standIn.Service.Store.Collection("metadata").Add(metadata);
+            standIn.Service.Store.Collection("connections").Add(connection);
+            try
+            {
+                ConnectorsHome home = Home();
+                home.TargetURL = "http://127.0.0.1:" + Ui.FreePort() + "/api/ana/connector/";
+                Tree(home).SelectedNode = Node(home, "Line1 (sql)").Nodes.Cast<TreeNode>().Single(n => n.Text == "line1_tags - 77");
+                Press(home, "buttonRemoveConnector");
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Delete Datasource") && m.Contains("HttpRequestException")) && !CommonVariables.IS_EDIT_MODE_ON
+                    && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "Spinner")), string.Join("\n", Ui.Closed));
+
+                Select(home, "Gone1 (sql)", "buttonRemoveConnector");
+                Assert.True(Ui.Pump(() => Ui.Closed.Any(m => m.Contains("Delete Connection") && m.Contains("HttpRequestException"))), string.Join("\n", Ui.Closed));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "Spinner");
+            }
+            finally
+            {
+                metadata.Remove();
+                connection.Remove();
+            }
+        }
+
+        [Fact]
         public void AnOldOpcDaConnectorAsksTheServiceOnTheOldConnectorsPort()
         {
             string oldPort = Common.opc_da_old_port_number, newPort = Common.opc_da_new_port_number;
