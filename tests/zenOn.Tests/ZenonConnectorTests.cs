@@ -108,6 +108,21 @@ namespace zenOn.Tests
         }
 
         [Fact]
+        public void MongoData_returns_the_latest_time_when_a_later_variable_brings_an_earlier_one()
+        {
+            int now = TimeConversion.SystemToZenOn(DateTime.Now);
+            string Key(int time) => TimeConversion.ZenOnToSystem((uint)time).ToString();
+            // As LogData groups them: Tank_Level at now and now + 2, then Tank_Product alone at now + 1.
+            var doc = new BsonDocument { { Key(now), new BsonDocument("Tank_Level", 62.5) }, { Key(now + 2), new BsonDocument("Tank_Level", 71.0) },
+                { Key(now + 1), new BsonDocument("Tank_Product", "water") } };
+
+            int last = new _DataLogger().MongoData(doc, "Batch-Order");
+
+            Assert.Equal(now + 2, last);
+            Assert.Equal(3, f.Db.GetCollection<BsonDocument>("Batch-Order").CountDocuments(new BsonDocument()));
+        }
+
+        [Fact]
         public void Archive_values_are_copied_to_a_collection_whose_name_contains_Online()
         {
             IProject prj = Project();

@@ -318,6 +318,9 @@ namespace ZenonConnector
                     return Lasttime = doc["Time_EP"].AsInt32;
                 }
 
+                // A later variable may bring an earlier time at the end of doc, so the rows are
+                // written in time order.
+                doc = new BsonDocument(doc.Elements.OrderBy(e => DateTime.Parse(e.Name)));
                 for (int i = 0; i < doc.Elements.Count(); i++)
                 {
                     BsonDocument bsonToinsert = new BsonDocument();
@@ -350,8 +353,8 @@ namespace ZenonConnector
                     indices.Clear();
 
                     mongoCollection.InsertOne(bsonToinsert);
-                    // The returned time is the Time_EP of the last inserted document, in the
-                    // element order of doc.
+                    // The returned time is the Time_EP of the last inserted document, the latest
+                    // time copied.
                     Lasttime = bsonToinsert["Time_EP"].AsInt32; ; // updating time with zenOn format
 
                 }
