@@ -218,103 +218,112 @@ namespace BelmeTor
                 jsonObject.Add("method", "POST");
                 jsonObject.Add("device_name", this.deviceName);
                 var content = new StringContent(jsonObject.ToString(), System.Text.Encoding.UTF8, "application/json");
-                HttpResponseMessage response = await httpClient.PostAsync(SmartTargetURL + "/update_device_configuration/", content);
-                List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
-                if (response.IsSuccessStatusCode)
+                // An unreachable platform, or a reply that is not the device's configuration, stops
+                // the load with the error message.
+                try
                 {
-                    devicenametextBox1.Text = deviceName;
-                    // Read the response content as a string
-                    var responseString = await response.Content.ReadAsStringAsync();
-                    var responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
-
-                    foreach (var data in responseStr)
+                    HttpResponseMessage response = await httpClient.PostAsync(SmartTargetURL + "/update_device_configuration/", content);
+                    List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+                    if (response.IsSuccessStatusCode)
                     {
-                        if (data.Key == "rows")
-                        {
-                            rows = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(JsonConvert.SerializeObject(data.Value));
-                        }
-                        else if (data.Key == "device_type")
-                        {
-                            devicetypecomboBox1.SelectedItem = data.Value.ToString();
-                        }
-                        else if (data.Key == "slave_id")
-                        {
-                            // Throws if slave_id lies outside the NumericUpDown's
-                            // Minimum..Maximum, which the designer leaves at the defaults of
-                            // 0..100.
-                            slaveidnumericupdown.Value = Convert.ToInt32(data.Value);
-                        }
-                        else if (data.Key == "map")
-                        {
-                            mapping = JsonConvert.DeserializeObject<Dictionary<string, object>>(JsonConvert.SerializeObject(data.Value));
-                        }
-                    }
+                        devicenametextBox1.Text = deviceName;
+                        // Read the response content as a string
+                        var responseString = await response.Content.ReadAsStringAsync();
+                        var responseStr = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseString);
 
-                    //unpak the rows
-                    foreach (Dictionary<string, object> doc in rows)
-                    {
-                        // sr_no is zero-based. addrow shows it plus one and places the row at
-                        // (sr_no + 1) × header height, so rows must have distinct sr_no values or
-                        // they overlap.
-                        int current_row = Convert.ToInt32(doc["sr_no"]);
-                        string parameter = doc["parameter"].ToString();
-                        string componentType = doc["component"].ToString();
-                        string address = doc["absoluteaddress"].ToString();
-                        string current_value = doc["current_value"].ToString();
-                        string min = doc["min"].ToString();
-                        string max = doc["max"].ToString();
-                        bool disable_flag = false;
-                        Dictionary<string, object> values = new Dictionary<string, object>();
-                        string write_mode = "";
-                        string byte_mode = "";
-                        int label = 1;
-
-                        Object valuesMap;
-                        // values_map is only read for Dropdown rows. The cast to JObject assumes
-                        // the nested JSON object survived the round-trip through
-                        // SerializeObject/DeserializeObject as a JObject.
-                        if (componentType == "Dropdown" && doc.TryGetValue("values_map", out valuesMap))
+                        foreach (var data in responseStr)
                         {
-                            values = ((JObject)valuesMap).ToObject<Dictionary<string, object>>();
-                            paramater_values_map[parameter] = values;
-                        }
-                        if (doc.ContainsKey("disable"))
-                        {
-                            disable_flag = Convert.ToBoolean(doc["disable"]);
-                        }
-                        if (doc.ContainsKey("write_mode"))
-                        {
-                            write_mode = Convert.ToString(doc["write_mode"]);
-                        }
-                        if (doc.ContainsKey("byte"))
-                        {
-                            byte_mode = Convert.ToString(doc["byte"]);
-                        }
-                        if(doc.ContainsKey("label"))
-                        {
-                            // label is the first channel number shown on a bit control's
-                            // checkboxes. It defaults to 1.
-                            label = Convert.ToInt16(doc["label"]);
-                        }
-                        if (doc.ContainsKey("multiplication_factor"))
-                        {
-                            paramater_multilpication_factor[parameter] = Convert.ToInt16(doc["multiplication_factor"]);
-                            // Scaled values are divided for display, so a raw 235 with factor 10
-                            // becomes "23.5". Convert.ToDecimal throws on non-numeric current
-                            // values, which this method does not catch.
-                            if (paramater_multilpication_factor[parameter] > 1)
+                            if (data.Key == "rows")
                             {
-                                decimal update_val = Convert.ToDecimal(current_value);
-                                update_val /= paramater_multilpication_factor[parameter];
-                                current_value = update_val.ToString();
+                                rows = JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(JsonConvert.SerializeObject(data.Value));
+                            }
+                            else if (data.Key == "device_type")
+                            {
+                                devicetypecomboBox1.SelectedItem = data.Value.ToString();
+                            }
+                            else if (data.Key == "slave_id")
+                            {
+                                // Throws if slave_id lies outside the NumericUpDown's
+                                // Minimum..Maximum, which the designer leaves at the defaults of
+                                // 0..100.
+                                slaveidnumericupdown.Value = Convert.ToInt32(data.Value);
+                            }
+                            else if (data.Key == "map")
+                            {
+                                mapping = JsonConvert.DeserializeObject<Dictionary<string, object>>(JsonConvert.SerializeObject(data.Value));
                             }
                         }
-                        addrow(current_row, parameter, componentType, address, current_value, min, max, values, disable_flag, write_mode , byte_mode , label);
+
+                        //unpak the rows
+                        foreach (Dictionary<string, object> doc in rows)
+                        {
+                            // sr_no is zero-based. addrow shows it plus one and places the row at
+                            // (sr_no + 1) × header height, so rows must have distinct sr_no values or
+                            // they overlap.
+                            int current_row = Convert.ToInt32(doc["sr_no"]);
+                            string parameter = doc["parameter"].ToString();
+                            string componentType = doc["component"].ToString();
+                            string address = doc["absoluteaddress"].ToString();
+                            string current_value = doc["current_value"].ToString();
+                            string min = doc["min"].ToString();
+                            string max = doc["max"].ToString();
+                            bool disable_flag = false;
+                            Dictionary<string, object> values = new Dictionary<string, object>();
+                            string write_mode = "";
+                            string byte_mode = "";
+                            int label = 1;
+
+                            Object valuesMap;
+                            // values_map is only read for Dropdown rows. The cast to JObject assumes
+                            // the nested JSON object survived the round-trip through
+                            // SerializeObject/DeserializeObject as a JObject.
+                            if (componentType == "Dropdown" && doc.TryGetValue("values_map", out valuesMap))
+                            {
+                                values = ((JObject)valuesMap).ToObject<Dictionary<string, object>>();
+                                paramater_values_map[parameter] = values;
+                            }
+                            if (doc.ContainsKey("disable"))
+                            {
+                                disable_flag = Convert.ToBoolean(doc["disable"]);
+                            }
+                            if (doc.ContainsKey("write_mode"))
+                            {
+                                write_mode = Convert.ToString(doc["write_mode"]);
+                            }
+                            if (doc.ContainsKey("byte"))
+                            {
+                                byte_mode = Convert.ToString(doc["byte"]);
+                            }
+                            if(doc.ContainsKey("label"))
+                            {
+                                // label is the first channel number shown on a bit control's
+                                // checkboxes. It defaults to 1.
+                                label = Convert.ToInt16(doc["label"]);
+                            }
+                            if (doc.ContainsKey("multiplication_factor"))
+                            {
+                                paramater_multilpication_factor[parameter] = Convert.ToInt16(doc["multiplication_factor"]);
+                                // Scaled values are divided for display, so a raw 235 with factor 10
+                                // becomes "23.5". Convert.ToDecimal throws on non-numeric current
+                                // values, which ends the load with the error message.
+                                if (paramater_multilpication_factor[parameter] > 1)
+                                {
+                                    decimal update_val = Convert.ToDecimal(current_value);
+                                    update_val /= paramater_multilpication_factor[parameter];
+                                    current_value = update_val.ToString();
+                                }
+                            }
+                            addrow(current_row, parameter, componentType, address, current_value, min, max, values, disable_flag, write_mode , byte_mode , label);
+
+                        }
 
                     }
-
+                    else
+                    {
+                        MessageBox.Show("Error while fecting device details", "Message");
+                    }
                 }
-                else
+                catch (Exception)
                 {
                     MessageBox.Show("Error while fecting device details", "Message");
                 }

@@ -451,6 +451,45 @@ namespace BelmeTor.Tests
             Assert.Equal("4", (string)registers["402"]);
         }
 
+        /// <summary>
+        /// Reopens on the device parameter screen a device of the gateway with the slave id, whose one row "Level"
+        /// (register 40, 0..1000) holds 7; runs the step on the screen, then closes it.
+        /// </summary>
+        void EditDevice(string gateway, int slaveId, Action<ConfigureDeviceDetails> step)
+        {
+            Gateway(gateway);
+            store.Collection("device_templates").Add(new JObject { ["device_type"] = gateway + "Type", ["rows"] = new JArray(new JObject { ["sr_no"] = "0", ["parameter"] = "Level", ["component"] = "InputBox",
+                ["absoluteaddress"] = "40", ["current_value"] = "0", ["min"] = "0", ["max"] = "1000" }), ["map"] = new JObject() });
+            store.Collection("smart_devices").Add(new JObject { ["gateway_name"] = gateway, ["device_name"] = gateway + "Dev", ["device_type"] = gateway + "Type", ["slave_id"] = slaveId, ["registers"] = new JObject { ["40"] = 7 } });
+            Open("buttonDeviceManagement");
+            DeviceManagement screen = home.deviceManagement;
+            TreeView tree = Ui.Field<TreeView>(screen, "treeView1");
+            Assert.True(Ui.Pump(() => Node(tree, gateway) != null));
+            Menu(screen, "smartConfigurationToolStripMenuItem");
+            Assert.True(Ui.Pump(() => Node(tree, gateway)?.Nodes.Count == 1));
+            driver.On<ConfigureDeviceDetails>(form => { step(form); form.Close(); });
+            MouseClick(tree, Node(tree, gateway).Nodes[0], MouseButtons.Right);
+            Menu(screen, "editConfiguationToolStripMenuItem");
+            Assert.Null(driver.Error);
+        }
+
+        [Fact]
+        public void AReopenedDeviceSaysSoWhenThePlatformCannotBeReached()
+        {
+            string smart = ConfigureDeviceDetails.SmartTargetURL;
+            bool said = false;
+            try
+            {
+                ConfigureDeviceDetails.SmartTargetURL = "http://127.0.0.1:" + Ui.FreePort() + new Uri(smart).AbsolutePath;
+                EditDevice("GW_AWAY", 7, form => said = Ui.Pump(() => driver.Closed.Any(t => t.Contains("Error while fecting device details"))));
+            }
+            finally
+            {
+                ConfigureDeviceDetails.SmartTargetURL = smart;
+            }
+            Assert.True(said, string.Join("\n", driver.Closed));
+        }
+
         [Fact]
         public void EditingAGatewayThatIsNoLongerStoredSaysSo()
         {
