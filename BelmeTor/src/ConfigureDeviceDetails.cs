@@ -244,8 +244,8 @@ namespace BelmeTor
                             else if (data.Key == "slave_id")
                             {
                                 // Throws if slave_id lies outside the NumericUpDown's
-                                // Minimum..Maximum, which the designer leaves at the defaults of
-                                // 0..100.
+                                // Minimum..Maximum of 0..247, the designer's range of Modbus
+                                // slave ids.
                                 slaveidnumericupdown.Value = Convert.ToInt32(data.Value);
                             }
                             else if (data.Key == "map")
@@ -2415,6 +2415,11 @@ namespace BelmeTor
             // slaveidnumericupdown
             // 
             this.slaveidnumericupdown.Location = new System.Drawing.Point(494, 30);
+            this.slaveidnumericupdown.Maximum = new decimal(new int[] {
+            247,
+            0,
+            0,
+            0});
             this.slaveidnumericupdown.Name = "slaveidnumericupdown";
             this.slaveidnumericupdown.Size = new System.Drawing.Size(120, 25);
             this.slaveidnumericupdown.TabIndex = 104;

@@ -491,6 +491,20 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ADeviceWithASlaveIdAbove100IsReopened()
+        {
+            decimal slaveId = 0;
+            bool shown = false;
+            EditDevice("GW_HIGH", 150, form =>
+            {
+                shown = Ui.Pump(() => Find<Panel>(form, "panelTable").Controls.OfType<Panel>().Any(p => p.Name == "Level"));
+                slaveId = Find<NumericUpDown>(form, "slaveidnumericupdown").Value;
+            });
+            Assert.True(shown, string.Join("\n", driver.Closed));
+            Assert.Equal(150, slaveId);
+        }
+
+        [Fact]
         public void EditingAGatewayThatIsNoLongerStoredSaysSo()
         {
             Gateway("GW_GONE");
