@@ -949,18 +949,44 @@ namespace BelmeTor
                 // Find the parent panel
                 Panel parentPanel = FindPanelRecursive(this, "panelTable");
 
-                // Loop through the controls in reverse order
-                for (int i = parentPanel.Controls.Count - 1; i >= 0; i--)
+                // A write that throws stops the rows after it, closes its spinner and says so.
+                try
                 {
-                    Control panelTowrite = parentPanel.Controls[i];
-                    Panel _panelTowrite = panelTowrite as Panel;
-                    // Skips the header and the 1 px separator panels. The separators have no Name
-                    // and are not in parameter_list.
-                    if (_panelTowrite != null && panelTowrite.Name != headerpanel.Name)
+                    // Loop through the controls in reverse order
+                    for (int i = parentPanel.Controls.Count - 1; i >= 0; i--)
                     {
-                        if (parameter_list.Contains(panelTowrite.Name))
-                            await this.write_back(_panelTowrite, false);
+                        Control panelTowrite = parentPanel.Controls[i];
+                        Panel _panelTowrite = panelTowrite as Panel;
+                        // Skips the header and the 1 px separator panels. The separators have no Name
+                        // and are not in parameter_list.
+                        if (_panelTowrite != null && panelTowrite.Name != headerpanel.Name)
+                        {
+                            if (parameter_list.Contains(panelTowrite.Name))
+                                await this.write_back(_panelTowrite, false);
+                        }
                     }
+                }
+                catch (Exception ex)
+                {
+                    try
+                    {
+                        this.Invoke(new MethodInvoker(() =>
+                        {
+                            Cursor.Current = Cursors.Default;
+                            if (!this.spinner.IsDisposed)
+                            {
+                                this.spinner.Close();
+                            }
+                        }));
+                    }
+                    catch (Exception)
+                    {
+                        Cursor.Current = Cursors.Default;
+                        if (!this.spinner.IsDisposed)
+                            this.spinner.Close();
+                    }
+                    this.bw.CancelAsync();
+                    MessageBox.Show("Error occured while writing the value. ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -1004,7 +1030,34 @@ namespace BelmeTor
 
             Button clickedbutton = sender as Button;
             Panel parentpanel = clickedbutton.Parent as Panel;
-            this.write_back(parentpanel, true);
+            // A write that throws (an unreachable platform, a register that could not be read)
+            // closes its spinner here and says so.
+            try
+            {
+                await this.write_back(parentpanel, true);
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        Cursor.Current = Cursors.Default;
+                        if (!this.spinner.IsDisposed)
+                        {
+                            this.spinner.Close();
+                        }
+                    }));
+                }
+                catch (Exception)
+                {
+                    Cursor.Current = Cursors.Default;
+                    if (!this.spinner.IsDisposed)
+                        this.spinner.Close();
+                }
+                this.bw.CancelAsync();
+                MessageBox.Show("Error occured while writing the value. ", "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
         }
 
         /// <summary>

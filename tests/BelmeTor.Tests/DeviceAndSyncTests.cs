@@ -505,6 +505,36 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ARowSavedWhileThePlatformCannotBeReachedSaysSoAndClosesItsSpinner()
+        {
+            string smart = ConfigureDeviceDetails.SmartTargetURL;
+            List<bool> said = new List<bool>();
+            try
+            {
+                EditDevice("GW_OFF", 8, form =>
+                {
+                    Panel row = null;
+                    Assert.True(Ui.Pump(() => (row = Find<Panel>(form, "panelTable").Controls.OfType<Panel>().FirstOrDefault(p => p.Name == "Level")) != null));
+                    ConfigureDeviceDetails.SmartTargetURL = "http://127.0.0.1:" + Ui.FreePort() + new Uri(smart).AbsolutePath;
+                    Find<TextBox>(row, "InputBox").Text = "9";
+                    // The row's own Save, then Save All.
+                    foreach (Button save in new[] { Find<Button>(row, "Save"), Find<Button>(form, "buttonSave") })
+                    {
+                        int shown = driver.Closed.Count;
+                        save.PerformClick();
+                        said.Add(Ui.Pump(() => driver.Closed.Count > shown && !Application.OpenForms.OfType<Spinner>().Any()));
+                    }
+                });
+            }
+            finally
+            {
+                ConfigureDeviceDetails.SmartTargetURL = smart;
+            }
+            Assert.Equal(new[] { true, true }, said);
+            Assert.All(driver.Closed, text => Assert.Contains("Error occured while writing the value", text));
+        }
+
+        [Fact]
         public void EditingAGatewayThatIsNoLongerStoredSaysSo()
         {
             Gateway("GW_GONE");
