@@ -1303,6 +1303,11 @@ namespace BelmeTor
                             }
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Current value must be a number.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
                 }
              }
               

@@ -535,6 +535,23 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ARowWithTextThatIsNoNumberIsNotWritten()
+        {
+            bool said = false;
+            EditDevice("GW_TEXT", 9, form =>
+            {
+                Panel row = null;
+                Assert.True(Ui.Pump(() => (row = Find<Panel>(form, "panelTable").Controls.OfType<Panel>().FirstOrDefault(p => p.Name == "Level")) != null));
+                Find<TextBox>(row, "InputBox").Text = "high";
+                Click(row, "Save");
+                said = Ui.Pump(() => driver.Closed.Any(t => t.Contains("Current value must be a number")));
+                Ui.Pump(() => false, 500);
+            });
+            Assert.True(said, string.Join("\n", driver.Closed));
+            Assert.Equal("7", (string)store.Find("smart_devices", "device_name", "GW_TEXTDev")["registers"]["40"]);
+        }
+
+        [Fact]
         public void EditingAGatewayThatIsNoLongerStoredSaysSo()
         {
             Gateway("GW_GONE");
