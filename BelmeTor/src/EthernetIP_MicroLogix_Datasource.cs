@@ -402,11 +402,11 @@ namespace BelmeTor
                         radioButtonChanged.Checked = true;
                         JArray tags_list = JArray.Parse(trigger_data["tags"].ToString());
                         // Only the first tag is used, because Changed mode saves a single tag. The
-                        // combo shows the tag's address, not its name.
+                        // combo shows the tag's name, which buttonSave matches against the rows.
                         foreach (JToken tags in tags_list)
                         {
-                            comboBoxTrigger1.Items.Add(tags["address"].ToString());
-                            comboBoxTrigger1.SelectedItem = tags["address"].ToString();
+                            comboBoxTrigger1.Items.Add(tags["name"].ToString());
+                            comboBoxTrigger1.SelectedItem = tags["name"].ToString();
                             break;
                         }
                     }

@@ -1660,6 +1660,44 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMicroLogixChangedDataSourceIsSavedAgainWhenEdited()
+        {
+            Connector("ML5", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML5", ["ipaddress"] = "127.0.0.1" });
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                ListView tags = Find<ListView>(plc, "listviewTagInfoList");
+                screens.OpenFile(Csv("name, datatype, address, mode\nCount,int,N7:5,r\n"));
+                Click(plc, "buttonUploadCSV");
+                Assert.True(Ui.Pump(() => tags.Items.Count == 1));
+                Click(plc, "buttonAddAll");
+                Set(plc, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "ML5", "radioButtonChanged", true);
+                ClickLabel(plc, "comboBoxTrigger1_Click");
+                Set(plc, "comboBoxTrigger1", "Count");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "ML5");
+            screens.Check();
+            Assert.Equal("N7:5", (string)Stored("Archive-ML5")["trigger_data"]["tags"][0]["address"]);
+
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                Assert.True(Ui.Pump(() => Find<ListView>(plc, "listViewUpdatedTagInfoList").Items.Count == 1 && Find<ComboBox>(plc, "comboBoxTrigger1").SelectedIndex != -1));
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            Edit("Archive-ML5");
+            screens.Check();
+            Assert.Equal("Count", (string)Saved("Archive-ML5")["trigger_data"]["tags"][0]["name"]);
+            Delete("Archive-ML5", "Collection Deleted successfully");
+            // Editing a MicroLogix data source opens the dialog of every MicroLogix connector.
+            store.Find("connectors", "name", "ML5").Remove();
+            store.Save();
+        }
+
+        [Fact]
         public void AnAbbModbusDataSourceOfADeviceTypeIsSavedEditedAndDeleted()
         {
             JObject gateway = new JObject { ["gateway_name"] = "ABB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
