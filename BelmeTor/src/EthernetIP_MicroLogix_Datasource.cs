@@ -190,9 +190,9 @@ namespace BelmeTor
                         {
                             Dictionary<string, string> tags = new Dictionary<string, string>();
                             tags = (Dictionary<string, string>)tn.Tag;
-                            // This row has no address subitem, so the values shift left compared
-                            // with rows from load_tags or metadata.
-                            ListViewItem itm = new ListViewItem(new string[] { tn.Name.ToString(), tags["datatype"].ToString(), "none", "none", tags["mode"].ToString() });
+                            // The node's name is its address, so the row has the same subitems as
+                            // rows from load_tags or metadata.
+                            ListViewItem itm = new ListViewItem(new string[] { tn.Name.ToString(), tags["datatype"].ToString(), tn.Name.ToString(), "none", "none", tags["mode"].ToString() });
                             itm.Font = new System.Drawing.Font("Ebrima", 9, System.Drawing.FontStyle.Regular);
 
                             itm.Name = tn.Name.ToString();
@@ -220,7 +220,7 @@ namespace BelmeTor
                 {
                     Dictionary<string, string> tags = new Dictionary<string, string>();
                     tags = (Dictionary<string, string>)node.Tag;
-                    ListViewItem itm = new ListViewItem(new string[] { node.Name.ToString(), tags["datatype"].ToString() , "none", "none", tags["mode"].ToString() });
+                    ListViewItem itm = new ListViewItem(new string[] { node.Name.ToString(), tags["datatype"].ToString() , node.Name.ToString(), "none", "none", tags["mode"].ToString() });
                     itm.Font = new System.Drawing.Font("Ebrima", 9, System.Drawing.FontStyle.Regular);
                     itm.Name = node.Name.ToString();
                     listViewUpdatedTagInfoList.Items.Add(itm);
@@ -919,8 +919,8 @@ namespace BelmeTor
                             Tag_info["address"] = lvi.SubItems[2].Text;
                             Tag_info["property"] = lvi.SubItems[3].Text;
                             Tag_info["format"] = lvi.SubItems[4].Text;
-                            // Rows added through add_nodes have only five subitems, so SubItems[5]
-                            // throws for them and the mode falls back to "r".
+                            // A row without a sixth subitem throws on SubItems[5] and the mode
+                            // falls back to "r".
                             try
                             {
                                 Tag_info["mode"] = lvi.SubItems[5].Text;

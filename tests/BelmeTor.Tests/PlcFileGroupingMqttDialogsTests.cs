@@ -1698,6 +1698,38 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void AMicroLogixDataSourceOfTreeNodesIsSavedWithTheirAddressFormatAndEditedMode()
+        {
+            Connector("ML6", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML6", ["ipaddress"] = "127.0.0.1" });
+            screens.On<EthernetIP_MicroLogix_Datasource>(plc =>
+            {
+                ListView columns = Find<ListView>(plc, "listViewUpdatedTagInfoList");
+                // A folder with one tag, and a tag on its own.
+                TreeNode folder = new TreeNode("N7") { Name = "N7", ImageIndex = 0 };
+                folder.Nodes.Add(new TreeNode("N7:6") { Name = "N7:6", ImageIndex = 1, Tag = new Dictionary<string, string> { ["datatype"] = "number", ["mode"] = "r+w" } });
+                plc.add_nodes(folder);
+                plc.add_nodes(new TreeNode("B3:0/1") { Name = "B3:0/1", ImageIndex = 1, Tag = new Dictionary<string, string> { ["datatype"] = "bool", ["mode"] = "r+w" } });
+                Select(columns, "N7:6");
+                Set(plc, "comboBoxMode", "write");
+                Click(plc, "buttonUpdateColumnDetails");
+                Set(plc, "comboBoxMedatataType", "Archive", "textBoxCollectionName", "ML6", "textBoxFrequency", "5");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "ML6");
+            screens.Check();
+            JToken saved = Stored("Archive-ML6")["conf"]["columninfo"];
+            Assert.Equal(new[] { "N7:6", "B3:0/1" }, saved.Select(c => (string)c["address"]));
+            Assert.Equal(new[] { "none", "none" }, saved.Select(c => (string)c["format"]));
+            Assert.Equal(new[] { "w", "r+w" }, saved.Select(c => (string)c["mode"]));
+            Delete("Archive-ML6", "Collection Deleted successfully");
+            // Editing a MicroLogix data source opens the dialog of every MicroLogix connector.
+            store.Find("connectors", "name", "ML6").Remove();
+            store.Save();
+        }
+
+        [Fact]
         public void AnAbbModbusDataSourceOfADeviceTypeIsSavedEditedAndDeleted()
         {
             JObject gateway = new JObject { ["gateway_name"] = "ABB1", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["f_type"] = "tcp" };
