@@ -90,10 +90,9 @@ namespace BelmeTor
         }
         private void buttonCollapse_Click(object sender, EventArgs e)
         {
-            // With any node checked this collapses the selected node, which is null if nothing is
-            // selected.
+            // With any node checked this collapses the selected node, if one is selected.
             if (checkedNodes.Count > 0)
-                treeViewTags.SelectedNode.Collapse();
+                treeViewTags.SelectedNode?.Collapse();
             else
                 treeViewTags.CollapseAll();
         }

@@ -687,6 +687,26 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixCollapseWithATagCheckedAndNoneSelectedDoesNothing()
+        {
+            Connector("PLC6", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC6", ["ipaddress"] = "127.0.0.6" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.6', 'tags': [ { 'name': 'Motor', 'datatype': 'number', 'size': 2 } ] }"));
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                tree.Nodes["Motor"].Expand();
+                tree.Nodes["Motor"].Checked = true;
+                Assert.Null(tree.SelectedNode);
+                Click(plc, "buttonCollapse");
+                Assert.True(tree.Nodes["Motor"].IsExpanded);
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC6");
+            screens.Check();
+        }
+
+        [Fact]
         public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
         {
             string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
