@@ -783,7 +783,7 @@ namespace BelmeTor
                 {
                     MessageBox.Show("Selected tag from trigger list not available in updated column list", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (sf == 0 && checkBoxExtLog.Checked)
+                else if (sf == 0 && checkBoxExtLog.Checked && !radioButtonRefreshRate.Checked)
                 {
                     MessageBox.Show("You have selected extra logging.,\nEither tag selected in extra logging is not present in Tag list or\nyou have not selected used valid parameters for extra logging.", common.BRAND_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

@@ -707,6 +707,29 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ACompactLogixRefreshRateSaveIsMadeWithExtraLoggingLeftTickedFromTriggers()
+        {
+            Connector("PLC7", "ETHERNET-IP", "Ethernet-IP (CompactLogix series)", new JObject { ["projectname"] = "PLC7", ["ipaddress"] = "127.0.0.7" });
+            store.Collection("ethernet_ip_plc_tags").Add(JObject.Parse("{ 'ipaddress': '127.0.0.7', 'tags': [ { 'name': 'Speed', 'datatype': 'number', 'size': 0 } ] }"));
+            screens.On<EthernetIP_CompactLogix>(plc =>
+            {
+                TreeView tree = Find<TreeView>(plc, "treeViewTags");
+                Assert.True(Ui.Pump(() => tree.Nodes.Count == 1));
+                tree.Nodes["Speed"].Checked = true;
+                Click(plc, "buttonAdd");
+                Set(plc, "radioButtonTriggers", true, "checkBoxExtLog", true, "radioButtonRefreshRate", true);
+                Set(plc, "comboBoxMedatataType", "Batch", "textBoxCollectionName", "Line8", "textBoxFrequency", "3");
+                Click(plc, "buttonSave");
+                screens.Said("Metadata are created successfully");
+                plc.Close();
+            });
+            New("ETHERNET-IP", "PLC7");
+            screens.Check();
+            Assert.Equal(3, (int)Stored("Batch-Line8")["trigger_data"]["interval"]);
+            Delete("Batch-Line8", "Collection Deleted successfully");
+        }
+
+        [Fact]
         public void AnExcelDataSourceOfAPivotedSheetIsSavedEditedAndDeleted()
         {
             string book = Workbook(("Flat", new[] { new[] { "Time", "Speed" }, new[] { "2024-01-01", "12" } }),
