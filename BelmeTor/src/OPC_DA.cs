@@ -541,7 +541,7 @@ namespace BelmeTor
 
         private void buttonCollapse_Click(object sender, EventArgs e)
         {
-            treeView1.SelectedNode.Collapse();
+            treeView1.SelectedNode?.Collapse();
 
         }
         public void addToList(TreeNode node)

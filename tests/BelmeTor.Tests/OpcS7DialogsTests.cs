@@ -455,6 +455,21 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaCollapseWithNoNodeSelectedDoesNothing()
+        {
+            using (Browse(path => path == "" ? "[{ name: 'Plant', itemPath: 'Plant', type: 'folder' }]" : "[]"))
+            {
+                OPC_DA da = new OPC_DA(window);
+                da.Request["projectname"] = "DA1";
+                da.BrowseResult("DA1", 1);
+                TreeView tree = Ui.Field<TreeView>(da, "treeView1");
+                Assert.Null(tree.SelectedNode);
+                Call(da, "buttonCollapse_Click");
+                Assert.Single(tree.Nodes);
+            }
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
