@@ -1287,7 +1287,8 @@ namespace BelmeTor
 
                 foreach (JToken columnInfo in conf["columninfo"])
                 {
-                    if (!(columnInfo["name"].ToString().Contains("TIMESTAMP")))
+                    // The time column that the save adds, "<collection>_TIMESTAMP" or an alarm's "TimeStamp", is not listed.
+                    if (!(columnInfo["name"].ToString().Contains("TIMESTAMP")) && columnInfo["name"].ToString() != "TimeStamp")
                     {
                         string itemPath = columnInfo["name"].ToString();
                         string name = columnInfo["itemName"].ToString();

@@ -470,6 +470,21 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void OpcDaEditOfAnAlarmDataSourceListsItsTagsWithoutTheTimeStampColumnItsSaveAdds()
+        {
+            store.Collection("datasources").Add(JObject.Parse("{ 'id': '9', 'dstype': 'OPC-DA-NEW', 'type': 'Alarm', 'frequency': '1000', 'conf': { 'table': 'line1', 'dbname': 'DA1', 'collection': 'Alarm-opc-line1', 'columninfo': [ "
+                + "{ 'name': 'Static.Int1', 'itemName': 'Int1', 'type': 'number', 'property': 'none', 'format': 'none', 'isMatchColumn': false, 'isenddate': false, 'isstartdate': false }, "
+                + "{ 'name': 'TimeStamp', 'itemName': 'TimeStamp', 'type': 'time', 'property': 'sort', 'format': 'none', 'isMatchColumn': false, 'isenddate': false, 'isstartdate': false } ] } }"));
+            OPC_DA da = new OPC_DA(window);
+            da.Request["projectname"] = "DA1";
+            da.Request["opc_servername"] = "Sim";
+            da.Request["collection"] = "Alarm-opc-line1";
+            da.metadata(da.Request);
+            Assert.True(Ui.Pump(() => Ui.Field<TextBox>(da, "textBoxFrequency").Text == "1000"));
+            Assert.Equal(new[] { "Static.Int1" }, Rows(Ui.Field<ListView>(da, "listViewUpdatedTagInfoList"), 0));
+        }
+
+        [Fact]
         public void OpcUaBrowsesItsServerWithFilterAndAlarmsAndSavesEditsAndDeletesItsDataSource()
         {
             store.Collection("connectors").Add(new JObject { ["index"] = 2, ["name"] = "UA1", ["type"] = "OPC-UA", ["connectorname"] = "OPC-UA",
