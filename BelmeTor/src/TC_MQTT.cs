@@ -1447,11 +1447,11 @@ namespace BelmeTor
                     // only through recursion.
                     string fullPath = child.FullPath;     // e.g. "A/B/1: 11"
                     string payload = string.Empty;        // text after “: ”
-                    string topic = string.Empty;          // path before “: ”
+                    string topic = fullPath;              // path before “: ”
 
                     // The split is on the last colon of the whole full path. For example,
                     // "host/A/B/temp: 21.5" gives topic "host/A/B/temp" and payload "21.5". A leaf
-                    // whose text has no ": value" part leaves both strings empty.
+                    // whose text has no ": value" part keeps its whole path and an empty payload.
                     int lastColon = fullPath.LastIndexOf(':');
                     if (lastColon != -1 && (lastColon + 1) < fullPath.Length)
                     {
@@ -1478,11 +1478,17 @@ namespace BelmeTor
                         // leaf itself is added again. The duplicate matches are harmless, because
                         // AddTopicPathWithPayloadToTree reuses a node that already has the same
                         // Name. The siblings are the nodes being scanned, which for a top-level
-                        // leaf are the tree's own nodes.
+                        // leaf are the tree's own nodes. A folder sibling is added through all of
+                        // its leaves.
                         foreach (TreeNode nodeChild in nodes) {
+                            if (nodeChild.Nodes.Count > 0)
+                            {
+                                CollectMatches(nodeChild.Nodes, string.Empty, ref matches);
+                                continue;
+                            }
                             string fullPath2 = nodeChild.FullPath;     // e.g. "A/B/1: 11"
                             string payload2 = string.Empty;        // text after “: ”
-                            string topic2 = string.Empty;          // path before “: ”
+                            string topic2 = fullPath2;             // path before “: ”
 
                             int lastColon2 = fullPath2.LastIndexOf(':');
                             if (lastColon2 != -1 && (lastColon2 + 1) < fullPath2.Length)

@@ -507,10 +507,33 @@ namespace BelmeTor.Tests
                 screen.Show();
                 TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
                 Assert.True(Ui.Pump(() => FindNode(topics.Nodes, n => n.Text.StartsWith("rpm")) != null));
-                // The empty search keeps every leaf, and the sibling folder "motor" comes back as a top-level leaf.
+                // The empty search keeps every leaf, and is then repeated on the tree it rebuilt.
                 Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
                 Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
                 Assert.NotNull(FindNode(topics.Nodes, n => n.Text == "speed: 3"));
+            });
+        }
+
+        [Fact]
+        public void AnMqttSearchKeepsTheSavedTagsAndTheSiblingFolderOfALeafItFinds()
+        {
+            OnMqttScreen(port =>
+            {
+                Publish(port, "plant/line1", "-m {\\\"speed\\\":3,\\\"motor\\\":{\\\"rpm\\\":5}}");
+                CommonVariables.MQTT_INFO["TOPIC_LIST"] = new List<string> { "plant/line2" };
+                CommonVariables.SELECTED_TAGS["plant/line2/temp"] = new Dictionary<string, string> { ["name"] = "plant/line2/temp", ["type"] = "number" };
+            }, screen =>
+            {
+                screen.Show();
+                TriStateTreeView topics = Ui.Field<TriStateTreeView>(screen, "treeViewColumns");
+                Assert.True(Ui.Pump(() => FindNode(topics.Nodes, n => n.Text.StartsWith("rpm")) != null));
+                // The saved tag's leaf has no value text; the folder "motor" is a sibling of the leaf "speed".
+                Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                Assert.Equal("127.0.0.1/plant/line2", FindNode(topics.Nodes, n => n.Name == "temp")?.Parent.FullPath);
+                Ui.Field<TextBox>(screen, "textBoxSearchBox").Text = "speed";
+                Ui.Field<Button>(screen, "buttonRefreshConnectors").PerformClick();
+                Assert.Equal("127.0.0.1/plant/line1/motor/rpm: 5", FindNode(topics.Nodes, n => n.Text.StartsWith("rpm"))?.FullPath);
+                Assert.Equal(new[] { "127.0.0.1" }, topics.Nodes.Cast<TreeNode>().Select(n => n.Text));
             });
         }
 
