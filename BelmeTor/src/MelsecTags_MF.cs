@@ -1235,7 +1235,7 @@ namespace BelmeTor
                                     request["tagaddress"] = values[1];
                                     request["type"] = values[2];
                                     request["tagsize"] = int.Parse(values[3]);
-                                    request["scaling"] = double.Parse(values[4]);
+                                    request["scaling"] = double.Parse(values[4], System.Globalization.CultureInfo.InvariantCulture);
                                     request["OperationType"] = "NEW";
                                     string json = JsonConvert.SerializeObject(request, Formatting.Indented);
                                     HttpResponseMessage response = await httpClient.PostAsync(TargetURL + "/melsec-add_tags/", new StringContent(json, Encoding.UTF8, "application/json"));

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -1021,15 +1022,15 @@ namespace BelmeTor
                                             wordorder = "little";
                                     }
                                     request["name"] = values[0];
-                                    // int.Parse and float.Parse use the current culture. A row
-                                    // that does not parse stops the import at that row, and rows
-                                    // already sent stay added.
+                                    // The comma separates the fields, so decimals are read with a
+                                    // point whatever the culture. A row that does not parse stops
+                                    // the import at that row, and rows already sent stay added.
                                     request["register_address"] = int.Parse(values[1]);
                                     request["size"] = int.Parse(values[5]);
                                     request["function_call"] = int.Parse(values[6]);
                                     request["data_type"] = new Dictionary<string, string>() { { "type", values[2] }, { "endian",values[3] }, { "wordorder", wordorder } };
-                                    request["multiplication_factor"] = float.Parse(values[7]);
-                                    request["scaling"] = new float[] { float.Parse(values[8]), float.Parse(values[9]), float.Parse(values[10]), float.Parse(values[11]) };
+                                    request["multiplication_factor"] = float.Parse(values[7], CultureInfo.InvariantCulture);
+                                    request["scaling"] = new float[] { float.Parse(values[8], CultureInfo.InvariantCulture), float.Parse(values[9], CultureInfo.InvariantCulture), float.Parse(values[10], CultureInfo.InvariantCulture), float.Parse(values[11], CultureInfo.InvariantCulture) };
                                     request["ops"] = "add";
                                     Modbus_Tag_MF modbus_Tag_MF = new Modbus_Tag_MF(this);
                                     // Each row is sent as its own add request. output holds only

@@ -1606,6 +1606,47 @@ namespace BelmeTor.Tests
         }
 
         [Fact]
+        public void ModbusAndMelsecCustomCsvDecimalsAreReadWithAPointUnderACommaDecimalCulture()
+        {
+            Connector("MB7", "Modbus", "Modbus Custom", new JObject
+            {
+                ["modbusprojectname"] = "MB7", ["ip_address"] = "127.0.0.1", ["port"] = "502", ["timeout"] = "5", ["gateway_name"] = "GW7", ["slave_name"] = "S7", ["slave_id"] = "7",
+            });
+            Connector("MC7", "Melsec FX", "Melsec Custom", new JObject { ["projectname"] = "MC7", ["ipaddress"] = "127.0.0.1", ["port"] = "5002" });
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                screens.On<Modbus_datasource_MF>(modbus =>
+                {
+                    screens.OpenFile(Csv("name, Register Address, DataType_Type, DataType_Endian, DataType_Byteswap, Data Size, Funtion Call, Multiplication Factor,Scaling_1,Scaling_2,Scaling_3, Scaling_4\n"
+                        + "Level7,120,float32,big,0,2,3,0.5,0,10,0,2.5\n"));
+                    Click(modbus, "buttonUploadCSV");
+                    screens.Said("Tags added successfully");
+                    modbus.Close();
+                });
+                New("Modbus", "MB7");
+                screens.On<MelsecTags_MF>(melsec =>
+                {
+                    screens.OpenFile(Csv("Tag name, Tag Address, Type,Tag Size, Scaling\nCount7,D307,number,2,0.5\n"));
+                    Click(melsec, "buttonUploadCSV");
+                    screens.Said("Addedd successfully");
+                    melsec.Close();
+                });
+                New("Melsec FX", "MC7");
+                screens.Check();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            JObject level = store.Collection("modbus_custom_tags").OfType<JObject>().Single(t => (string)t["name"] == "Level7");
+            Assert.Equal(0.5, (double)level["multiplication_factor"]);
+            Assert.Equal(new[] { 0, 10, 0, 2.5 }, level["scaling"].Select(v => (double)v));
+            Assert.Equal(0.5, (double)store.Collection("melsec_tags").OfType<JObject>().Single(t => (string)t["tagname"] == "Count7")["scaling"]);
+        }
+
+        [Fact]
         public void AMicroLogixDataSourceOfTagsFromACsvIsSavedEditedAndDeleted()
         {
             Connector("ML1", "ETHERNET-IP", "Ethernet-IP (MicroLogix series)", new JObject { ["projectname"] = "ML1", ["ipaddress"] = "127.0.0.1" });
